@@ -1,0 +1,53 @@
+using System;
+using System.Windows.Forms;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.Attributes;
+
+using System.Windows;
+
+using Microsoft.Office.Interop.Excel;
+using Application = Microsoft.Office.Interop.Excel.Application;
+
+namespace 造价
+{
+    /// <summary>
+    /// Opens the workbook filename in a new visible, maximized Excel instance and looks up the
+    /// sheet named gzbmc.
+    /// </summary>
+    public class 打开Excel表 : IExternalCommand
+    {
+        public static Application app = null;
+        public static Workbook wb = null;
+        public static Worksheet ws = null;
+        public static string filename;
+        public static string gzbmc;
+        public Autodesk.Revit.UI.Result Execute(Autodesk.Revit.UI.ExternalCommandData data, ref string msg, Autodesk.Revit.DB.ElementSet ele)
+        {
+            try
+            {
+                // ws is reset so a failed lookup does not leave the sheet from an earlier call.
+                ws = null;
+                app = new Application();
+                int s = filename.LastIndexOf("\\");
+                string fn = filename.Substring(s + 1);
+                wb = app.Workbooks.Open(filename);
+
+                // The indexer takes a sheet name; a missing name makes Excel throw, and only
+                // Revit's cancel exception is caught here.
+                ws = wb.Worksheets[gzbmc];
+                app.Visible = true;
+                int iWidth = Screen.PrimaryScreen.Bounds.Width;
+                int iHeight = Screen.PrimaryScreen.Bounds.Height;
+                app.WindowState = XlWindowState.xlMaximized;
+                return Autodesk.Revit.UI.Result.Succeeded;
+            }
+            catch (Autodesk.Revit.Exceptions.OperationCanceledException e)
+            {
+                msg = e.Message;
+                return Autodesk.Revit.UI.Result.Failed;
+            }
+
+        }
+    }
+}
