@@ -10,13 +10,7 @@ using System.Windows.Forms;
 using Autodesk.Revit.UI.Selection;
 using Autodesk.Revit.Attributes;
 using System.Security.Cryptography;
-using Autodesk.Revit.DB.Architecture;
-using Autodesk.Revit.DB.Plumbing;
-using Autodesk.Revit.DB.Analysis;
-using Autodesk.Revit.DB.Structure;
-using Autodesk.Revit.DB.Fabrication;
 using System.Security.AccessControl;
-using Autodesk.Revit.UI.Events;
 
 namespace 造价
 {

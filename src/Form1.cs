@@ -5,23 +5,17 @@ using System.Linq;
 using System.Data;
 using System.Media;
 
-using System.Windows;
 
 using Microsoft.Win32;
 using System.Windows.Forms;
-using Autodesk.Revit.DB.Structure;
-using Tamir.SharpSsh;
-using Tamir.SharpSsh.jsch;
 
 using Application = System.Windows.Forms.Application;
-using System.Windows.Documents;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 using Microsoft.Office.Interop.Excel;
 using Excel = Microsoft.Office.Interop.Excel;
-using LicenseNew.Revit;
 namespace 造价
 {
     public partial class 水利工程概算 : System.Windows.Forms.Form

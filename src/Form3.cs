@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Electrical;
 using Autodesk.Revit.UI;
 
 namespace 造价 {

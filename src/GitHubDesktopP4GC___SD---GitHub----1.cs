@@ -8,12 +8,9 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using Microsoft.CSharp.RuntimeBinder;
 using Microsoft.Office.Interop.Excel;
-using Tamir.SharpSSH;
-using Tamir.SharpSSH.jsch;
 
 namespace 造价
 {

@@ -6,10 +6,8 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 using System.Data;
-using Autodesk.Revit.UI.Events;
 using System.Reflection;
 
-using y = 造价.库;
 
 //计算表格设置界面
 namespace 造价

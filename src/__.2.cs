@@ -205,7 +205,7 @@ namespace 造价
                 }
             }
             file.Disconnect();
-            System.Windows.MessageBox.Show("没有" + zh + "这个用户，可自动申请一个！");
+            System.Windows.Forms.MessageBox.Show("没有" + zh + "这个用户，可自动申请一个！");
 
             return Result.Succeeded;
         }

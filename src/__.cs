@@ -3,12 +3,9 @@ using System;
 using System.Linq;
 using Autodesk.Revit.UI;
 using System.Windows.Forms;
-using Autodesk.Revit.DB.Events;
 using System.IO;
 using System.Text;
-using Tamir.SharpSsh;
 using Path = System.IO.Path;
-using Autodesk.Revit.Creation;
 using System.Drawing;
 
 namespace 造价
@@ -29,7 +26,7 @@ namespace 造价
             }
             else
             {
-                材机统计.jxdekmc = comboBox13.Text;
+                造价.材机统计.jxdekmc = comboBox13.Text;
                 // Working files for this pass live under the jdcj subfolder of docpath. The folder
                 // is created on first use.
                 if (!System.IO.Directory.Exists(docpath + "\\jdcj"))
@@ -668,7 +665,7 @@ namespace 造价
             }
             else
             {
-                材机统计.jxdekmc = comboBox13.Text;
+                造价.材机统计.jxdekmc = comboBox13.Text;
                 if (!System.IO.Directory.Exists(docpath + "\\jjcj"))
                 {
                     System.IO.Directory.CreateDirectory(docpath + "\\jjcj");

@@ -5,7 +5,6 @@ using Autodesk.Revit.Attributes;
 
 using Word = Microsoft.Office.Interop.Word;
 using System.Reflection;
-using System.Windows;
 using Microsoft.Office.Interop.Excel;
 
 namespace 造价

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.UI.Selection;
-using Autodesk.Revit.DB.Structure;
 using System.Drawing;
 
 

@@ -1,7 +1,6 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
-using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.Attributes;
 using System.Windows.Forms;
 namespace 造价

@@ -6,14 +6,9 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.IO;
-using Autodesk.Revit.DB.Structure;
-using Tamir.SharpSsh;
-using MyFormDllSpace;
 using System.Security.Policy;
 using System.Security.Cryptography;
-using Autodesk.Revit.DB.Lighting;
 using System.Reflection.Emit;
-using HttpHelper;
 
 namespace 造价
 {

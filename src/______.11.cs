@@ -8,11 +8,7 @@ using System.Text;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using TaskDialog = Autodesk.Revit.UI.TaskDialog;
 using Control = System.Windows.Forms.Control;
-using View = Autodesk.Revit.DB.View;
-using Autodesk.Revit.DB.Structure;
-using 造价.datafarms;
 
 namespace 造价
 {

@@ -5,16 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Structure;
-using Autodesk.Revit.DB.Architecture;
-using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.UI.Selection;
 using System.IO;
-using Autodesk.Revit.DB.Analysis;
-using System.Windows.Controls;
-using Autodesk.Revit.Creation;
-using Tamir.SharpSsh.jsch;
 using Color = System.Drawing.Color;
 
 namespace 造价

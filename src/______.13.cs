@@ -9,21 +9,12 @@ using Microsoft.Win32;
 using System.Data.Common;
 using System.Drawing.Imaging;
 using System.Security.Principal;
-using System.Windows.Media.Media3D;
-using System.Windows.Media;
 using static 造价.水利工程概算;
 using System.Data.SqlClient;
 using System.IO.Compression;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Analysis;
-using Autodesk.Revit.DB.Architecture;
-using Autodesk.Revit.DB.ExtensibleStorage;
-using Autodesk.Revit.DB.Plumbing;
-using Autodesk.Revit.DB.Structure;
-using Autodesk.Revit.DB.Structure.StructuralSections;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
-using static 造价.高程;
 using System.Diagnostics.Tracing;
 namespace 造价
 {

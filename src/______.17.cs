@@ -1,5 +1,4 @@
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
 using System;
@@ -9,15 +8,10 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Tamir.SharpSsh;
-using System.Windows;
 using DataTable = System.Data.DataTable;
 
-using Document = Autodesk.Revit.DB.Document;
-using Autodesk.Revit.DB.Mechanical;
 using Form = System.Windows.Forms.Form;
 using MessageBox = System.Windows.Forms.MessageBox;
-using Autodesk.Revit.UI.Events;
 
 namespace 造价
 {

@@ -1,18 +1,12 @@
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Architecture;
-using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
-using Tamir.SharpSsh;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Windows.Forms;
-using Autodesk.Revit.DB.Analysis;
-using Application = Autodesk.Revit.ApplicationServices.Application;
-using Autodesk.Revit.UI.Events;
 
 namespace 造价
 {

@@ -5,31 +5,16 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 using System.Net.Sockets;
-using Autodesk.Revit.DB.Events;
-using Autodesk.Revit.DB.Structure;
 using DataGridView = System.Windows.Forms.DataGridView;
 using TextBox = System.Windows.Forms.TextBox;
 using Label = System.Windows.Forms.Label;
 using Button = System.Windows.Forms.Button;
 using CheckBox = System.Windows.Forms.CheckBox;
-using Application = Autodesk.Revit.ApplicationServices.Application;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Analysis;
-using Autodesk.Revit.DB.Architecture;
-using Autodesk.Revit.DB.ExtensibleStorage;
-using Autodesk.Revit.DB.IFC;
-using Autodesk.Revit.DB.Lighting;
-using Autodesk.Revit.DB.Plumbing;
-using Autodesk.Revit.DB.Visual;
-using Autodesk.Revit.ExternalService;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
-using Autodesk.Revit.ApplicationServices;
-using Autodesk.Revit.DB.Electrical;
-using Autodesk.Revit.UI.Events;
 using System.Net.NetworkInformation;
-using Tamir.SharpSsh;
 
 //将习惯性使用的类型固定下来，防止在使用时出现歧义
 using Regex = System.Text.RegularExpressions.Regex;
@@ -38,9 +23,6 @@ using Point = System.Drawing.Point;
 using Path = System.IO.Path;
 using TextBoxBase = System.Windows.Forms.TextBoxBase;
 using DaySpan = System.DateTime;
-using WDView = Autodesk.Revit.DB.View;
-using Line = Autodesk.Revit.DB.Line;
-using PrintSet = Autodesk.Revit.DB.PrintSetting;
 
 namespace 造价
 {

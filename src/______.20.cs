@@ -4,11 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using Microsoft.Win32;
-using System.Windows.Input;
-using Keyboard = System.Windows.Input.Keyboard;
-using Key = System.Windows.Input.Key;
 
-using adWin = Autodesk.Windows;
 
 namespace 造价
 {
@@ -28,7 +24,6 @@ namespace 造价
 
         private ComboBox comboBox38;
 
-        public static string docpath;
         private void dataGridView13_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             //右键菜单21个基本预备费计算编制规定定额数据

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using Autodesk.Revit.UI.Selection;
 using Autodesk.Revit.DB;
 using Excel = Microsoft.Office.Interop.Excel;
-using Autodesk.Revit.DB.Structure;
 
 namespace 造价
 {

@@ -8,22 +8,12 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Autodesk.Revit;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.UI.Selection;
 using Autodesk.Revit.Attributes;
-using Autodesk.Revit.DB.Architecture;
-using Autodesk.Revit.DB.Electrical;
-using Autodesk.Revit.DB.Mechanical;
-using Autodesk.Revit.DB.Plumbing;
-using Autodesk.Revit.DB.Structure;
 using Microsoft.Office.Interop.Excel;
-using System.Windows.Input;
-using Keyboard = System.Windows.Input.Keyboard;
 using MessageBox = System.Windows.Forms.MessageBox;
-using WinKey = System.Windows.Input.Key;
 
 namespace 造价
 {

@@ -4,22 +4,15 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Windows.Media.Effects;
-using System.Windows.Interop;
-using System.Windows;
 using System.Web;
 using System.Reflection;
 using WinForms = System.Windows.Forms;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.UI;
-using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Structure;
 using Excel = Microsoft.Office.Interop.Excel;
 using Microsoft.Office.Interop.Excel;
 using Autodesk.Revit.UI.Selection;
-using System.Windows.Controls;
-using Autodesk.Revit.Creation;
 namespace 造价
 {
     public partial class 水利工程概算 : System.Windows.Forms.Form

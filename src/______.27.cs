@@ -5,11 +5,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
 using Microsoft.Win32;
-using Tamir.SharpSsh.jsch;
 using Excel = Microsoft.Office.Interop.Excel;
 using Rectangle = System.Drawing.Rectangle;
 using Size = System.Drawing.Size;
-using Visibility = System.Windows.Visibility;
 
 namespace 造价
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Tamir.SharpSsh.jsch;
 namespace 造价
 {
     public partial class 水利工程概算 : Form

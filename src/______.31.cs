@@ -4,8 +4,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Excel = Microsoft.Office.Interop.Excel;
 using FileMode = System.IO.FileMode;
-using Revit = Autodesk.Revit;
-using Window = System.Windows.Window;
 
 namespace 造价
 {

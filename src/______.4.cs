@@ -1,9 +1,7 @@
 #pragma warning disable CA1416
 
-using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using System;
 using System.Collections.Generic;
@@ -12,6 +10,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Color = System.Drawing.Color;
 using Point = System.Drawing.Point;
+using View = Autodesk.Revit.DB.View;
 
 namespace 造价
 {
@@ -22,7 +21,7 @@ namespace 造价
         /// close, so a caller cannot tell a cancel from an empty entry. The text is read before the
         /// finally block disposes the dialog.
         /// </summary>
-        private string InputBox(string Caption, string Hint, string Default)
+        private static string InputBox(string Caption, string Hint, string Default)
         {
             Form Prompt = new Form();
             Prompt.MinimizeBox = false;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Autodesk.Revit.UI;
-using Autodesk.Revit;
 using Autodesk.Revit.DB;
 using System.Collections;
 using System.IO;

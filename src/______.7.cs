@@ -8,7 +8,6 @@ using Microsoft.Win32;
 using System.IO;
 using System.Text;
 using System.Linq;
-using System.Windows;
 
 namespace 造价
 {

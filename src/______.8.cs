@@ -7,10 +7,9 @@ using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
 using 造价;
-using System.Windows.Media.Media3D;
-using System.Windows.Input;
 using MouseEventArgs = System.Windows.Forms.MouseEventArgs;
 using View = Autodesk.Revit.DB.View;
+using Color = System.Drawing.Color;
 
 
 namespace 造价

@@ -8,17 +8,11 @@ using System.IO.Ports;
 using System.Linq;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Excel;
 using Microsoft.Win32;
-using Autodesk.Revit;
 using Autodesk.Revit.UI;
-using Autodesk.Revit.UI.Events;
 using Autodesk.Revit.UI.Selection;
-using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Analysis;
-using Autodesk.Revit.DB.Events;
 
 namespace 造价
 {

@@ -7,9 +7,9 @@ using System.IO;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI.Selection;
 using System.Drawing;
-using Tamir.SharpSsh;
 using Word = Microsoft.Office.Interop.Word;
 using Microsoft.Win32;
+using Color = System.Drawing.Color;
 
 namespace 造价
 {

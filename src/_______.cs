@@ -8,7 +8,6 @@ using Autodesk.Revit.Attributes;
 using System.IO;
 using System.Data.OleDb;
 
-using Autodesk.Revit.DB.Architecture;
 
 namespace 造价
 {

@@ -376,7 +376,7 @@ namespace 造价
 		private void comboBox40_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			//保存选择的序号
-			File.WriteAllText(this.docpath + "\\安装定额库.txt", this.comboBox40.SelectedIndex.ToString());
+			File.WriteAllText(docpath + "\\安装定额库.txt", this.comboBox40.SelectedIndex.ToString());
 			//首先使“定额库”下拉框失效
 			this.comboBox40.Enabled = false;
 			//取得定额库的绝对路径
@@ -414,7 +414,7 @@ namespace 造价
 				// bcxmhf.txt holds "0" while the current division has unsaved edits. The user is
 				// asked once; then "1" is written whatever the answer, so leaving the tab again
 				// does not ask again.
-				string a = File.ReadAllText(this.docpath + "\\bcxmhf.txt");
+				string a = File.ReadAllText(docpath + "\\bcxmhf.txt");
 				bool flag = a == "0";
 				if (flag)
 				{
@@ -428,12 +428,12 @@ namespace 造价
 				}
 				// "1" is written even when the user declines, so unsaved edits are not offered
 				// again.
-				File.WriteAllText(this.docpath + "\\bcxmhf.txt", "1");
+				File.WriteAllText(docpath + "\\bcxmhf.txt", "1");
 			}
 			//机电部分
 			if (this.button93.BackColor == Color.Red)
 			{
-				string a = File.ReadAllText(this.docpath + "\\bcxmhf.txt");
+				string a = File.ReadAllText(docpath + "\\bcxmhf.txt");
 				bool flag3 = a == "0";
 				if (flag3)
 				{
@@ -445,12 +445,12 @@ namespace 造价
 						this.button6.PerformClick();
 					}
 				}
-				File.WriteAllText(this.docpath + "\\bcxmhf.txt", "1");
+				File.WriteAllText(docpath + "\\bcxmhf.txt", "1");
 			}
 			//金结部分
 			if (this.button94.BackColor == Color.Red)
 			{
-				string a = File.ReadAllText(this.docpath + "\\bcxmhf.txt");
+				string a = File.ReadAllText(docpath + "\\bcxmhf.txt");
 				bool flag5 = a == "0";
 				if (flag5)
 				{
@@ -462,7 +462,7 @@ namespace 造价
 						this.button6.PerformClick();
 					}
 				}
-				File.WriteAllText(this.docpath + "\\bcxmhf.txt", "1");
+				File.WriteAllText(docpath + "\\bcxmhf.txt", "1");
 			}
 			//添加补充定额
 			bool flag7 = !this.label107.Text.Contains(".txt");
@@ -756,10 +756,10 @@ namespace 造价
 				string text6 = "";
 				// The equipment price table is read only when the file exists. If it is missing,
 				// nothing happens.
-				bool flag26 = File.Exists(this.docpath + "\\jcdj\\设备单价表.txt");
+				bool flag26 = File.Exists(docpath + "\\jcdj\\设备单价表.txt");
 				if (flag26)
 				{
-					StreamReader streamReader = new StreamReader(this.docpath + "\\jcdj\\设备单价表.txt");
+					StreamReader streamReader = new StreamReader(docpath + "\\jcdj\\设备单价表.txt");
 					string a;
 					while ((a = streamReader.ReadLine()) != null)
 					{
