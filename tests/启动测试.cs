@@ -1,5 +1,7 @@
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.UI;
 using Xunit;
 
 namespace 造价.Tests
@@ -18,6 +20,60 @@ namespace 造价.Tests
                 Assert.Contains("请选择工程性质！", dk.消息);
                 Assert.True(Directory.Exists(Path.Combine(m.Dir, "示例工程")));
                 form.Close();
+            }
+        }
+
+        // 功能区是进程内唯一的，每次先清空再由插件的 OnStartup 重建
+        static void 启动()
+        {
+            Autodesk.Windows.ComponentManager.Ribbon.Tabs.Clear();
+            Assert.Equal(Result.Succeeded, new Ribb1().OnStartup(new UIControlledApplication()));
+        }
+
+        [Fact]
+        public void 启动时建概算面板且面板不可用()
+        {
+            启动();
+            Assert.Equal("水利工程概算", Ribb1.ribbonSamplePanel1.Name);
+            Assert.False(Ribb1.ribbonSamplePanel1.Enabled);
+            PushButton an = Assert.IsType<PushButton>(Ribb1.ribbonSamplePanel1.GetItems().Single());
+            Assert.Equal("概算", an.ItemText);
+            Assert.Equal("造价.概算", an.ClassName);
+            Assert.True(Ribb1.ribbonSamplePanel.Enabled);
+        }
+
+        [Fact]
+        public void 概算命令打开主窗口()
+        {
+            // 主窗口是模态的：这个计时器先于对话框的计时器起动，先记下窗口已打开，对话框随后把它取消
+            bool dk开 = false;
+            Timer sj = new Timer { Interval = 50 };
+            sj.Tick += (s, e) => dk开 |= Application.OpenForms.OfType<水利工程概算>().Any(f => f.Visible && f.Modal);
+            sj.Start();
+            using (模型 m = new 模型())
+            using (对话框 dk = new 对话框())
+            {
+                Result jg = m.App.RunCommand(typeof(概算).Assembly.Location, "造价.概算");
+                sj.Stop();
+                sj.Dispose();
+                Assert.Equal(Result.Succeeded, jg);
+                Assert.True(dk开);
+                Assert.Contains("请选择工程性质！", dk.消息);
+            }
+        }
+
+        [Fact]
+        public void 执行命令只在面板可用时发出概算()
+        {
+            启动();
+            using (模型 m = new 模型())
+            {
+                string xx = "";
+                Assert.Equal(Result.Succeeded, new 执行命令().Execute(m.Cmd, ref xx, new Autodesk.Revit.DB.ElementSet()));
+                Assert.Empty(m.App.PostedCommands);
+                Ribb1.ribbonSamplePanel1.Enabled = true;
+                Assert.Equal(Result.Succeeded, new 执行命令().Execute(m.Cmd, ref xx, new Autodesk.Revit.DB.ElementSet()));
+                Assert.EndsWith("%概算", m.App.PostedCommands.Single().Name);
             }
         }
     }
