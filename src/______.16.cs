@@ -154,6 +154,7 @@ namespace 造价
 
                 // A red "未计价" label tells the user that this item already has unpriced materials.
                 button134.Text = "未计价";
+                button134.ForeColor = System.Drawing.Color.Black;
                 if (System.IO.File.Exists(this.label107.Text.Replace(".txt", "（未计价）.txt")))
                 {
                     button134.ForeColor = System.Drawing.Color.Red;
@@ -582,7 +583,7 @@ namespace 造价
             comboBox42.Items.Clear();
             foreach (DirectoryInfo infoi in dekux)
             {
-                comboBox42.Items.Add(infoi);
+                comboBox42.Items.Add(infoi.Name);
             }
         }
 
@@ -599,9 +600,9 @@ namespace 造价
             comboBox41.Items.Clear();
             foreach (FileInfo infoi in deku)
             {
-                if (!infoi.ToString().Contains("上一个添加的定额名称") && !infoi.ToString().Contains(comboBox42.Text) && !infoi.ToString().Contains("（未计价）"))
+                if (!infoi.Name.Contains("上一个添加的定额名称") && !infoi.Name.Contains(comboBox42.Text) && !infoi.Name.Contains("（未计价）"))
                 {
-                    comboBox41.Items.Add(infoi.ToString().Replace(".txt", ""));
+                    comboBox41.Items.Add(infoi.Name.Replace(".txt", ""));
                 }
             }
         }
