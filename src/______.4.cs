@@ -146,13 +146,12 @@ namespace 造价
                 }
             }
 
-            // The loop starts at 1, so the first collected element is never listed. The number
-            // shown is i. It later ends up in table column 3, and button2 uses it to put the item
-            // back in ascending order.
-            for (i = 1; i < aa.Count; i++)
+            // The number shown is i+1. It later ends up in table column 3, and button2 uses it to
+            // put the item back in ascending order.
+            for (i = 0; i < aa.Count; i++)
             {
                 System.Windows.Forms.ListViewItem lv = new System.Windows.Forms.ListViewItem();
-                lv.Text = i.ToString();
+                lv.Text = (i + 1).ToString();
                 lv.SubItems.Add(aa[i]);
                 lv.SubItems.Add(cccc[i]);
                 if (aa[i].Contains("不能编辑"))

@@ -278,15 +278,15 @@ namespace 造价.Tests
                 Document doc = 文档(form);
                 点(form, "button11");
                 ListView lv = 取<ListView>(form, "listView1");
-                Assert.Equal(11, lv.Items.Count);
-                Assert.Equal("右闸墩", lv.Items[0].SubItems[1].Text);
-                Assert.Equal("10102", lv.Items[0].SubItems[2].Text);
-                lv.Items[0].Selected = true;
+                Assert.Equal(12, lv.Items.Count);
+                Assert.Equal("右闸墩", lv.Items[1].SubItems[1].Text);
+                Assert.Equal("10102", lv.Items[1].SubItems[2].Text);
+                lv.Items[1].Selected = true;
                 Application.DoEvents();
                 Assert.Equal(new[] { new ElementId(10102) }, 取<UIDocument>(form, "uidoc").Selection.GetElementIds());
                 yd.答复.Enqueue("闸墩×2");
                 调(form, "listView1_DoubleClick");
-                Assert.Equal("闸墩×2", lv.Items[0].SubItems[1].Text);
+                Assert.Equal("闸墩×2", lv.Items[1].SubItems[1].Text);
                 doc.Save();
                 Document bc = Document.Open(m.PathName);
                 Assert.Equal("闸墩×2", 参数(bc, 10102, "名称"));
@@ -313,15 +313,15 @@ namespace 造价.Tests
                 DataGridView dgv = 取<DataGridView>(form, "dataGridView1");
                 ListView lv = 取<ListView>(form, "listView1");
                 选行(dgv, 6);
-                lv.Items[1].Selected = true;
+                lv.Items[2].Selected = true;
                 点(form, "button1");
-                Assert.Equal("3.1.1.1,闸室底板,10103,2", 行(dgv, 7));
-                Assert.Equal(10, lv.Items.Count);
+                Assert.Equal("3.1.1.1,闸室底板,10103,3", 行(dgv, 7));
+                Assert.Equal(11, lv.Items.Count);
                 Assert.True(doc.GetElement(new ElementId(10103)).IsHidden(doc.ActiveView));
                 选行(dgv, 7);
                 点(form, "button2");
                 Assert.Equal("3.1.2,值班宿舍及文化福利房屋建筑,L,", 行(dgv, 7));
-                Assert.Equal("闸室底板", lv.Items[1].SubItems[1].Text);
+                Assert.Equal("闸室底板", lv.Items[2].SubItems[1].Text);
                 Assert.False(doc.GetElement(new ElementId(10103)).IsHidden(doc.ActiveView));
                 form.Close();
             }
@@ -371,12 +371,12 @@ namespace 造价.Tests
                 DataGridView dgv = 取<DataGridView>(form, "dataGridView1");
                 ListView lv = 取<ListView>(form, "listView1");
                 选行(dgv, 6);
-                lv.Items[0].Selected = true;
+                lv.Items[1].Selected = true;
                 点(form, "button1");
                 选行(dgv, 7);
                 调(form, "toolStripMenuItem4_Click_1");
                 Assert.Equal("3.1.2,值班宿舍及文化福利房屋建筑,L,", 行(dgv, 7));
-                Assert.Equal(11, lv.Items.Count);
+                Assert.Equal(12, lv.Items.Count);
                 Assert.False(doc.GetElement(new ElementId(10102)).IsHidden(doc.ActiveView));
                 form.Close();
             }
@@ -393,7 +393,7 @@ namespace 造价.Tests
                 点(form, "button11");
                 DataGridView dgv = 取<DataGridView>(form, "dataGridView1");
                 选行(dgv, 6);
-                取<ListView>(form, "listView1").Items[1].Selected = true;
+                取<ListView>(form, "listView1").Items[2].Selected = true;
                 点(form, "button1");
                 点(form, "button95");
                 点(form, "button6");
@@ -404,14 +404,14 @@ namespace 造价.Tests
                 Assert.StartsWith("0,壹,建筑工程,jz;1,1,主体建筑工程,Z;", 全局(bc, "建筑"));
                 Assert.DoesNotContain("10103", 全局(bc, "建筑"));
                 Assert.StartsWith("0,肆,施工临时工程,;1,1,导流工程,;", 全局(bc, "临时"));
-                Assert.Equal("jz,7,3.1.1.1,闸室底板,10103,2", 参数(bc, 10103, "项目划分"));
+                Assert.Equal("jz,7,3.1.1.1,闸室底板,10103,3", 参数(bc, 10103, "项目划分"));
                 Assert.Equal("271.842=体积271.842×1", 参数(bc, 10103, "数量"));
 
                 // 重开：载入存的划分，构件行回到原处，未改动不算未保存
                 form = 打开(m);
                 点(form, "button92");
                 dgv = 取<DataGridView>(form, "dataGridView1");
-                Assert.Equal("3.1.1.1,闸室底板,10103,2", 行(dgv, 7));
+                Assert.Equal("3.1.1.1,闸室底板,10103,3", 行(dgv, 7));
                 Assert.Equal("1", File.ReadAllText(文件(m, "bcxmhf.txt")));
                 点(form, "button4");
                 Assert.Equal(3, yd.消息.Count);

@@ -60,7 +60,8 @@ namespace Autodesk.Revit.DB
 
         private Document(string path)
         {
-            PathName = path ?? "";
+            // Revit runs on Windows: the model's path uses backslashes (file access maps them back).
+            PathName = (path ?? "").Replace('/', '\\');
             Settings = new Settings(this);
             Create = new Autodesk.Revit.Creation.Document(this);
         }
@@ -181,7 +182,7 @@ namespace Autodesk.Revit.DB
             if (File.Exists(native) && (options == null || !options.OverwriteExistingFile))
                 throw new InvalidOperationException("The file '" + filepath + "' already exists.");
             File.WriteAllText(native, ownerFamily != null ? FamilyText() : ModelText(), new UTF8Encoding(false));
-            PathName = filepath;
+            PathName = filepath.Replace('/', '\\');
         }
 
         public bool Close(bool saveModified)
