@@ -328,7 +328,7 @@ namespace 造价
             comboBox44.Items.Clear();
             foreach (DirectoryInfo folder in folders)
             {
-                comboBox44.Items.Add(folder);
+                comboBox44.Items.Add(folder.Name);
             }
         }
 
@@ -343,9 +343,9 @@ namespace 造价
             {
                 // Leaves out the "last added" record file and the file named after the folder
                 // itself, which holds the process text (工序) read later.
-                if (!file.ToString().Contains("上一个添加的定额名称") && !file.ToString().Contains(comboBox44.Text))
+                if (!file.Name.Contains("上一个添加的定额名称") && !file.Name.Contains(comboBox44.Text))
                 {
-                    comboBox39.Items.Add(file.ToString().Replace(".txt", ""));
+                    comboBox39.Items.Add(file.Name.Replace(".txt", ""));
                 }
             }
         }
@@ -755,7 +755,7 @@ namespace 造价
             comboBox45.Items.Clear();
             foreach (DirectoryInfo folder in folders)
             {
-                comboBox45.Items.Add(folder);
+                comboBox45.Items.Add(folder.Name);
             }
         }
 

@@ -692,7 +692,7 @@ namespace 造价
             comboBox6.Items.Clear();           
             foreach (DirectoryInfo d in dircInfo)
             {
-                comboBox6.Items.Add(d);//依次添加子目录名
+                comboBox6.Items.Add(d.Name);//依次添加子目录名
             }
         }
 
@@ -708,9 +708,9 @@ namespace 造价
             {
                 // Files whose names contain "上一个添加的定额名称" or the current comboBox222 text are left
                 // out, and the rest are listed without the ".txt" extension.
-                if (!f.ToString().Contains("上一个添加的定额名称") && !f.ToString().Contains(comboBox222.Text))
+                if (!f.Name.Contains("上一个添加的定额名称") && !f.Name.Contains(comboBox222.Text))
                 {
-                    comboBox5.Items.Add(f.ToString().Replace(".txt", ""));//去掉.txt扩展名再显示
+                    comboBox5.Items.Add(f.Name.Replace(".txt", ""));//去掉.txt扩展名再显示
                 }
             }
         }

@@ -144,9 +144,9 @@ namespace 造价
                     {
                         // Mixing and transport subfolders are left out of the list, so only
                         // placing operations can be picked for a concrete item.
-                        if (!file.ToString().Contains("拌制") && !file.ToString().Contains("运混凝土")&&!file.ToString().Contains("运输"))
+                        if (!file.Name.Contains("拌制") && !file.Name.Contains("运混凝土")&&!file.Name.Contains("运输"))
                         {
-                            comboBox222.Items.Add(file);
+                            comboBox222.Items.Add(file.Name);
                         }
                     }
 

@@ -404,7 +404,7 @@ namespace 造价
 			comboBox52.Items.Clear();
 			foreach (DirectoryInfo item in dictures)
 			{
-				comboBox52.Items.Add(item);
+				comboBox52.Items.Add(item.Name);
 			}
 			
 		}
@@ -420,9 +420,9 @@ namespace 造价
             {
 				// Leaves out the "last added" marker file and the chapter's own description file,
 				// whose name contains the chapter name.
-				if (!(item.ToString().Contains("上一个添加的定额名称") || item.ToString().Contains(comboBox52.Text)))
+				if (!(item.Name.Contains("上一个添加的定额名称") || item.Name.Contains(comboBox52.Text)))
 				{
-					comboBox51.Items.Add(item.ToString().Replace(".txt",""));
+					comboBox51.Items.Add(item.Name.Replace(".txt",""));
 				}
 			}
 		}

@@ -58,7 +58,7 @@ namespace 造价
                     DirectoryInfo[] FilesArray = Folder.GetDirectories();
                     foreach (DirectoryInfo folder in FilesArray)
                     {
-                        comboBox10.Items.Add(folder.ToString());
+                        comboBox10.Items.Add(folder.Name);
                     }
 
                     //存在定额库文件，选择为上次选择的定额库
@@ -95,7 +95,7 @@ namespace 造价
                     comboBox444.Items.Clear();
                     foreach (DirectoryInfo folder in dekmcFilesArray)
                     {
-                        comboBox444.Items.Add(folder);
+                        comboBox444.Items.Add(folder.Name);
                     }
                     label8.Visible = false;
                     label7.Visible = false;
@@ -593,7 +593,7 @@ namespace 造价
                     DirectoryInfo[] FilesArray = Folder.GetDirectories();
                     foreach (DirectoryInfo folder in FilesArray)
                     {
-                        comboBox40.Items.Add(folder.ToString());
+                        comboBox40.Items.Add(folder.Name);
                     }
                     //存在定额库文件，选择为上次选择的定额库
                     if (File.Exists(docpath + "\\安装定额库.txt") == true)
@@ -607,7 +607,7 @@ namespace 造价
                         comboBox43.Items.Clear();
                         foreach (DirectoryInfo folder in dekmcFilesArray)
                         {
-                            comboBox43.Items.Add(folder);
+                            comboBox43.Items.Add(folder.Name);
                         }
                     }
                     else
@@ -786,12 +786,12 @@ namespace 造价
                                 DirectoryInfo[] folders = path.GetDirectories();
                                 foreach (DirectoryInfo folder in folders)
                                 {
-                                    string folderPath = depath + comboBox40.Text + "\\" + folder + "\\";
+                                    string folderPath = depath + comboBox40.Text + "\\" + folder.Name + "\\";
                                     DirectoryInfo subFolder = new DirectoryInfo(folderPath);
                                     DirectoryInfo[] folderss = subFolder.GetDirectories();
                                     foreach (DirectoryInfo fld in folderss)
                                     {
-                                        string foldPath = folderPath + fld.ToString();
+                                        string foldPath = folderPath + fld.Name;
                                         DirectoryInfo Fold = new DirectoryInfo(foldPath);
                                         FileInfo[] files = Fold.GetFiles();
                                         foreach (FileInfo fi in files)
@@ -852,7 +852,7 @@ namespace 造价
                     DirectoryInfo[] FilesArray = Folder.GetDirectories();
                     foreach (DirectoryInfo folder in FilesArray)
                     {
-                        comboBox46.Items.Add(folder.ToString());
+                        comboBox46.Items.Add(folder.Name);
                     }
 
                     //存在定额库文件，选择为上次选择的定额库
@@ -867,7 +867,7 @@ namespace 造价
                         comboBox45.Items.Clear();
                         foreach (DirectoryInfo folder in dekmcFilesArray)
                         {
-                            comboBox45.Items.Add(folder);
+                            comboBox45.Items.Add(folder.Name);
                         }
                     }
                     else
@@ -1037,12 +1037,12 @@ namespace 造价
                                 DirectoryInfo[] folders = path.GetDirectories();
                                 foreach (DirectoryInfo folder in folders)
                                 {
-                                    string folderPath = depath + comboBox46.Text + "\\" + folder + "\\";
+                                    string folderPath = depath + comboBox46.Text + "\\" + folder.Name + "\\";
                                     DirectoryInfo subFolder = new DirectoryInfo(folderPath);
                                     DirectoryInfo[] folderss = subFolder.GetDirectories();
                                     foreach (DirectoryInfo fld in folderss)
                                     {
-                                        string foldPath = folderPath + fld.ToString();
+                                        string foldPath = folderPath + fld.Name;
                                         DirectoryInfo Fold = new DirectoryInfo(foldPath);
                                         FileInfo[] files = Fold.GetFiles();
                                         foreach (FileInfo fi in files)
@@ -1111,7 +1111,7 @@ namespace 造价
                     comboBox53.Items.Clear();
                     foreach (DirectoryInfo folder in dekmcFilesArray)
                     {
-                        comboBox53.Items.Add(folder);
+                        comboBox53.Items.Add(folder.Name);
                     }
 
                     label134.Visible = false;

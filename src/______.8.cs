@@ -220,7 +220,7 @@ namespace 造价
                 comboBox444.Items.Clear();
                 foreach (DirectoryInfo dir in directories)//遍历目录下的文件夹，顺序
                 {
-                    comboBox444.Items.Add(dir);
+                    comboBox444.Items.Add(dir.Name);
                 }
                 // Captions sit 15 pixels above their pickers. The three pickers are laid side by
                 // side, and the tab control is widened to hold all of them plus a 10-pixel margin.
@@ -297,9 +297,9 @@ namespace 造价
                     comboBox222.Items.Clear();
                     foreach (DirectoryInfo dir in directories2)//遍历目录下的文件夹，顺序
                     {
-                        if (!dir.ToString().Contains("拌制") && !dir.ToString().Contains("运混凝土") && !dir.ToString().Contains("运输"))
+                        if (!dir.Name.Contains("拌制") && !dir.Name.Contains("运混凝土") && !dir.Name.Contains("运输"))
                         {
-                            comboBox222.Items.Add(dir);
+                            comboBox222.Items.Add(dir.Name);
                         }
                     }
                 }
@@ -497,7 +497,7 @@ namespace 造价
             comboBox222.Items.Clear();
             foreach (DirectoryInfo dir in directories2)//遍历目录下的文件夹，顺序
             {
-                comboBox222.Items.Add(dir);
+                comboBox222.Items.Add(dir.Name);
             }
         }
         /// <summary>
@@ -513,9 +513,9 @@ namespace 造价
             comboBox333.Items.Clear();
             foreach (FileInfo fi1 in files3)//遍历文件夹下的文件，顺序
             {
-                if (!fi1.ToString().Contains("上一个添加的定额名称") && !fi1.ToString().Contains(comboBox222.Text))
+                if (!fi1.Name.Contains("上一个添加的定额名称") && !fi1.Name.Contains(comboBox222.Text))
                 {
-                    comboBox333.Items.Add(fi1.ToString().Replace(".txt", ""));
+                    comboBox333.Items.Add(fi1.Name.Replace(".txt", ""));
                 }
             }
         }

@@ -694,7 +694,7 @@ namespace 造价
                 comboBox7.Items.Clear();
                 foreach (DirectoryInfo NextFolder in dirInfo)
                 {
-                    comboBox7.Items.Add(NextFolder);
+                    comboBox7.Items.Add(NextFolder.Name);
                 }
 
                 comboBox444.Visible = false;
@@ -740,9 +740,9 @@ namespace 造价
                     comboBox6.Items.Clear();
                     foreach (DirectoryInfo NextFolder in dirInfo3)
                     {
-                        if (NextFolder.ToString().Contains("拌制"))
+                        if (NextFolder.Name.Contains("拌制"))
                         {
-                            comboBox6.Items.Add(NextFolder);
+                            comboBox6.Items.Add(NextFolder.Name);
                         }
                     }
                 }
@@ -755,9 +755,9 @@ namespace 造价
                     comboBox6.Items.Clear();
                     foreach (DirectoryInfo NextFolder in dirInfo3)
                     {
-                        if (NextFolder.ToString().Contains("运混凝土"))
+                        if (NextFolder.Name.Contains("运混凝土"))
                         {
-                            comboBox6.Items.Add(NextFolder);
+                            comboBox6.Items.Add(NextFolder.Name);
                         }
                     }
                 }
@@ -770,9 +770,9 @@ namespace 造价
                     comboBox6.Items.Clear();
                     foreach (DirectoryInfo NextFolder in dirInfo3)
                     {
-                        if (NextFolder.ToString().Contains("运输"))
+                        if (NextFolder.Name.Contains("运输"))
                         {
-                            comboBox6.Items.Add(NextFolder);
+                            comboBox6.Items.Add(NextFolder.Name);
                         }
                     }
                 }

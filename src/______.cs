@@ -99,6 +99,7 @@ namespace 造价
         public 水利工程概算(ExternalCommandData cmdData, String msg, ElementSet elements)
         {
             InitializeComponent();
+            w1 = tabControl2.Width;
             UIApplication uiApp = cmdData.Application;
             uidoc = uiApp.ActiveUIDocument;
             doc = uidoc.Document;

@@ -509,9 +509,9 @@ namespace 造价
                     foreach (System.IO.DirectoryInfo di in cds)
                     {
                         // Folders for mixing and transport are left out of the concrete sub-list.
-                        if (!di.ToString().Contains("拌制") && !di.ToString().Contains("运混凝土") && !di.ToString().Contains("运输"))
+                        if (!di.Name.Contains("拌制") && !di.Name.Contains("运混凝土") && !di.Name.Contains("运输"))
                         {
-                            comboBox52.Items.Add(di);
+                            comboBox52.Items.Add(di.Name);
                         }
                     }
                 }

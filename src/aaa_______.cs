@@ -392,7 +392,7 @@ namespace 造价
 			{
 				DirectoryInfo directoryInfo2 = array[i];
 				//在乙级名称下拉框添加内容
-				this.comboBox43.Items.Add(directoryInfo2);
+				this.comboBox43.Items.Add(directoryInfo2.Name);
 			}
 		}
 
