@@ -171,6 +171,7 @@ namespace 造价
             this.comboBox19.Name = "comboBox19";
             this.comboBox19.Size = new System.Drawing.Size(264, 20);
             this.comboBox19.TabIndex = 13;
+            this.comboBox19.SelectedIndexChanged += new System.EventHandler(this.comboBox19_SelectedIndexChanged);
             // 
             // label65
             // 
