@@ -1158,6 +1158,7 @@ namespace 造价
                     checkBox1.Enabled = false; checkBox2.Enabled = false; checkBox3.Checked = true; checkBox4.Checked = true; checkBox5.Checked = true;
                     checkBox6.Checked = true; checkBox7.Checked = true; checkBox8.Checked = true;
                 }
+                if (tabControl6.SelectedTab.Text == "概算报告") 读取概算报告();
             }
         }
         #endregion

@@ -1570,7 +1570,9 @@ namespace 造价
                     // Index 5 is selected after button136 has filled the amount and percentage
                     // columns of dataGridView14. The summary text below is built only from those
                     // columns.
+                    tabControl2.SelectedIndexChanged -= tabControl2_SelectedIndexChanged;
                     tabControl2.SelectedIndex = 5;
+                    tabControl2.SelectedIndexChanged += tabControl2_SelectedIndexChanged;
 
                     #region 主要技术经济指标xxxx,年,月-xxxx,年.来源txt源文件
                     // Columns 5 and 6 hold each part's amount and its share of the total. A "%" is
