@@ -399,7 +399,7 @@ namespace 造价
                                 foreach (FileInfo finw2 in fs2)
                                 {
                                     int end = finw2.FullName.LastIndexOf("\\");
-                                    string wjmnw = finw2.FullName.Substring(end + 1);
+                                    string wjmnw = finw2.Name;
                                     // Files are matched by their first four characters against the
                                     // machine code, so a file name shorter than four characters
                                     // throws. The rest of the name, minus ".txt", is shown as the

@@ -240,9 +240,9 @@ namespace 造价
 					comboBox51.Items.Clear();
 					foreach (DirectoryInfo item in dictures)
 					{
-						if (!(item.ToString().Contains("拌制") || item.ToString().Contains("运混凝土") || item.ToString().Contains("运输")))
+						if (!(item.Name.Contains("拌制") || item.Name.Contains("运混凝土") || item.Name.Contains("运输")))
 						{
-							comboBox51.Items.Add(item);
+							comboBox51.Items.Add(item.Name);
 						}
 					}
 				}
