@@ -146,7 +146,7 @@ namespace 造价
             this.comboBox10 = new System.Windows.Forms.ComboBox();
             this.button24 = new System.Windows.Forms.Button();
             this.button25 = new System.Windows.Forms.Button();
-            this.dataGridView2 = new System.Windows.Forms.DataGridView();
+            this.dataGridView2 = new 概算表格();
             this.dataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -178,8 +178,8 @@ namespace 造价
             this.清除工程单价ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.施工文化福利ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.其他施工临时ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.dataGridView9 = new System.Windows.Forms.DataGridView();
-            this.dataGridView11 = new System.Windows.Forms.DataGridView();
+            this.dataGridView9 = new 概算表格();
+            this.dataGridView11 = new 概算表格();
             this.contextMenuStrip5 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.读模型钢筋量ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.按含筋率算量ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -256,7 +256,7 @@ namespace 造价
             this.comboBox52 = new System.Windows.Forms.ComboBox();
             this.comboBox53 = new System.Windows.Forms.ComboBox();
             this.button123 = new System.Windows.Forms.Button();
-            this.dataGridView12 = new System.Windows.Forms.DataGridView();
+            this.dataGridView12 = new 概算表格();
             this.dataGridViewTextBoxColumn51 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn52 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn53 = new System.Windows.Forms.DataGridViewTextBoxColumn();

@@ -140,8 +140,6 @@ namespace 造价.Tests
         // 用户点一格（CellClick）
         static void 点格(水利工程概算 f, DataGridView g, int r, int l, string 事件)
         {
-            // Mono 的 FirstDisplayedCell 不设就是 null（.NET 为左上角的格），下拉框按它定位
-            g.FirstDisplayedCell = g.Rows[0].Cells[0];
             g.CurrentCell = g.Rows[r].Cells[l];
             调(f, 事件, g, new DataGridViewCellEventArgs(l, r));
         }
