@@ -384,9 +384,9 @@ namespace 造价
                 Directory.CreateDirectory(docpath + "\\gsfb");
             }
             StreamWriter ff = new StreamWriter(docpath + "\\gsfb\\建筑单价汇总表.txt", false, Encoding.UTF8);
-            // Count - 1 skips the final row, which this code treats as the new-row placeholder.
+            // The loop stops at the new-row placeholder, if the grid has one.
             // Each line holds every column's value joined with commas.
-            for (int i = 0; i < dataGridView16.Rows.Count - 1; i++)
+            for (int i = 0; i < dataGridView16.Rows.Count && !dataGridView16.Rows[i].IsNewRow; i++)
             {
                 string aa = "";
                 for (int j = 0; j < dataGridView16.Columns.Count; j++)

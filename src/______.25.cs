@@ -540,9 +540,8 @@ namespace 造价
 				Directory.CreateDirectory(水利工程概算.docpath + "\\gsfb");
 			}
 			StreamWriter streamWriter = new StreamWriter(水利工程概算.docpath + "\\gsfb\\安装单价汇总表.txt", false, Encoding.UTF8);
-			// Count - 1 assumes the last row is the blank new-row placeholder. If adding rows is
-			// disabled, the real last row is dropped.
-			for (int i = 0; i < this.dataGridView17.Rows.Count - 1; i++)
+			// The loop stops at the blank new-row placeholder, if the grid has one.
+			for (int i = 0; i < this.dataGridView17.Rows.Count && !this.dataGridView17.Rows[i].IsNewRow; i++)
 			{
 				string text = "";
 				for (int j = 0; j < this.dataGridView17.Columns.Count; j++)

@@ -612,7 +612,7 @@ namespace 造价
             this.button160 = new System.Windows.Forms.Button();
             this.button159 = new System.Windows.Forms.Button();
             this.dataGridView6 = new System.Windows.Forms.DataGridView();
-            this.tabControl6 = new System.Windows.Forms.TabControl();
+            this.tabControl6 = new 选项卡();
             this.dataGridView18 = new System.Windows.Forms.DataGridView();
             this.dataGridViewTextBoxColumn33 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn34 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -775,13 +775,13 @@ namespace 造价
             this.button164 = new System.Windows.Forms.Button();
             this.button149 = new System.Windows.Forms.Button();
             this.button147 = new System.Windows.Forms.Button();
-            this.dataGridView21 = new System.Windows.Forms.DataGridView();
+            this.dataGridView21 = new 汇总表格();
             this.label148 = new System.Windows.Forms.Label();
             this.dataGridViewTextBoxColumn110 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn111 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.button157 = new System.Windows.Forms.Button();
             this.button158 = new System.Windows.Forms.Button();
-            this.dataGridView22 = new System.Windows.Forms.DataGridView();
+            this.dataGridView22 = new 汇总表格();
             this.label147 = new System.Windows.Forms.Label();
             this.dataGridViewTextBoxColumn112 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn113 = new System.Windows.Forms.DataGridViewTextBoxColumn();

@@ -53,7 +53,7 @@ namespace 造价.Tests
             return string.Join(",", Enumerable.Range(0, n).Select(c => Convert.ToString(g.Rows[r].Cells[c].Value)));
         }
 
-        static string 项目(模型 m, string mc)
+        internal static string 项目(模型 m, string mc)
         {
             return Path.Combine(m.Dir, "示例工程", mc.Replace('\\', '/'));
         }
@@ -111,7 +111,7 @@ namespace 造价.Tests
         /// 数量、单位和单价参数（不套定额，直接给工程单价/设备单价/安装单价），工程性质“枢纽工程”，建筑定额库已选。
         /// 构件号照 Revit 的写法，模型用反斜杠路径打开（导出的工作簿按 docpath 最后一个“\”后的名字取名）。
         /// </summary>
-        static void 准备(模型 m, string 补充 = "")
+        internal static void 准备(模型 m, string 补充 = "")
         {
             Directory.CreateDirectory(项目(m, "jcdj"));
             File.WriteAllText(项目(m, "工程性质.txt"), "0");
@@ -136,7 +136,7 @@ namespace 造价.Tests
         }
 
         // 独立费只有建设管理费一项（4.5% × 一至四部分建安工作量）时存下的全局参数
-        const string 独立 = "global 独立=1,1,建设管理费,一至四部分建安工作量,135000,4.5,;2,2,工程建设监理费,,,,\n";
+        internal const string 独立 = "global 独立=1,1,建设管理费,一至四部分建安工作量,135000,4.5,;2,2,工程建设监理费,,,,\n";
 
         static 水利工程概算 打开(模型 m, 应答 yd)
         {
@@ -388,8 +388,69 @@ namespace 造价.Tests
             }
         }
 
+        // 概算编制测试里的帮手：准备（划分、人工预算单价、费率、材料价格，进概算编制停在“部分”所在的表）、行、套闸墩、菜单、套定额、族图片
+        static object 编制(string mc, params object[] cs)
+        {
+            return typeof(概算编制测试).GetMethod(mc, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, cs);
+        }
+
+        [Fact]
+        public void J42建筑单价按建筑表逐行算单价汇总保存并在进页时读回()
+        {
+            using (模型 m = new 模型())
+            using (对话框 dk = new 对话框())
+            {
+                水利工程概算 f = (水利工程概算)编制("准备", m, dk, "建筑", new[] { "XX水闸工程/右闸墩", "XX水闸工程/左岸挡土墙" });
+                DataGridView g2 = 取<DataGridView>(f, "dataGridView2");
+                编制("套闸墩", f, g2, (int)编制("行", g2, "右闸墩"));
+                // 进“建筑单价”页（不留新行），重新汇总：套了定额的行逐行双击算出单价表，取各项费用（左岸挡土墙没套定额，不列）
+                页(f, "tabControl1", 4);
+                页(f, "tabControl6", 1);
+                页(f, "tabControl6", 0);
+                点(f, "button137");
+                DataGridView g = 取<DataGridView>(f, "dataGridView16");
+                string[] hs = { "1,右闸墩,100m3,40001,3787.84,2920.3,0,0,73.01,254.43,227.34,0,312.76" };
+                Assert.Equal(hs, Enumerable.Range(0, g.Rows.Count).Select(r => 行(g, r, 13)));
+                点(f, "button138");
+                Assert.Equal(hs, File.ReadAllLines(项目(m, "gsfb\\建筑单价汇总表.txt")));
+                g.Rows.Clear();
+                页(f, "tabControl6", 1);
+                页(f, "tabControl6", 0);
+                Assert.Equal(hs, Enumerable.Range(0, g.Rows.Count).Select(r => 行(g, r, 13)));
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void J42安装单价按机电表逐行算单价汇总百分率定额加百分号并保存()
+        {
+            using (模型 m = new 模型())
+            using (对话框 dk = new 对话框())
+            {
+                水利工程概算 f = (水利工程概算)编制("准备", m, dk, "机电", new[] { "水力机械辅助设备及安装工程/排水泵", "电气设备及安装工程/低压配电柜" });
+                DataGridView g9 = 取<DataGridView>(f, "dataGridView9");
+                int r = (int)编制("行", g9, "排水泵"), r2 = (int)编制("行", g9, "低压配电柜");
+                编制("菜单", f, dk, g9, r, 2, "dataGridView9_CellClick", "toolStripMenuItem13", "台");
+                编制("套定额", f, g9, r, "dataGridView9_CellClick", new[] { "comboBox43", "第一章水泵安装", "comboBox42", "第一节卧式离心水泵", "comboBox41", "01001卧式离心泵设备重量1t以内" });
+                编制("菜单", f, dk, g9, r2, 5, "dataGridView9_CellClick", "设备单价ToolStripMenuItem", "30000");
+                编制("套定额", f, g9, r2, "dataGridView9_CellClick", new[] { "comboBox43", "第二章电气设备安装", "comboBox42", "第二节低压电气设备", "comboBox41", "02002低压配电盘柜安装（%）" });
+                编制("族图片", m, 10108);
+                编制("族图片", m, 10109);
+                页(f, "tabControl1", 4);
+                页(f, "tabControl6", 1);
+                点(f, "button145");
+                // 单价同 J35；百分率定额的行各项加“%”，价差、未计价装置性材料两格写作“装置”“性材料…%”
+                string[] hs = { "1,排水泵,台,01001,2682.89,1295.97,0,0,32.4,971.98,161.02,0,0,221.52", "2,低压配电柜,台,02002,15.53%,4.5%,1.2%,2%,0.24%,3.38%,0.93%,装置,性材料2%,1.28%" };
+                DataGridView g = 取<DataGridView>(f, "dataGridView17");
+                Assert.Equal(hs, Enumerable.Range(0, g.Rows.Count).Select(x => 行(g, x, 14)));
+                点(f, "button144");
+                Assert.Equal(hs, File.ReadAllLines(项目(m, "gsfb\\安装单价汇总表.txt")));
+                f.Close();
+            }
+        }
+
         // 材机统计与基础单价留下的文件：材料价格表（12 列）、各部分材料编号、砼/砂浆所用材料
-        static void 材料(模型 m)
+        internal static void 材料(模型 m)
         {
             foreach (string b in new[] { "jzcj", "jdcj", "jjcj", "lscj" }) Directory.CreateDirectory(项目(m, b));
             File.WriteAllLines(项目(m, "jcdj\\材料价格表.txt"), new[] { "C001,钢筋,t,4000,60,80,40,20,4200,2560,1640,2560", "C002,水泥42.5,t,400,30,10,5,5,450,255,195,255", "C003,中砂,m3,60,20,2,1,1,84,70,14,70",
@@ -401,6 +462,30 @@ namespace 造价.Tests
             File.WriteAllLines(项目(m, "lscj\\材料编号.txt"), new[] { "1,C005,铁钉,kg,2" });
             File.WriteAllLines(项目(m, "jcdj\\砼所用材料.txt"), new[] { "水泥,水泥42.5,C002,255,195", "砂,中砂,C003,70,14" });
             File.WriteAllLines(项目(m, "jcdj\\水泥砂浆所用材料.txt"), new[] { "水泥,水泥42.5,C002,255,195" });
+        }
+
+        // 材机统计留下的各部分机械编号（序号,编号,名称,单位,数量），人工预算单价，机械燃料价格（汽油、柴油、电、风、水、煤的采用价，汽油、柴油的价差）
+        internal static void 机械(模型 m)
+        {
+            foreach (string b in new[] { "jzcj", "jdcj", "jjcj", "lscj" }) Directory.CreateDirectory(项目(m, b));
+            File.WriteAllLines(项目(m, "jcdj\\人工单价查询结果.txt"), new[] { "枢纽工程", "一般地区", "工长,工时,11.55,11.55", "高级工,工时,10.67,10.67", "中级工,工时,8.9,8.9", "初级工,工时,6.13,6.13" });
+            File.WriteAllText(项目(m, "jcdj\\机械燃料价格.txt"), "3.08,2.99,0.9,0.15,0.6,900,6.33,5.41");
+            File.WriteAllLines(项目(m, "jzcj\\机械编号.txt"), new[] { "1,1001,单斗挖掘机1m3,台时,10", "2,2002,振动器1.1kW,台时,40" });
+            File.WriteAllText(项目(m, "jdcj\\机械编号.txt"), "");
+            File.WriteAllText(项目(m, "jjcj\\机械编号.txt"), "");
+            File.WriteAllLines(项目(m, "lscj\\机械编号.txt"), new[] { "1,3001,自卸汽车8t,台时,8.9" });
+        }
+
+        // 主要材料量要的：材料编号里的混凝土C25（按本工程纯混凝土材料预算量表拆成水泥、砂、石），主材目录和目录里每种主材存过的文件
+        internal static void 主材(模型 m)
+        {
+            File.AppendAllLines(项目(m, "jzcj\\材料编号.txt"), new[] { "4,C008,混凝土C25,m3,300" });
+            File.WriteAllLines(项目(m, "jcdj\\本工程纯混凝土材料预算量表.txt"), new[] { "混凝土C25,水泥42.5,85,t,中砂,150,m3,碎石,280,m3" });
+            Directory.CreateDirectory(项目(m, "jcdj\\zycl"));
+            File.WriteAllLines(项目(m, "jcdj\\zycl\\主材目录.txt"), new[] { "钢筋", "水泥", "柴油" });
+            File.WriteAllLines(项目(m, "jcdj\\zycl\\钢筋.txt"), new[] { "1,钢筋,t,4200,4000,80,20,40,True" });
+            File.WriteAllLines(项目(m, "jcdj\\zycl\\水泥.txt"), new[] { "1,水泥42.5,t,450,400,10,5,5,True" });
+            File.WriteAllLines(项目(m, "jcdj\\zycl\\柴油.txt"), new[] { "1,柴油,kg,8.4,8,0.2,0,0,True" });
         }
 
         static void 选节点(水利工程概算 f, string mc)
@@ -484,18 +569,26 @@ namespace 造价.Tests
             }
         }
 
-        // 进“主要工程量”页。Mono 的 DataGridView 加列时不给已有的新行（占位行）补格，一画到它就抛异常、窗口随之关闭；
-        // 这里像 .NET 那样给它补齐格子
-        static DataGridView 主要工程量页(水利工程概算 f)
+        [Fact]
+        public void J45机械台时费按各部分机械编号从机械定额算出并保存()
         {
-            取<TabControl>(f, "tabControl6").SelectedIndex = 5;
-            DataGridView g = 取<DataGridView>(f, "dataGridView21");
-            foreach (DataGridViewRow r in g.Rows)
+            using (模型 m = new 模型())
+            using (应答 yd = new 应答())
             {
-                while (r.Cells.Count < g.Columns.Count) r.Cells.Add(new DataGridViewTextBoxCell());
+                准备(m);
+                机械(m);
+                水利工程概算 f = 打开(m, yd);
+                页(f, "tabControl1", 4);
+                页(f, "tabControl6", 4);
+                // 台时费 = 一类费用 + 燃料×采用价 + 人工×中级工单价 + 汽油柴油×价差，如挖掘机 63.3 + 14.9×2.99 + 2.7×8.9 + 14.9×5.41 = 212.49；
+                // 其后为折旧、修理、安拆、人工、动力燃料（按采用价）
+                string[] hs = { "1,单斗挖掘机1m3,212.49,35.63,25.49,2.18,24.03,44.551", "2,振动器1.1kW,2.26,0.32,1.22,0,0,0.72", "3,自卸汽车8t,132.14,21.81,13.08,0,11.57,30.498" };
+                DataGridView g = 取<DataGridView>(f, "dataGridView20");
+                Assert.Equal(hs, Enumerable.Range(0, 3).Select(r => 行(g, r, 8)));
+                点(f, "button146");
+                Assert.Equal(hs, File.ReadAllLines(项目(m, "gsfb\\施工机械台时费汇总表.txt")));
+                f.Close();
             }
-            Application.DoEvents();
-            return g;
         }
 
         [Fact]
@@ -508,7 +601,8 @@ namespace 造价.Tests
                 水利工程概算 f = 打开(m, yd);
                 算表(f);
                 页(f, "tabControl1", 4);
-                DataGridView g = 主要工程量页(f);
+                页(f, "tabControl6", 5);
+                DataGridView g = 取<DataGridView>(f, "dataGridView21");
                 // 列：建筑表里编号以 1 起的工程类别（L 行，名称去“工程”加单位），行：工程项目（D 行），值为类别的工程量
                 Assert.Equal("混凝土(m3),土方开挖(m3)", string.Join(",", g.Columns.Cast<DataGridViewColumn>().Skip(2).Select(x => x.HeaderText)));
                 Assert.Equal("1,XX水闸工程,300.000,1500.000", 行(g, 0, 4));
@@ -526,9 +620,85 @@ namespace 造价.Tests
 
                 f = 打开(m, yd);
                 页(f, "tabControl1", 4);
-                g = 主要工程量页(f);
+                页(f, "tabControl6", 5);
+                g = 取<DataGridView>(f, "dataGridView21");
                 Assert.Equal("土方开挖(m3)", g.Columns[2].HeaderText);
                 Assert.Equal("1,XX水闸工程,1600", 行(g, 0, 3));
+                f.Close();
+            }
+        }
+
+        // 用户用鼠标点选项卡上的页（选项卡照 .NET 区分用户点选和代码切页，见 src/选项卡.cs）
+        static void 点页(水利工程概算 f, string tc, int i)
+        {
+            TabControl t = 取<TabControl>(f, tc);
+            System.Drawing.Rectangle jx = t.GetTabRect(i);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(t, new object[] { new MouseEventArgs(MouseButtons.Left, 1, jx.X + jx.Width / 2, jx.Y + jx.Height / 2, 0) });
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void J47主要材料量点页时按主材目录汇总保存重新汇总并重开读回()
+        {
+            using (模型 m = new 模型())
+            using (应答 yd = new 应答())
+            {
+                准备(m);
+                材料(m);
+                机械(m);
+                主材(m);
+                水利工程概算 f = 打开(m, yd);
+                页(f, "tabControl1", 4);
+                // 点“主要材料量”：先切到主材价格、机械台时费装数据，再切回本页，重入的那次加列；本次按主材目录逐种合计。
+                // 钢筋取材料编号 12.5；水泥取混凝土C25拆出的量，柴油取机械用量
+                点页(f, "tabControl6", 6);
+                DataGridView g = 取<DataGridView>(f, "dataGridView22");
+                string[] hs = { "序号,项目,钢筋(t),水泥(t),柴油(kg)", 行(g, 0, 5) };
+                Assert.StartsWith("1,本工程全部,12.5,", hs[1]);
+                Assert.Equal(hs[0], string.Join(",", g.Columns.Cast<DataGridViewColumn>().Select(x => x.HeaderText)));
+                点(f, "button158");
+                Assert.Equal(hs, File.ReadAllLines(项目(m, "gsfb\\主要材料量汇总表.txt")));
+                // 重新汇总：删去材料列和存的汇总表；本页没变不会重算，点别的页再点回来才重算
+                点(f, "button157");
+                Assert.Equal(2, g.Columns.Count);
+                Assert.False(File.Exists(项目(m, "gsfb\\主要材料量汇总表.txt")));
+                点页(f, "tabControl6", 4);
+                点页(f, "tabControl6", 6);
+                Assert.Equal(hs[1], 行(g, 0, 5));
+                点(f, "button158");
+                f.Close();
+
+                f = 打开(m, yd);
+                页(f, "tabControl1", 4);
+                点页(f, "tabControl6", 6);
+                g = 取<DataGridView>(f, "dataGridView22");
+                Assert.Equal(hs, new[] { string.Join(",", g.Columns.Cast<DataGridViewColumn>().Select(x => x.HeaderText)), 行(g, 0, 5) });
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void J48工时数量按套了定额的构件合计工时保存并重新汇总()
+        {
+            using (模型 m = new 模型())
+            using (对话框 dk = new 对话框())
+            {
+                水利工程概算 f = (水利工程概算)编制("准备", m, dk, "建筑", new[] { "XX水闸工程/右闸墩" });
+                DataGridView g2 = 取<DataGridView>(f, "dataGridView2");
+                int r = (int)编制("行", g2, "右闸墩");
+                编制("套闸墩", f, g2, r);
+                // 构件“人工”参数的首段是合计 360.7 工时/100m3，乘右闸墩的数量。用代码切到本页（同“重新汇总”）：
+                // 用户点页时还会先切到主要材料量页，那要主材目录
+                string gs = Math.Round(360.7 / 100 * double.Parse(Convert.ToString(g2.Rows[r].Cells[3].Value)), 2).ToString();
+                页(f, "tabControl1", 4);
+                页(f, "tabControl6", 7);
+                DataGridView g = 取<DataGridView>(f, "dataGridView23");
+                Assert.Equal("1,本工程全部," + gs + ",", 行(g, 0, 4));
+                点(f, "button162");
+                Assert.Equal(new[] { "1,本工程全部," + gs + "," }, File.ReadAllLines(项目(m, "gsfb\\工时数量汇总表.txt")));
+                g.Rows[0].Cells[2].Value = "0";
+                点(f, "button163");
+                Assert.Equal("1,本工程全部," + gs + ",", 行(g, 0, 4));
                 f.Close();
             }
         }
