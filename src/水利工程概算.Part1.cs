@@ -624,7 +624,7 @@ namespace 造价
             this.button110 = new System.Windows.Forms.Button();
             this.button109 = new System.Windows.Forms.Button();
             this.button108 = new System.Windows.Forms.Button();
-            this.dataGridView10 = new System.Windows.Forms.DataGridView();
+            this.dataGridView10 = new 设备表格();
             this.Column20 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column21 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column22 = new System.Windows.Forms.DataGridViewTextBoxColumn();

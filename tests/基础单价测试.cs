@@ -297,15 +297,9 @@ namespace 造价.Tests
             }
         }
 
-        /// <summary>
-        /// Mono 对相同的值也发 CellValueChanged，dataGridView10_CellValueChanged 写回合计列时会无限递归；
-        /// 摘下事件，改动后照 .NET 的效果手动调一次。
-        /// </summary>
         static DataGridView 设备表(水利工程概算 form)
         {
             DataGridView dgv = 取<DataGridView>(form, "dataGridView10");
-            MethodInfo mi = typeof(水利工程概算).GetMethod("dataGridView10_CellValueChanged", BindingFlags.NonPublic | BindingFlags.Instance);
-            dgv.CellValueChanged -= (DataGridViewCellEventHandler)Delegate.CreateDelegate(typeof(DataGridViewCellEventHandler), form, mi);
             取<TabControl>(form, "tabControl3").SelectedIndex = 8;
             return dgv;
         }
@@ -325,7 +319,6 @@ namespace 造价.Tests
                 调(form, "dataGridView10_CellEndEdit", dgv, new DataGridViewCellEventArgs(4, 0));
                 dgv.CurrentCell = dgv.Rows[0].Cells[6];
                 调(form, "dataGridView10_CellClick", dgv, new DataGridViewCellEventArgs(6, 0));
-                调(form, "dataGridView10_CellValueChanged", dgv, new DataGridViewCellEventArgs(6, 0));
                 点(form, "button111");
                 Assert.Contains("保存成功！", dk.消息);
                 Assert.Equal(new[] { "1,水轮机,台,100000,5,5000,735,,,105735" }, File.ReadAllLines(文件(m, "设备单价表.txt")));
