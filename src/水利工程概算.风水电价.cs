@@ -576,7 +576,7 @@ namespace 造价
             Directory.CreateDirectory(docpath + "\\jcdj");
             StreamWriter sw = new StreamWriter(docpath + "\\jcdj\\" + mc + ".txt", false, System.Text.Encoding.UTF8);
             sw.WriteLine(mc);
-            sw.WriteLine("工程：" + Path.GetFileName(docpath));
+            sw.WriteLine("工程：" + docpath.Substring(docpath.LastIndexOf("\\") + 1));
             sw.Write(nr);
             sw.Close();
             MessageBox.Show("计算书已生成！");
