@@ -6,6 +6,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
+using static 造价.Tests.窗体;
+
 namespace 造价.Tests
 {
     /// <summary>
@@ -13,21 +15,6 @@ namespace 造价.Tests
     /// </summary>
     public class 基础单价测试
     {
-        static T 取<T>(水利工程概算 form, string mc)
-        {
-            return (T)typeof(水利工程概算).GetField(mc, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        static void 调(水利工程概算 form, string mc, params object[] cs)
-        {
-            typeof(水利工程概算).GetMethod(mc, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, cs);
-        }
-
-        static void 点(水利工程概算 form, string mc)
-        {
-            取<Button>(form, mc).PerformClick();
-        }
-
         /// <summary>打开主窗口（完整 Load），转到“基础单价”的第 ye 个子选项卡。</summary>
         static 水利工程概算 打开(模型 m, Action<Form> 保留, int ye)
         {

@@ -5,6 +5,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
+using static 造价.Tests.窗体;
+
 namespace 造价.Tests
 {
     /// <summary>
@@ -15,19 +17,9 @@ namespace 造价.Tests
         const string 建筑 = "水利建筑工程概算定额";
         const string 安装 = "水利水电设备安装工程概算定额";
 
-        static T 取<T>(水利工程概算 form, string mc)
-        {
-            return (T)typeof(水利工程概算).GetField(mc, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         static void 调(水利工程概算 form, string mc, object e = null)
         {
             typeof(水利工程概算).GetMethod(mc, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, e ?? EventArgs.Empty });
-        }
-
-        static void 点(水利工程概算 form, string mc)
-        {
-            取<Button>(form, mc).PerformClick();
         }
 
         static void 菜单(水利工程概算 form, string mc)

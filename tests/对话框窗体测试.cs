@@ -10,6 +10,8 @@ using Xunit;
 using Excel = Microsoft.Office.Interop.Excel;
 using Form = System.Windows.Forms.Form;
 
+using static 造价.Tests.窗体;
+
 namespace 造价.Tests
 {
     /// <summary>
@@ -68,16 +70,6 @@ namespace 造价.Tests
             {
                 timer.Dispose();
             }
-        }
-
-        static T 取<T>(水利工程概算 form, string mc)
-        {
-            return (T)typeof(水利工程概算).GetField(mc, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        static void 调(水利工程概算 form, string mc, params object[] cs)
-        {
-            typeof(水利工程概算).GetMethod(mc, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, cs);
         }
 
         static IEnumerable<T> 控件<T>(Control c)

@@ -8,6 +8,8 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Xunit;
 
+using static 造价.Tests.窗体;
+
 namespace 造价.Tests
 {
     /// <summary>
@@ -15,28 +17,13 @@ namespace 造价.Tests
     /// </summary>
     public class 概算编制测试
     {
-        static T 取<T>(水利工程概算 f, string mc)
-        {
-            return (T)typeof(水利工程概算).GetField(mc, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-        }
-
-        static void 调(水利工程概算 f, string mc, params object[] cs)
-        {
-            typeof(水利工程概算).GetMethod(mc, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, cs);
-        }
-
-        static void 点(水利工程概算 f, string mc)
-        {
-            取<Button>(f, mc).PerformClick();
-        }
-
         static void 选(水利工程概算 f, string mc, string x)
         {
             ComboBox c = 取<ComboBox>(f, mc);
             c.SelectedIndex = c.Items.IndexOf(x);
         }
 
-        static int 行(DataGridView g, string mc)
+        internal static int 行(DataGridView g, string mc)
         {
             return g.Rows.Cast<DataGridViewRow>().First(x => Convert.ToString(x.Cells[1].Value) == mc).Index;
         }
@@ -69,7 +56,7 @@ namespace 造价.Tests
         /// 人工预算单价（基础单价页的结果文件）、费率（全局参数和间接费率）；项目划分；材料预算单价；
         /// 进概算编制选好定额库，停在“部分”所在的表。划分写作“父项/构件”或“父项/构件=新名称”。
         /// </summary>
-        static 水利工程概算 准备(模型 m, 对话框 dk, string 部分, params string[] 划分)
+        internal static 水利工程概算 准备(模型 m, 对话框 dk, string 部分, params string[] 划分)
         {
             File.WriteAllText(m.PathName, Regex.Replace(File.ReadAllText(m.PathName), @"(?m)^element (\d+) FamilyInstance.*$", x => x.Value + (int.Parse(x.Groups[1].Value) >= 10108 ? "\n  param 数量=" : "")));
             m.App = new UIApplication(m.PathName);
@@ -145,7 +132,7 @@ namespace 造价.Tests
         }
 
         // 点定额编号格，在下拉框里依次选章、节、定额
-        static void 套定额(水利工程概算 f, DataGridView g, int r, string 事件, params string[] xz)
+        internal static void 套定额(水利工程概算 f, DataGridView g, int r, string 事件, params string[] xz)
         {
             点格(f, g, r, 4, 事件);
             for (int i = 0; i < xz.Length; i += 2)
@@ -161,7 +148,7 @@ namespace 造价.Tests
         }
 
         // 菜单项：先点格（启用菜单），再答输入框
-        static void 菜单(水利工程概算 f, 对话框 dk, DataGridView g, int r, int l, string 事件, string 项, string 答)
+        internal static void 菜单(水利工程概算 f, 对话框 dk, DataGridView g, int r, int l, string 事件, string 项, string 答)
         {
             点格(f, g, r, l, 事件);
             dk.答复.Enqueue(答);
@@ -169,7 +156,7 @@ namespace 造价.Tests
         }
 
         // 机电/金结双击前要有族图片（“三维模型”按钮的 Image.Save 走 libgdiplus，不认 \ 路径）
-        static void 族图片(模型 m, int id)
+        internal static void 族图片(模型 m, int id)
         {
             Directory.CreateDirectory(文件(m, "族图片"));
             using (var bmp = new System.Drawing.Bitmap(10, 10))
@@ -179,7 +166,7 @@ namespace 造价.Tests
             }
         }
 
-        static void 套闸墩(水利工程概算 f, DataGridView g2, int r)
+        internal static void 套闸墩(水利工程概算 f, DataGridView g2, int r)
         {
             套定额(f, g2, r, "dataGridView2_CellClick", "comboBox444", "第四章混凝土工程", "comboBox222", "第一节墩墙", "comboBox333", "40001闸墩混凝土浇筑");
         }

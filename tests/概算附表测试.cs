@@ -10,6 +10,8 @@ using Xunit;
 using Excel = Microsoft.Office.Interop.Excel;
 using Form = System.Windows.Forms.Form;
 
+using static 造价.Tests.窗体;
+
 namespace 造价.Tests
 {
     /// <summary>
@@ -17,11 +19,6 @@ namespace 造价.Tests
     /// </summary>
     public class 概算附表测试
     {
-        static T 取<T>(水利工程概算 f, string mc)
-        {
-            return (T)typeof(水利工程概算).GetField(mc, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-        }
-
         static void 调(水利工程概算 f, string mc, params object[] cs)
         {
             typeof(水利工程概算).GetMethod(mc, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, cs);
@@ -388,21 +385,15 @@ namespace 造价.Tests
             }
         }
 
-        // 概算编制测试里的帮手：准备（划分、人工预算单价、费率、材料价格，进概算编制停在“部分”所在的表）、行、套闸墩、菜单、套定额、族图片
-        static object 编制(string mc, params object[] cs)
-        {
-            return typeof(概算编制测试).GetMethod(mc, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, cs);
-        }
-
         [Fact]
         public void J42建筑单价按建筑表逐行算单价汇总保存并在进页时读回()
         {
             using (模型 m = new 模型())
             using (对话框 dk = new 对话框())
             {
-                水利工程概算 f = (水利工程概算)编制("准备", m, dk, "建筑", new[] { "XX水闸工程/右闸墩", "XX水闸工程/左岸挡土墙" });
+                水利工程概算 f = 概算编制测试.准备(m, dk, "建筑", new[] { "XX水闸工程/右闸墩", "XX水闸工程/左岸挡土墙" });
                 DataGridView g2 = 取<DataGridView>(f, "dataGridView2");
-                编制("套闸墩", f, g2, (int)编制("行", g2, "右闸墩"));
+                概算编制测试.套闸墩(f, g2, 概算编制测试.行(g2, "右闸墩"));
                 // 进“建筑单价”页（不留新行），重新汇总：套了定额的行逐行双击算出单价表，取各项费用（左岸挡土墙没套定额，不列）
                 页(f, "tabControl1", 4);
                 页(f, "tabControl6", 1);
@@ -427,15 +418,15 @@ namespace 造价.Tests
             using (模型 m = new 模型())
             using (对话框 dk = new 对话框())
             {
-                水利工程概算 f = (水利工程概算)编制("准备", m, dk, "机电", new[] { "水力机械辅助设备及安装工程/排水泵", "电气设备及安装工程/低压配电柜" });
+                水利工程概算 f = 概算编制测试.准备(m, dk, "机电", new[] { "水力机械辅助设备及安装工程/排水泵", "电气设备及安装工程/低压配电柜" });
                 DataGridView g9 = 取<DataGridView>(f, "dataGridView9");
-                int r = (int)编制("行", g9, "排水泵"), r2 = (int)编制("行", g9, "低压配电柜");
-                编制("菜单", f, dk, g9, r, 2, "dataGridView9_CellClick", "toolStripMenuItem13", "台");
-                编制("套定额", f, g9, r, "dataGridView9_CellClick", new[] { "comboBox43", "第一章水泵安装", "comboBox42", "第一节卧式离心水泵", "comboBox41", "01001卧式离心泵设备重量1t以内" });
-                编制("菜单", f, dk, g9, r2, 5, "dataGridView9_CellClick", "设备单价ToolStripMenuItem", "30000");
-                编制("套定额", f, g9, r2, "dataGridView9_CellClick", new[] { "comboBox43", "第二章电气设备安装", "comboBox42", "第二节低压电气设备", "comboBox41", "02002低压配电盘柜安装（%）" });
-                编制("族图片", m, 10108);
-                编制("族图片", m, 10109);
+                int r = 概算编制测试.行(g9, "排水泵"), r2 = 概算编制测试.行(g9, "低压配电柜");
+                概算编制测试.菜单(f, dk, g9, r, 2, "dataGridView9_CellClick", "toolStripMenuItem13", "台");
+                概算编制测试.套定额(f, g9, r, "dataGridView9_CellClick", new[] { "comboBox43", "第一章水泵安装", "comboBox42", "第一节卧式离心水泵", "comboBox41", "01001卧式离心泵设备重量1t以内" });
+                概算编制测试.菜单(f, dk, g9, r2, 5, "dataGridView9_CellClick", "设备单价ToolStripMenuItem", "30000");
+                概算编制测试.套定额(f, g9, r2, "dataGridView9_CellClick", new[] { "comboBox43", "第二章电气设备安装", "comboBox42", "第二节低压电气设备", "comboBox41", "02002低压配电盘柜安装（%）" });
+                概算编制测试.族图片(m, 10108);
+                概算编制测试.族图片(m, 10109);
                 页(f, "tabControl1", 4);
                 页(f, "tabControl6", 1);
                 点(f, "button145");
@@ -683,10 +674,10 @@ namespace 造价.Tests
             using (模型 m = new 模型())
             using (对话框 dk = new 对话框())
             {
-                水利工程概算 f = (水利工程概算)编制("准备", m, dk, "建筑", new[] { "XX水闸工程/右闸墩" });
+                水利工程概算 f = 概算编制测试.准备(m, dk, "建筑", new[] { "XX水闸工程/右闸墩" });
                 DataGridView g2 = 取<DataGridView>(f, "dataGridView2");
-                int r = (int)编制("行", g2, "右闸墩");
-                编制("套闸墩", f, g2, r);
+                int r = 概算编制测试.行(g2, "右闸墩");
+                概算编制测试.套闸墩(f, g2, r);
                 // 构件“人工”参数的首段是合计 360.7 工时/100m3，乘右闸墩的数量。用代码切到本页（同“重新汇总”）：
                 // 用户点页时还会先切到主要材料量页，那要主材目录
                 string gs = Math.Round(360.7 / 100 * double.Parse(Convert.ToString(g2.Rows[r].Cells[3].Value)), 2).ToString();

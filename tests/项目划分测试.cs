@@ -10,6 +10,8 @@ using Autodesk.Revit.UI;
 using Xunit;
 using Form = System.Windows.Forms.Form;
 
+using static 造价.Tests.窗体;
+
 namespace 造价.Tests
 {
     /// <summary>
@@ -17,11 +19,6 @@ namespace 造价.Tests
     /// </summary>
     public class 项目划分测试
     {
-        static T 取<T>(水利工程概算 form, string mc)
-        {
-            return (T)typeof(水利工程概算).GetField(mc, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         static void 调(水利工程概算 form, string mc)
         {
             typeof(水利工程概算).GetMethod(mc, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
