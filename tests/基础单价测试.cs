@@ -41,48 +41,6 @@ namespace 造价.Tests
             return dgv.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => string.Join(",", Enumerable.Range(0, ls).Select(j => Convert.ToString(r.Cells[j].Value)))).ToList();
         }
 
-        /// <summary>
-        /// 关闭模态消息框时答“是”（对话框只答“确定”），并按答复回答输入框。
-        /// </summary>
-        sealed class 答是 : IDisposable
-        {
-            public List<string> 消息 = new List<string>();
-            public Queue<string> 答复 = new Queue<string>();
-            readonly Timer timer = new Timer { Interval = 50 };
-
-            public 答是()
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Visible && x.Modal).ToList())
-                    {
-                        FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        TextBox tb = f.Controls.OfType<TextBox>().FirstOrDefault();
-                        if (fi != null)
-                        {
-                            消息.Add((string)fi.GetValue(f));
-                            f.DialogResult = DialogResult.Yes;
-                        }
-                        else if (tb != null && 答复.Count > 0)
-                        {
-                            tb.Text = 答复.Dequeue();
-                            f.DialogResult = DialogResult.OK;
-                        }
-                        else
-                        {
-                            f.DialogResult = DialogResult.Cancel;
-                        }
-                    }
-                };
-                timer.Start();
-            }
-
-            public void Dispose()
-            {
-                timer.Dispose();
-            }
-        }
-
         [Fact]
         public void J12人工预算单价按工程性质和地区类别查询并保存()
         {
@@ -116,7 +74,7 @@ namespace 造价.Tests
         public void J13材料价格表插入添加删除后保存并重新载入()
         {
             using (模型 m = new 模型())
-            using (答是 dk = new 答是())
+            using (对话框 dk = new 对话框 { 答 = DialogResult.Yes })
             {
                 水利工程概算 form = 打开(m, f => { }, 1);
                 DataGridView dgv = 取<DataGridView>(form, "dataGridView4");
@@ -172,7 +130,7 @@ namespace 造价.Tests
         public void J14机械台时费库更换打开修改保存添加重命名查找删除()
         {
             using (模型 m = new 模型())
-            using (答是 dk = new 答是())
+            using (对话框 dk = new 对话框 { 答 = DialogResult.Yes })
             {
                 // 在机械库的副本上操作，发布的 suport 文件不动
                 string yk = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "suport", "jcdj", "jxdek");

@@ -44,27 +44,12 @@ namespace 造价.Tests
             tv.SelectedNode = 节点(tv.Nodes, text);
         }
 
-        // 消息框答“是”：先停 dk 的计时器（它只会点“确定”）
+        // 消息框答“是”
         static void 是(对话框 dk, Action a)
         {
-            Timer t = (Timer)typeof(对话框).GetField("timer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dk);
-            t.Stop();
-            Timer y = new Timer { Interval = 50 };
-            y.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Visible && x.Modal).ToList())
-                {
-                    FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (fi != null)
-                    {
-                        dk.消息.Add((string)fi.GetValue(f));
-                        f.DialogResult = DialogResult.Yes;
-                    }
-                }
-            };
-            y.Start();
+            dk.答 = DialogResult.Yes;
             try { a(); }
-            finally { y.Dispose(); t.Start(); }
+            finally { dk.答 = DialogResult.OK; }
         }
 
         static string 原path;

@@ -7,12 +7,14 @@ using System.Windows.Forms;
 namespace 造价.Tests
 {
     /// <summary>
-    /// 测试用：关闭模态消息框并记下其文字，按给定答复回答输入框（带文本框的对话框）。
+    /// 测试用：关闭模态消息框（答“答”，默认“确定”）并记下其文字，按给定答复回答输入框（带文本框的对话框）
+    /// 或选择框（只带下拉框的对话框）。
     /// </summary>
     public class 对话框 : IDisposable
     {
         public List<string> 消息 = new List<string>();
         public Queue<string> 答复 = new Queue<string>();
+        public DialogResult 答 = DialogResult.OK;
         readonly HashSet<Form> 不动 = new HashSet<Form>();
         readonly Timer timer = new Timer();
 
@@ -38,7 +40,7 @@ namespace 造价.Tests
                 if (fi != null)
                 {
                     消息.Add((string)fi.GetValue(f));
-                    f.DialogResult = DialogResult.OK;
+                    f.DialogResult = 答;
                     continue;
                 }
                 TextBox tb = 全部(f).OfType<TextBox>().FirstOrDefault();
@@ -56,7 +58,15 @@ namespace 造价.Tests
                 }
                 else
                 {
-                    f.DialogResult = DialogResult.Cancel;
+                    ComboBox cb = 全部(f).OfType<ComboBox>().FirstOrDefault();
+                    if (tb == null && cb != null && 答复.Count > 0)
+                    {
+                        cb.SelectedIndex = cb.Items.IndexOf(答复.Dequeue());
+                    }
+                    else
+                    {
+                        f.DialogResult = DialogResult.Cancel;
+                    }
                 }
             }
         }

@@ -62,47 +62,6 @@ namespace 造价.Tests
             return id == ElementId.InvalidElementId ? null : ((doc.GetElement(id) as GlobalParameter).GetValue() as StringParameterValue).Value;
         }
 
-        /// <summary>回答模态窗口：消息框答“是”并记下文字，输入框按答复填写。</summary>
-        sealed class 应答 : IDisposable
-        {
-            public List<string> 消息 = new List<string>();
-            public Queue<string> 答复 = new Queue<string>();
-            public HashSet<Form> 不动 = new HashSet<Form>();
-            readonly Timer timer = new Timer { Interval = 50 };
-
-            public 应答()
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Visible && x.Modal && !不动.Contains(x)).ToList())
-                    {
-                        FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        TextBox tb = f.Controls.OfType<TextBox>().FirstOrDefault();
-                        if (fi != null)
-                        {
-                            消息.Add((string)fi.GetValue(f));
-                            f.DialogResult = DialogResult.Yes;
-                        }
-                        else if (tb != null && 答复.Count > 0)
-                        {
-                            tb.Text = 答复.Dequeue();
-                            f.DialogResult = DialogResult.OK;
-                        }
-                        else
-                        {
-                            f.DialogResult = DialogResult.Cancel;
-                        }
-                    }
-                };
-                timer.Start();
-            }
-
-            public void Dispose()
-            {
-                timer.Dispose();
-            }
-        }
-
         /// <summary>
         /// 示例模型上的一份概算：四部分的划分（存进全局参数 建筑/机电/金结/临时，同 button6 的存法），构件带划分、
         /// 数量、单位和单价参数（不套定额，直接给工程单价/设备单价/安装单价），工程性质“枢纽工程”，建筑定额库已选。
@@ -135,12 +94,12 @@ namespace 造价.Tests
         // 独立费只有建设管理费一项（4.5% × 一至四部分建安工作量）时存下的全局参数
         internal const string 独立 = "global 独立=1,1,建设管理费,一至四部分建安工作量,135000,4.5,;2,2,工程建设监理费,,,,\n";
 
-        static 水利工程概算 打开(模型 m, 应答 yd)
+        static 水利工程概算 打开(模型 m, 对话框 yd)
         {
             m.App = new Autodesk.Revit.UI.UIApplication(m.PathName.Replace('/', '\\'));
             m.Cmd = new Autodesk.Revit.UI.ExternalCommandData(m.App);
             var form = new 水利工程概算(m.Cmd, "", new ElementSet());
-            yd.不动.Add(form);
+            yd.保留(form);
             form.Show();
             Application.DoEvents();
             打开Excel表.app = null;
@@ -159,7 +118,7 @@ namespace 造价.Tests
         public void J37独立费按菜单取基础插入移动删除重排合计并存入模型()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 准备(m);
                 水利工程概算 f = 打开(m, yd);
@@ -228,7 +187,7 @@ namespace 造价.Tests
         public void J38J39部分概算表和总表随各表合计并留住预备费率和征地环保水保()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 准备(m, 独立);
                 水利工程概算 f = 打开(m, yd);
@@ -292,7 +251,7 @@ namespace 造价.Tests
         public void J40J41导出Excel全选写入各概算表并导出工程量表()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 准备(m, 独立);
                 File.WriteAllText(项目(m, "基本预备费率.txt"), "10");
@@ -341,7 +300,7 @@ namespace 造价.Tests
         public void 未划分时建筑表为空导出工程量只留模板表头()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 准备(m);
                 File.WriteAllLines(m.PathName, File.ReadAllLines(m.PathName).Where(x => !x.StartsWith("global ")));
@@ -362,7 +321,7 @@ namespace 造价.Tests
         public void 缺概预算模板时导出Excel抛出找不到文件()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 准备(m);
                 水利工程概算 f = 打开(m, yd);
@@ -490,7 +449,7 @@ namespace 造价.Tests
         public void J43J44J49主材次材价格汇总保存并导出概算附表()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 准备(m);
                 材料(m);
@@ -564,7 +523,7 @@ namespace 造价.Tests
         public void J45机械台时费按各部分机械编号从机械定额算出并保存()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 准备(m);
                 机械(m);
@@ -586,7 +545,7 @@ namespace 造价.Tests
         public void J46主要工程量按建筑表汇总删列保存导出并重开读回()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 准备(m);
                 水利工程概算 f = 打开(m, yd);
@@ -632,7 +591,7 @@ namespace 造价.Tests
         public void J47主要材料量点页时按主材目录汇总保存重新汇总并重开读回()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 准备(m);
                 材料(m);
@@ -698,7 +657,7 @@ namespace 造价.Tests
         public void J50导出概算附件人工单价和主要材料运输预算价格()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 准备(m);
                 Directory.CreateDirectory(项目(m, "jcdj\\yunzaf"));
@@ -730,7 +689,7 @@ namespace 造价.Tests
         public void J51J52编写概算报告保存重开读回并生成报告用Word打开()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 准备(m);
                 材料(m);

@@ -79,59 +79,11 @@ namespace 造价.Tests
             return p == null ? null : p.AsString();
         }
 
-        /// <summary>
-        /// 回答模态窗口：消息框答“是”或“否”（答），输入框与“工程类别”选择框按答复的次序填写。
-        /// </summary>
-        sealed class 应答 : IDisposable
-        {
-            public List<string> 消息 = new List<string>();
-            public Queue<string> 答复 = new Queue<string>();
-            public DialogResult 答 = DialogResult.Yes;
-            readonly Timer timer = new Timer { Interval = 50 };
-
-            public 应答()
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Visible && x.Modal).ToList())
-                    {
-                        FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        TextBox tb = f.Controls.OfType<TextBox>().FirstOrDefault();
-                        ComboBox cb = f.Controls.OfType<ComboBox>().FirstOrDefault();
-                        if (fi != null)
-                        {
-                            消息.Add((string)fi.GetValue(f));
-                            f.DialogResult = 答;
-                        }
-                        else if (tb != null && 答复.Count > 0)
-                        {
-                            tb.Text = 答复.Dequeue();
-                            f.DialogResult = DialogResult.OK;
-                        }
-                        else if (cb != null && 答复.Count > 0)
-                        {
-                            cb.SelectedIndex = cb.Items.IndexOf(答复.Dequeue());
-                        }
-                        else
-                        {
-                            f.DialogResult = DialogResult.Cancel;
-                        }
-                    }
-                };
-                timer.Start();
-            }
-
-            public void Dispose()
-            {
-                timer.Dispose();
-            }
-        }
-
         [Fact]
         public void J3离开项目划分选项卡时提示保存未保存的修改()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 水利工程概算 form = 打开(m);
                 点(form, "button92");
@@ -158,7 +110,7 @@ namespace 造价.Tests
         public void 退出时答是则保存未保存的划分并关闭窗口()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 水利工程概算 form = 打开(m);
                 点(form, "button92");
@@ -175,7 +127,7 @@ namespace 造价.Tests
         public void J4选择并更改工程性质()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 水利工程概算 form = 打开(m, false);
                 Assert.Equal(new[] { "请选择工程性质！" }, yd.消息);
@@ -203,7 +155,7 @@ namespace 造价.Tests
         public void J5模型没有划分时打开建筑机电金结临时的默认划分()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 yd.答 = DialogResult.No;
                 水利工程概算 form = 打开(m);
@@ -228,7 +180,7 @@ namespace 造价.Tests
         public void 存的建筑划分为空时按默认划分()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 File.AppendAllText(m.PathName, "global 建筑=\n");
                 水利工程概算 form = 打开(m);
@@ -246,7 +198,7 @@ namespace 造价.Tests
         public void J6重新划分恢复默认划分并存入模型()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 水利工程概算 form = 打开(m);
                 点(form, "button92");
@@ -269,7 +221,7 @@ namespace 造价.Tests
         public void J7列出重命名隐藏和重现模型()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 水利工程概算 form = 打开(m);
                 Document doc = 文档(form);
@@ -301,7 +253,7 @@ namespace 造价.Tests
         public void J8构件入表再出表()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 水利工程概算 form = 打开(m);
                 Document doc = 文档(form);
@@ -328,7 +280,7 @@ namespace 造价.Tests
         public void J9插入工程类别上移重排序号和删除行()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 水利工程概算 form = 打开(m);
                 点(form, "button92");
@@ -359,7 +311,7 @@ namespace 造价.Tests
         public void 删除构件行时构件退回模型列表()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 水利工程概算 form = 打开(m);
                 Document doc = 文档(form);
@@ -383,7 +335,7 @@ namespace 造价.Tests
         public void J10保存划分到模型并重开读回()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 水利工程概算 form = 打开(m);
                 点(form, "button92");
@@ -420,7 +372,7 @@ namespace 造价.Tests
         public void J11放置无设计占位构件并再选中()
         {
             using (模型 m = new 模型())
-            using (应答 yd = new 应答())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 水利工程概算 form = 打开(m);
                 Button wsj = 取<Button>(form, "button12");
