@@ -505,11 +505,10 @@ namespace 造价
 			File.WriteAllText(水利工程概算.docpath + "\\概算报告\\主要工程量.txt", this.textBox77.Text);
 			File.WriteAllText(水利工程概算.docpath + "\\概算报告\\主要材料量.txt", this.textBox78.Text);
 			File.WriteAllText(水利工程概算.docpath + "\\概算报告\\工程部分投资.txt", this.textBox68.Text);
-			// These save the list positions, not the names, so SelectedIndex is -1 when nothing is
-			// selected. The saved position only matches if the lists are filled in the same order
-			// next time.
-			File.WriteAllText(水利工程概算.docpath + "\\概算报告\\编规.txt", this.comboBox1.SelectedIndex.ToString());
-			File.WriteAllText(水利工程概算.docpath + "\\概算报告\\定额.txt", this.comboBox2.SelectedIndex.ToString());
+			// These save the positions in the provinces sorted by name, as the page's loader fills
+			// the lists next time, so -1 when no saved province is chosen.
+			File.WriteAllText(水利工程概算.docpath + "\\概算报告\\编规.txt", this.报告省份("编规").IndexOf(this.comboBox1.Text).ToString());
+			File.WriteAllText(水利工程概算.docpath + "\\概算报告\\定额.txt", this.报告省份("定额").IndexOf(this.comboBox2.Text).ToString());
 			File.WriteAllText(水利工程概算.docpath + "\\概算报告\\价格水平.txt", this.textBox71.Text);
 			File.WriteAllText(水利工程概算.docpath + "\\概算报告\\工程量.txt", this.textBox72.Text);
 			File.WriteAllText(水利工程概算.docpath + "\\概算报告\\人工预算单价.txt", this.textBox73.Text);

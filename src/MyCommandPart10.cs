@@ -162,7 +162,10 @@ namespace 造价
 							line = line + "G" + cel[k] + ",";
 						}
 						line = line.Substring(0,line.Length - 1) + ")";
-						wsgc.Cells[i,7].formula = line;
+						if (cel.Count > 0)
+						{
+							wsgc.Cells[i,7].formula = line;
+						}
 					}
 				}
             }

@@ -241,6 +241,9 @@ namespace 造价
                     }
                     f.Close();
 
+                    //将汽油柴油也记录下来
+                    clmcs.Add("汽油");
+                    clmcs.Add("柴油");
 
                     //这里可以去掉列表重复的材料名称
                     List<string> ls = new List<string>();
@@ -250,9 +253,6 @@ namespace 造价
                     //清空当前列表
                     clmcs.Clear();
                     clmcs = ls;
-                    //将汽油柴油也记录下来
-                    clmcs.Add("汽油");
-                    clmcs.Add("柴油");
                     //将完整不重复主要材料清单写入到文件中
                     StreamWriter sw = new StreamWriter(docpath + "\\jcdj\\zycl\\不重复主要材料.txt");
                     for (int i = 0; i < clmcs.Count; i++)
@@ -381,11 +381,12 @@ namespace 造价
 
                     dataGridView20.Rows.Clear();
                     int k = 0;
-                    for (int i = 0; i < jxbhs.Count; i++)
+                    //去掉重复的机械编号（jxbhs与jxsls仍一一对应，主要材料量按它们算油料）
+                    List<string> bhs = jxbhs.Distinct().ToList();
+                    for (int i = 0; i < bhs.Count; i++)
                     {
                         // The folders under jxdepath are scanned two levels deep once for every
-                        // code in jxbhs. A code that appears in several source files produces the
-                        // same machine row several times.
+                        // code in bhs.
                         DirectoryInfo root = new DirectoryInfo(jxdepath);
                         DirectoryInfo[] dirs = root.GetDirectories();
                         foreach (var fi in dirs)
@@ -404,7 +405,7 @@ namespace 造价
                                     // machine code, so a file name shorter than four characters
                                     // throws. The rest of the name, minus ".txt", is shown as the
                                     // machine name.
-                                    if (wjmnw.Substring(0, 4) == jxbhs[i])
+                                    if (wjmnw.Substring(0, 4) == bhs[i])
                                     {
                                         //人工费 电风水定额 材料费
                                         StreamReader sr = new StreamReader(finw2.FullName);
@@ -684,7 +685,10 @@ namespace 造价
                             tabControl6.SelectedTab = null;
                             tabControl6.SelectedIndex = 2;
                             tabControl6.SelectedIndex = 4;
+                            //切回本页时重入的那次已把混凝土、砂浆和油料加进clsls，去掉，只计一次
+                            int ys = clsls.Count;
                             tabControl6.SelectedIndex = 6;
+                            clsls.RemoveRange(ys, clsls.Count - ys);
                             //汇总混凝土的设计成果量
                             for (int i = 0; i < clmcs.Count; i++)
                             {

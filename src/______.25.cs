@@ -797,10 +797,11 @@ namespace 造价
 			{
 				File.Delete(水利工程概算.docpath + "\\gsfb\\主要工程量汇总表.txt");
 			}
-			// Switching to tab 1 and then to tab 4 forces a tab-change event on tab 4, which
-			// rebuilds the summary page.
+			// Clearing the selection first makes sure that setting index 5 raises a change event,
+			// even when tab 5 is already showing, so the summary page is rebuilt.
 			this.tabControl1.SelectedIndex = 1;
 			this.tabControl1.SelectedIndex = 4;
+			this.tabControl6.SelectedTab = null;
 			this.tabControl6.SelectedIndex = 5;
 		}
 

@@ -254,6 +254,7 @@ namespace 造价.Tests
             using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
             {
                 准备(m, 独立);
+                File.WriteAllText(m.PathName, File.ReadAllText(m.PathName).Replace("土石方工程,L\n", "土石方工程,L;5,2,其他施工临时工程,Z\n"));
                 File.WriteAllText(项目(m, "基本预备费率.txt"), "10");
                 水利工程概算 f = 打开(m, yd);
                 算表(f);
@@ -274,7 +275,10 @@ namespace 造价.Tests
                 对表(取<DataGridView>(f, "dataGridView9"), ws, 7);
                 Assert.Equal("=D6*F6,=D6*G6", ws.GetFormula(6, 8) + "," + ws.GetFormula(6, 9));
                 对表(取<DataGridView>(f, "dataGridView11"), wb.Sheet("金结概算表"), 7);
-                对表(取<DataGridView>(f, "dataGridView12"), wb.Sheet("施工临时概算表"), 6);
+                ws = wb.Sheet("施工临时概算表");
+                对表(取<DataGridView>(f, "dataGridView12"), ws, 6);
+                // 没有下级的一级项“2 其他施工临时工程”不写求和公式
+                Assert.Equal("2,", ws.GetValue(8, 1) + "," + ws.GetFormula(8, 7));
                 ws = wb.Sheet("独立费");
                 Assert.Equal("1,建设管理费,一至四部分建安工作量", string.Join(",", Enumerable.Range(1, 3).Select(c => Convert.ToString(ws.GetValue(4, c)))));
                 Assert.Equal("4.5", Convert.ToString(ws.GetValue(4, 5)));
@@ -453,10 +457,12 @@ namespace 造价.Tests
             {
                 准备(m);
                 材料(m);
+                File.AppendAllLines(项目(m, "lscj\\材料编号.txt"), new[] { "2,C007,柴油,kg,50" });
                 水利工程概算 f = 打开(m, yd);
                 页(f, "tabControl1", 4);
                 页(f, "tabControl6", 2);
-                Assert.Equal(new[] { "钢筋", "电焊条", "铁钉", "水泥42.5", "中砂", "汽油", "柴油" }, File.ReadAllLines(项目(m, "jcdj\\zycl\\不重复主要材料.txt")));
+                // 临时工程也用柴油作材料，只列一次
+                Assert.Equal(new[] { "钢筋", "电焊条", "铁钉", "柴油", "水泥42.5", "中砂", "汽油" }, File.ReadAllLines(项目(m, "jcdj\\zycl\\不重复主要材料.txt")));
                 TreeView tv = 取<TreeView>(f, "treeView3");
                 Assert.Equal(15, tv.Nodes[0].Nodes.Count);
                 DataGridView g18 = 取<DataGridView>(f, "dataGridView18");
@@ -487,10 +493,10 @@ namespace 造价.Tests
                 // 次材价格：主材以外的材料（不含风水电），名称,单位,原价,…,预算价
                 页(f, "tabControl6", 3);
                 DataGridView g19 = 取<DataGridView>(f, "dataGridView19");
-                Assert.Equal(new[] { "1,电焊条,kg,7,0.1,7.2", "2,铁钉,kg,6,0.1,6.2", "3,水泥42.5,t,400,10,450", "4,汽油,kg,9,0.2,9.4", "5,柴油,kg,8,0.2,8.4" },
+                Assert.Equal(new[] { "1,电焊条,kg,7,0.1,7.2", "2,铁钉,kg,6,0.1,6.2", "3,柴油,kg,8,0.2,8.4", "4,水泥42.5,t,400,10,450", "5,汽油,kg,9,0.2,9.4" },
                     Enumerable.Range(0, 5).Select(r => 行(g19, r, 6)));
                 点(f, "button148");
-                Assert.Equal("5,柴油,kg,8,0.2,8.4", File.ReadAllLines(项目(m, "gsfb\\次要材料预算价格汇总表.txt")).Last());
+                Assert.Equal("5,汽油,kg,9,0.2,9.4", File.ReadAllLines(项目(m, "gsfb\\次要材料预算价格汇总表.txt")).Last());
 
                 // 导出概算附表：只勾主材与次材两张
                 页(f, "tabControl6", 8);
@@ -527,6 +533,8 @@ namespace 造价.Tests
             {
                 准备(m);
                 机械(m);
+                // 临时工程也用挖掘机：每种机械只列一行
+                File.AppendAllLines(项目(m, "lscj\\机械编号.txt"), new[] { "2,1001,单斗挖掘机1m3,台时,5" });
                 水利工程概算 f = 打开(m, yd);
                 页(f, "tabControl1", 4);
                 页(f, "tabControl6", 4);
@@ -555,6 +563,9 @@ namespace 造价.Tests
                 DataGridView g = 取<DataGridView>(f, "dataGridView21");
                 // 列：建筑表里编号以 1 起的工程类别（L 行，名称去“工程”加单位），行：工程项目（D 行），值为类别的工程量
                 Assert.Equal("混凝土(m3),土方开挖(m3)", string.Join(",", g.Columns.Cast<DataGridViewColumn>().Skip(2).Select(x => x.HeaderText)));
+                Assert.Equal("1,XX水闸工程,300.000,1500.000", 行(g, 0, 4));
+                // 重新汇总：删去各列，按建筑表重建
+                点(f, "button164");
                 Assert.Equal("1,XX水闸工程,300.000,1500.000", 行(g, 0, 4));
                 g.Rows[0].Cells[3].Value = "1600";
                 g.CurrentCell = g.Rows[0].Cells[2];
@@ -600,11 +611,11 @@ namespace 造价.Tests
                 水利工程概算 f = 打开(m, yd);
                 页(f, "tabControl1", 4);
                 // 点“主要材料量”：先切到主材价格、机械台时费装数据，再切回本页，重入的那次加列；本次按主材目录逐种合计。
-                // 钢筋取材料编号 12.5；水泥取混凝土C25拆出的量，柴油取机械用量
+                // 钢筋取材料编号 12.5；水泥取混凝土C25拆出的 85，柴油取机械用量 14.9×10 + 10.2×8.9，各计一次
                 点页(f, "tabControl6", 6);
                 DataGridView g = 取<DataGridView>(f, "dataGridView22");
-                string[] hs = { "序号,项目,钢筋(t),水泥(t),柴油(kg)", 行(g, 0, 5) };
-                Assert.StartsWith("1,本工程全部,12.5,", hs[1]);
+                string[] hs = { "序号,项目,钢筋(t),水泥(t),柴油(kg)", "1,本工程全部,12.5,85,239.78" };
+                Assert.Equal(hs[1], 行(g, 0, 5));
                 Assert.Equal(hs[0], string.Join(",", g.Columns.Cast<DataGridViewColumn>().Select(x => x.HeaderText)));
                 点(f, "button158");
                 Assert.Equal(hs, File.ReadAllLines(项目(m, "gsfb\\主要材料量汇总表.txt")));
@@ -715,6 +726,9 @@ namespace 造价.Tests
                 点(f, "button168");
                 Assert.Equal("确实要删除江苏省编规吗？", yd.消息.Last());
                 Assert.False(File.Exists(项目(m, "概算报告\\编规\\江苏省.txt")));
+                c1.Text = "安徽省";
+                取<TextBox>(f, "textBox69").Text = "执行安徽省编规。";
+                点(f, "button167");
                 c2.Text = "浙江省";
                 取<TextBox>(f, "textBox70").Text = "采用浙江省水利水电建筑工程预算定额。";
                 点(f, "button170");
@@ -737,7 +751,8 @@ namespace 造价.Tests
                 c2.SelectedIndex = 0;
                 点(f, "button171");
                 Assert.Equal("保存成功！", yd.消息.Last());
-                Assert.Equal("0", File.ReadAllText(项目(m, "概算报告\\编规.txt")));
+                // 存的是按名称排的次序里的序号（重开时照这个次序列出）
+                Assert.Equal("1", File.ReadAllText(项目(m, "概算报告\\编规.txt")));
                 f.Close();
 
                 // 重开进“概算报告”页：各框、编规/定额按存下的文字和序号填回
@@ -746,7 +761,7 @@ namespace 造价.Tests
                 页(f, "tabControl6", 10);
                 c1 = 取<ComboBox>(f, "comboBox1");
                 c2 = 取<ComboBox>(f, "comboBox2");
-                Assert.Equal(new object[] { "浙江省" }, c1.Items.Cast<object>());
+                Assert.Equal(new object[] { "安徽省", "浙江省" }, c1.Items.Cast<object>());
                 Assert.Equal("浙江省,浙江省", c1.Text + "," + c2.Text);
                 Assert.Equal("执行浙江省水利工程设计概（预）算编制规定。", 取<TextBox>(f, "textBox69").Text);
                 Assert.Equal("采用浙江省水利水电建筑工程预算定额。", 取<TextBox>(f, "textBox70").Text);
