@@ -574,8 +574,8 @@ namespace 造价
             try
             {
                 DirectoryInfo d = new DirectoryInfo(fullPath);
-                DirectoryInfo[] dirs = d.GetDirectories();
-                FileInfo[] files = d.GetFiles();
+                DirectoryInfo[] dirs = d.GetDirectories().OrderBy(x => x.Name, StringComparer.OrdinalIgnoreCase).ToArray();
+                FileInfo[] files = d.GetFiles().OrderBy(x => x.Name, StringComparer.OrdinalIgnoreCase).ToArray();
                 int dirCount = dirs.Count();
                 int fileCount = files.Count();
 
@@ -613,8 +613,8 @@ namespace 造价
             else
             {
                 DirectoryInfo d = new DirectoryInfo(path);
-                DirectoryInfo[] dirs = d.GetDirectories();
-                FileInfo[] files = d.GetFiles();
+                DirectoryInfo[] dirs = d.GetDirectories().OrderBy(x => x.Name, StringComparer.OrdinalIgnoreCase).ToArray();
+                FileInfo[] files = d.GetFiles().OrderBy(x => x.Name, StringComparer.OrdinalIgnoreCase).ToArray();
                 int dirCount = dirs.Count();
                 int fileCount = files.Count();
                 int nodesCount = dirCount + fileCount;

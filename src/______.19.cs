@@ -185,12 +185,12 @@ namespace 造价
 				// are.
 				MessageBox.Show("需要给“" + phgxmc + "”套定额！");
 				DirectoryInfo directoryInfo = new DirectoryInfo(dekmcpath);
-				DirectoryInfo[] directories = directoryInfo.GetDirectories();
+				DirectoryInfo[] directories = directoryInfo.GetDirectories().OrderBy(x => x.Name, StringComparer.OrdinalIgnoreCase).ToArray();
 				comboBox50.Items.Clear();
 				DirectoryInfo[] array7 = directories;
 				foreach (DirectoryInfo directoryInfo2 in array7)
 				{
-					comboBox50.Items.Add(directoryInfo2);
+					comboBox50.Items.Add(directoryInfo2.Name);
 				}
 				comboBox53.Visible = false;
 				comboBox52.Visible = false;
@@ -225,8 +225,8 @@ namespace 造价
 				Width = left + comboBox53.Width + comboBox52.Width + comboBox51.Width + 30;
 				if (phgxmc.Contains("拌制"))
 				{
-					// Index 3 and index 1 are positions in the rate library folder list. They
-					// depend on the directory order on disk.
+					// Index 3 and index 1 are positions in the rate library folder list,
+					// sorted by name.
 					comboBox50.SelectedIndex = 3;
 					string path = dekmcpath + "\\" + comboBox50.Text;
 					DirectoryInfo directoryInfo3 = new DirectoryInfo(path);
@@ -237,7 +237,7 @@ namespace 造价
 					{
 						if (directoryInfo4.ToString().Contains("拌制"))
 						{
-							comboBox49.Items.Add(directoryInfo4);
+							comboBox49.Items.Add(directoryInfo4.Name);
 						}
 					}
 				}
@@ -253,7 +253,7 @@ namespace 造价
 					{
 						if (directoryInfo6.ToString().Contains("运混凝土"))
 						{
-							comboBox49.Items.Add(directoryInfo6);
+							comboBox49.Items.Add(directoryInfo6.Name);
 						}
 					}
 				}
@@ -269,7 +269,7 @@ namespace 造价
 					{
 						if (directoryInfo8.ToString().Contains("运输"))
 						{
-							comboBox49.Items.Add(directoryInfo8);
+							comboBox49.Items.Add(directoryInfo8.Name);
 						}
 					}
 				}

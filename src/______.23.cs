@@ -224,9 +224,7 @@ namespace 造价
                         string[] filewz = Directory.GetFiles(jj);
                         foreach (string nno in filewz)
                         {
-                            string npath = nno;
-                            int npo = npath.LastIndexOf("\\");
-                            string name = nno.Substring(npo + 1);
+                            string name = Path.GetFileName(nno);
                             File.Copy(nno, dekmcpath + selectnode.Text + "\\" + partname + "\\" + name, true);
                         }
                     }
@@ -251,8 +249,7 @@ namespace 造价
                     foreach (string jjj in jjwjj)
                     {
                         string jno = jjj;//节文件夹
-                        int jpo = jno.LastIndexOf("\\");
-                        string jn = jjj.Substring(jpo + 1);//节名
+                        string jn = Path.GetFileName(jjj);//节名
                         if (!Directory.Exists(dekmcpath + zhn + "\\" + jn))
                         {
                             Directory.CreateDirectory(dekmcpath + zhn + "\\" + jn);//创建节
@@ -260,9 +257,7 @@ namespace 造价
                         string[] mwjj = Directory.GetFiles(jno);
                         foreach (string mj in mwjj)
                         {
-                            string name;
-                            int mpo = mj.LastIndexOf("\\");
-                            name = mj.Substring(mpo + 1);
+                            string name = Path.GetFileName(mj);
                             File.Copy(mj, dekmcpath + zhn + "\\" + jn + @"\" + name, true);
                         }
                     }
@@ -592,27 +587,26 @@ namespace 造价
                     修改参数 da = new 修改参数();
                     修改参数.elemid = elid;
                     修改参数.csmc = "定额";
-                    // Each quota-related parameter is overwritten with the matching stored field
-                    // value, one Execute per parameter.
-                    修改参数.csz = denr;
+                    // Each quota-related parameter is cleared, one Execute per parameter.
+                    修改参数.csz = "";
                     da.Execute(cmdDataForm, ref msgForm, elementsForm);
                     修改参数.csmc = "人工";
-                    修改参数.csz = rgnr;
+                    修改参数.csz = "";
                     da.Execute(cmdDataForm, ref msgForm, elementsForm);
                     修改参数.csmc = "材料";
-                    修改参数.csz = clnr;
+                    修改参数.csz = "";
                     da.Execute(cmdDataForm, ref msgForm, elementsForm);
                     修改参数.csmc = "机械";
-                    修改参数.csz = jxnr;
+                    修改参数.csz = "";
                     da.Execute(cmdDataForm, ref msgForm, elementsForm);
                     修改参数.csmc = "配合";
-                    修改参数.csz = phnr;
+                    修改参数.csz = "";
                     da.Execute(cmdDataForm, ref msgForm, elementsForm);
                     修改参数.csmc = "工序";
-                    修改参数.csz = gxnr;
+                    修改参数.csz = "";
                     da.Execute(cmdDataForm, ref msgForm, elementsForm);
                     修改参数.csmc = "费率";
-                    修改参数.csz = flnr;
+                    修改参数.csz = "";
                     da.Execute(cmdDataForm, ref msgForm, elementsForm);
                 }
             }

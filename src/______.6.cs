@@ -1107,7 +1107,7 @@ namespace 造价
 
                     dekmcpath = depath + comboBox10.Text;
                     DirectoryInfo dekmcfolder = new DirectoryInfo(dekmcpath);
-                    DirectoryInfo[] dekmcFilesArray = dekmcfolder.GetDirectories();
+                    DirectoryInfo[] dekmcFilesArray = dekmcfolder.GetDirectories().OrderBy(x => x.Name, StringComparer.OrdinalIgnoreCase).ToArray();
                     comboBox53.Items.Clear();
                     foreach (DirectoryInfo folder in dekmcFilesArray)
                     {

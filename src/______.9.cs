@@ -690,7 +690,7 @@ namespace 造价
                 // shown over the current cell for the user to choose a norm.
                 MessageBox.Show("需要给“" + phgxmc + "”套定额！");
                 DirectoryInfo theFolder = new DirectoryInfo(dekmcpath);
-                DirectoryInfo[] dirInfo = theFolder.GetDirectories();
+                DirectoryInfo[] dirInfo = theFolder.GetDirectories().OrderBy(x => x.Name, StringComparer.OrdinalIgnoreCase).ToArray();
                 comboBox7.Items.Clear();
                 foreach (DirectoryInfo NextFolder in dirInfo)
                 {
@@ -730,7 +730,7 @@ namespace 造价
                 tabControl2.Width = wkd1 + comboBox7.Width + comboBox6.Width + comboBox5.Width + 10;
                 // Preselects the library folder at index 3 for mixing (拌制) or concrete transport,
                 // and index 1 for rock-waste (石渣) processes. The subfolder list is then filtered
-                // by keyword. These indices depend on the folder order under dekmcpath.
+                // by keyword. These indices are positions in the folder list under dekmcpath, sorted by name.
                 if (phgxmc.Contains("拌制"))
                 {
                     comboBox7.SelectedIndex = 3;
