@@ -98,7 +98,7 @@ namespace 造价.Tests
                 Assert.Equal(new[] { 建筑, 安装 }, cb.Items.Cast<string>());
                 Assert.Equal(建筑, cb.Text);
                 Assert.False(cb.Enabled);
-                Assert.Equal(2, tv.Nodes.Count);
+                Assert.Equal(7, tv.Nodes.Count);
                 Assert.Equal(9, 取<ComboBox>(form, "comboBox31").Items.Count);
 
                 dk.答复.Enqueue("补充定额");
@@ -155,21 +155,21 @@ namespace 造价.Tests
                 string lib = Path.Combine(dek, 建筑);
                 string xml = Path.Combine(dek, 建筑 + ".xml");
 
-                // 更新目录：由文件夹重建（去掉节说明文件），保存目录
+                // 更新目录：由文件夹按名重建（去掉节说明文件），保存目录，同随包的目录
+                string ml = File.ReadAllText(xml);
                 File.Delete(xml);
                 点(form, "button79");
-                Assert.True(File.Exists(xml));
-                Assert.Equal(2, tv.Nodes.Count);
+                Assert.Equal(ml, File.ReadAllText(xml));
                 Assert.NotNull(节点(tv.Nodes, "40003搅拌机拌制混凝土0.4m3.txt"));
                 Assert.Null(节点(tv.Nodes, "第一节墩墙.txt"));
                 点(form, "button80");
                 Assert.Contains("树目录已保存！", dk.消息);
 
                 // 添加节、子目
-                选(form, "第一章土方开挖工程");
+                选(form, "第1章土方开挖工程");
                 dk.答复.Enqueue("第三节人工挖沟槽");
                 点(form, "button90");
-                string jie = Path.Combine(lib, "第一章土方开挖工程", "第三节人工挖沟槽");
+                string jie = Path.Combine(lib, "第1章土方开挖工程", "第三节人工挖沟槽");
                 Assert.True(Directory.Exists(jie));
                 选(form, "第三节人工挖沟槽");
                 dk.答复.Enqueue("10004");
@@ -213,7 +213,7 @@ namespace 造价.Tests
                 菜单(form, "toolStripMenuItem15");
                 选(form, "第三节人工挖沟槽");
                 菜单(form, "粘贴ToolStripMenuItem1");
-                Assert.Equal(File.ReadAllText(Path.Combine(lib, "第四章混凝土工程", "第一节墩墙", "40001闸墩混凝土浇筑.txt")), File.ReadAllText(Path.Combine(jie, "40001闸墩混凝土浇筑.txt")));
+                Assert.Equal(File.ReadAllText(Path.Combine(lib, "第4章混凝土工程", "第一节墩墙", "40001闸墩混凝土浇筑.txt")), File.ReadAllText(Path.Combine(jie, "40001闸墩混凝土浇筑.txt")));
                 Assert.NotNull(节点(节点(tv.Nodes, "第三节人工挖沟槽").Nodes, "40001闸墩混凝土浇筑.txt"));
 
                 // 未完善、已完善
@@ -229,9 +229,17 @@ namespace 造价.Tests
                 是(dk, () => 菜单(form, "删除ToolStripMenuItem"));
                 Assert.Contains("确定要删除选中的子目吗？", dk.消息);
                 Assert.False(File.Exists(Path.Combine(jie, "40001闸墩混凝土浇筑.txt")));
-                Assert.True(File.Exists(Path.Combine(lib, "第四章混凝土工程", "第一节墩墙", "40001闸墩混凝土浇筑.txt")));
+                Assert.True(File.Exists(Path.Combine(lib, "第4章混凝土工程", "第一节墩墙", "40001闸墩混凝土浇筑.txt")));
                 Assert.Null(节点(节点(tv.Nodes, "第三节人工挖沟槽").Nodes, "40001闸墩混凝土浇筑.txt"));
                 Assert.Single(File.ReadAllLines(xml), x => x.Contains("40001闸墩混凝土浇筑.txt"));
+
+                // 复制节，粘贴到另一章：节连同其文件
+                选(form, "第二节混凝土拌制");
+                菜单(form, "toolStripMenuItem15");
+                选(form, "第1章土方开挖工程");
+                菜单(form, "粘贴ToolStripMenuItem1");
+                Assert.Equal(new[] { "40003搅拌机拌制混凝土0.4m3.txt", "第二节混凝土拌制.txt" }, Directory.GetFiles(Path.Combine(lib, "第1章土方开挖工程", "第二节混凝土拌制")).Select(Path.GetFileName).OrderBy(x => x));
+                Assert.NotNull(节点(节点(tv.Nodes, "第1章土方开挖工程").Nodes, "第二节混凝土拌制"));
                 关(form);
             }
         }
@@ -247,7 +255,7 @@ namespace 造价.Tests
                 DataGridView dg = 取<DataGridView>(form, "dataGridView7");
                 ComboBox dw = 取<ComboBox>(form, "comboBox31");
                 TextBox gz = 取<TextBox>(form, "textBox57");
-                string jie = Path.Combine(dek, 建筑, "第一章土方开挖工程", "第一节人工挖一般土方");
+                string jie = Path.Combine(dek, 建筑, "第1章土方开挖工程", "第一节人工挖一般土方");
                 string zm = Path.Combine(jie, "10001人工挖一般土方Ⅰ～Ⅱ类土.txt");
 
                 选(form, "10001人工挖一般土方Ⅰ～Ⅱ类土.txt");

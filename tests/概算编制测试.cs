@@ -168,7 +168,7 @@ namespace 造价.Tests
 
         internal static void 套闸墩(水利工程概算 f, DataGridView g2, int r)
         {
-            套定额(f, g2, r, "dataGridView2_CellClick", "comboBox444", "第四章混凝土工程", "comboBox222", "第一节墩墙", "comboBox333", "40001闸墩混凝土浇筑");
+            套定额(f, g2, r, "dataGridView2_CellClick", "comboBox444", "第4章混凝土工程", "comboBox222", "第一节墩墙", "comboBox333", "40001闸墩混凝土浇筑");
         }
 
         [Fact]
@@ -198,12 +198,10 @@ namespace 造价.Tests
             using (对话框 dk = new 对话框())
             {
                 水利工程概算 f = 准备(m, dk, "建筑", "XX水闸工程/右闸墩");
-                // 定额库副本：闸墩浇筑带配合工序“混凝土拌制”（章凑够4个，程序给拌制预选第4个章）
+                // 定额库副本：闸墩浇筑带配合工序“混凝土拌制”（程序给拌制预选按名排第4个的章）
                 string dek = Path.Combine(m.Dir, "dek") + Path.DirectorySeparatorChar;
                 复制(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "suport", "dek", "水利建筑工程概算定额"), dek + "水利建筑工程概算定额");
-                Directory.CreateDirectory(dek + "水利建筑工程概算定额/第二章石方开挖工程");
-                Directory.CreateDirectory(dek + "水利建筑工程概算定额/第三章土石填筑工程");
-                File.AppendAllText(dek + "水利建筑工程概算定额/第四章混凝土工程/第一节墩墙/40001闸墩混凝土浇筑.txt", "\n混凝土拌制,m3,106\n");
+                File.AppendAllText(dek + "水利建筑工程概算定额/第4章混凝土工程/第一节墩墙/40001闸墩混凝土浇筑.txt", "\n混凝土拌制,m3,106\n");
                 typeof(水利工程概算).GetField("depath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f, dek);
                 DataGridView g2 = 取<DataGridView>(f, "dataGridView2");
                 int r = 行(g2, "右闸墩");
@@ -212,7 +210,7 @@ namespace 造价.Tests
                 Assert.Equal("", 格(g2, r, 4));
                 ComboBox c5 = 取<ComboBox>(f, "comboBox5");
                 Assert.True(c5.Visible);
-                选(f, "comboBox7", "第四章混凝土工程");
+                Assert.Equal("第4章混凝土工程", 取<ComboBox>(f, "comboBox7").Text);
                 选(f, "comboBox6", "第二节混凝土拌制");
                 选(f, "comboBox5", "40003搅拌机拌制混凝土0.4m3");
 
@@ -265,7 +263,7 @@ namespace 造价.Tests
                 水利工程概算 f = 准备(m, dk, "临时", "土石围堰工程/上游围堰");
                 DataGridView g12 = 取<DataGridView>(f, "dataGridView12");
                 int r = 行(g12, "上游围堰");
-                套定额(f, g12, r, "dataGridView12_CellClick", "comboBox53", "第一章土方开挖工程", "comboBox52", "第二节挖掘机挖运土", "comboBox51", "10003挖掘机装自卸汽车运土Ⅲ类土运距1km");
+                套定额(f, g12, r, "dataGridView12_CellClick", "comboBox53", "第1章土方开挖工程", "comboBox52", "第二节挖掘机挖运土", "comboBox51", "10003挖掘机装自卸汽车运土Ⅲ类土运距1km");
                 菜单(f, dk, g12, r, 2, "dataGridView12_CellClick", "工程单位修改ToolStripMenuItem", "m3");
                 菜单(f, dk, g12, r, 3, "dataGridView12_CellClick", "工程数量修改ToolStripMenuItem", "5000");
                 Assert.Equal("5000=自己修改的工程量", 参数(m.Doc, 10112, "数量"));
@@ -298,6 +296,21 @@ namespace 造价.Tests
                 Assert.Equal("36.21", 单价表(f, "零星材料费"));
                 点(f, "button103");
                 Assert.Equal("1001,单斗挖掘机1m3,台时,1.0;1002,推土机74kW,台时,0.5;3001,自卸汽车8t,台时,8.9", 参数(Document.Open(m.PathName), 10112, "机械"));
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void J28临时工程表定额格按名称关键字落到按名排序的章()
+        {
+            using (模型 m = new 模型())
+            using (对话框 dk = new 对话框())
+            {
+                水利工程概算 f = 准备(m, dk, "临时", "导流洞工程/上游围堰=导流洞衬砌");
+                DataGridView g12 = 取<DataGridView>(f, "dataGridView12");
+                点格(f, g12, 行(g12, "导流洞衬砌"), 4, "dataGridView12_CellClick");
+                Assert.Equal("第3章砌筑工程", 取<ComboBox>(f, "comboBox53").Text);
+                Assert.Equal(new[] { "第一节浆砌块石" }, 取<ComboBox>(f, "comboBox52").Items.Cast<string>());
                 f.Close();
             }
         }
