@@ -341,9 +341,9 @@ namespace 造价
             comboBox39.Items.Clear();
             foreach (FileInfo file in Files)
             {
-                // Leaves out the "last added" record file and the file named after the folder
-                // itself, which holds the process text (工序) read later.
-                if (!file.Name.Contains("上一个添加的定额名称") && !file.Name.Contains(comboBox44.Text))
+                // Leaves out the "last added" record file, the unpriced files and the file named
+                // after the folder itself, which holds the process text (工序) read later.
+                if (!file.Name.Contains("上一个添加的定额名称") && !file.Name.Contains(comboBox44.Text) && !file.Name.Contains("（未计价）"))
                 {
                     comboBox39.Items.Add(file.Name.Replace(".txt", ""));
                 }
@@ -690,14 +690,23 @@ namespace 造价
                             {
                                 dataGridView9.CurrentCell.Value = q;
                                 dataGridView9.CurrentCell.ToolTipText = "自己修改的工程量";
+                                有无参数.elemid = skmdm;
+                                有无参数.csmc = "数量";
+                                new 有无参数().Execute(cmdDataForm, ref msgForm, elementsForm);
+                                if (有无参数.gs == 0)
+                                {
+                                    添加参数.elemid = skmdm;
+                                    添加参数.csmc[1] = "数量";
+                                    添加参数.csgs = 1;
+                                    new 添加参数().Execute(cmdDataForm, ref msgForm, elementsForm);
+                                }
                                 Autodesk.Revit.DB.ElementId elempdida = new Autodesk.Revit.DB.ElementId(int.Parse(skmdm));
                                 Autodesk.Revit.DB.Element aa = doc.GetElement(elempdida);
                                 Autodesk.Revit.DB.Parameter bb = aa.LookupParameter("数量");
                                 Autodesk.Revit.DB.Transaction tt = new Autodesk.Revit.DB.Transaction(doc, "修改工程量");
                                 tt.Start();
-                                // The quantity is set as text. This succeeds only if 数量 is a
-                                // string parameter, and LookupParameter returns null when the
-                                // parameter is missing.
+                                // The quantity is set as text, so 数量 must be a string
+                                // parameter; a missing one was added above.
                                 bb.Set(q);
                                 tt.Commit();
                             }
@@ -725,6 +734,16 @@ namespace 造价
                             {
                                 dataGridView11.CurrentCell.Value = q;
                                 dataGridView11.CurrentCell.ToolTipText = "自己修改的工程量";
+                                有无参数.elemid = skmdm;
+                                有无参数.csmc = "数量";
+                                new 有无参数().Execute(cmdDataForm, ref msgForm, elementsForm);
+                                if (有无参数.gs == 0)
+                                {
+                                    添加参数.elemid = skmdm;
+                                    添加参数.csmc[1] = "数量";
+                                    添加参数.csgs = 1;
+                                    new 添加参数().Execute(cmdDataForm, ref msgForm, elementsForm);
+                                }
                                 Autodesk.Revit.DB.ElementId elempdida = new Autodesk.Revit.DB.ElementId(int.Parse(skmdm));
                                 Autodesk.Revit.DB.Element aa = doc.GetElement(elempdida);
                                 Autodesk.Revit.DB.Parameter bb = aa.LookupParameter("数量");

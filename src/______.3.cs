@@ -53,9 +53,10 @@ namespace 造价
                         有无参数.csmc = "数量";
                         PARAMEJD.Execute(cmdDataForm, ref msgForm, elementsForm);
                         int gsxgs = 有无参数.gs;
-                        // The 数量 parameter is added and filled only when the element has none yet,
-                        // so an existing quantity is left unchanged on later saves.
-                        if (gsxgs == 0)
+                        // The 数量 parameter is added and filled only when the element has none yet
+                        // or has it empty (a second instance of the family gets it empty), so an
+                        // existing quantity is left unchanged on later saves.
+                        if (gsxgs == 0 || string.IsNullOrEmpty(doc.GetElement(new ElementId(int.Parse(zj))).LookupParameter("数量").AsString()))
                         {
                             添加参数.elemid = zj;
                             添加参数.csmc[1] = "数量";

@@ -251,9 +251,9 @@ namespace 造价
                                             if (danjiazz.Contains(yzytdw) == false)
                                             {
                                                 修改参数 gaicsm = new 修改参数();
-                                                有无参数.elemid = elem.Id.ToString();
+                                                修改参数.elemid = elem.Id.ToString();
                                                 修改参数.csmc = "工程单价";
-                                                修改参数.csz = Convert.ToString(dataGridView2.CurrentRow.Cells[5].Value) + "/" + yzytdw;
+                                                修改参数.csz = denominator + "/" + yzytdw;
                                                 gaicsm.Execute(cmdDataForm, ref msgForm, elementsForm);
                                             }
                                             if (danjiazz.Contains(yzytdw))
@@ -509,12 +509,12 @@ namespace 造价
                                             string readz = 读取参数.csz;
                                             string[] readzs = readz.Split(',');
                                             int jjfl_1ss = 0;
-                                            // The first character of the element id in column 7
-                                            // chooses the indirect-rate line. Classes 3 and 4 also
-                                            // look at the norm name (field 3 of 定额) to pick the
-                                            // earth-material or the reinforcement line. Any other
-                                            // leading character leaves slot 0.
-                                            string zly = Convert.ToString(dataGridView2.Rows[va].Cells[7].Value).Substring(0, 1);
+                                            // The first character of the quota number (field 0 of
+                                            // 定额) chooses the indirect-rate line. Classes 3 and 4
+                                            // also look at the norm name (field 3 of 定额) to pick
+                                            // the earth-material or the reinforcement line. Any
+                                            // other leading character leaves slot 0.
+                                            string zly = readzs[0].Substring(0, 1);
                                             switch (zly)
                                             {
                                                 case "1": jjfl_1ss = 1; break;
@@ -688,6 +688,10 @@ namespace 造价
                                             danwei = "台";
                                         }
                                         cans += "," + danwei + "," + quejian;
+                                    }
+                                    else
+                                    {
+                                        cans += ",,";
                                     }
                                     // For equipment whose norm is a percentage, this keeps
                                     // installation as a percent of the equipment price. For
@@ -945,6 +949,10 @@ namespace 造价
                                             danwei = "台";
                                         }
                                         cans += "," + danwei + "," + quejian;
+                                    }
+                                    else
+                                    {
+                                        cans += ",,";
                                     }
                                     // This works the same as the equipment tab. The installation
                                     // price is kept as a percent of the equipment price for norms
@@ -1251,9 +1259,9 @@ namespace 造价
                                             if (danjiazz.Contains(yzytdw) == false)
                                             {
                                                 修改参数 gaicsm = new 修改参数();
-                                                有无参数.elemid = elem.Id.ToString();
+                                                修改参数.elemid = elem.Id.ToString();
                                                 修改参数.csmc = "工程单价";
-                                                修改参数.csz = Convert.ToString(dataGridView2.CurrentRow.Cells[5].Value) + "/" + yzytdw;
+                                                修改参数.csz = denominator + "/" + yzytdw;
                                                 gaicsm.Execute(cmdDataForm, ref msgForm, elementsForm);
                                             }
                                             if (danjiazz.Contains(yzytdw))
@@ -1285,8 +1293,13 @@ namespace 造价
                                             parameter = elem.LookupParameter("工程单价");
                                             danjiazz = parameter.AsString();
                                             // Without a 定额 parameter the code column stays empty
-                                            // and the whole 工程单价 text is shown. Here it is parsed
-                                            // as a plain number.
+                                            // and the price is the part before '/', as on the
+                                            // building tab.
+                                            int getid = danjiazz.IndexOf("/");
+                                            if (getid != -1)
+                                            {
+                                                danjiazz = danjiazz.Remove(getid);//获取分子部分
+                                            }
                                             cans = cans + ",," + danjiazz;
 
                                             double danj = 0;
@@ -1561,7 +1574,7 @@ namespace 造价
                         // button136 computes the totals and percentages at once. Without one, the
                         // prompt text is left in the cell.
                         dataGridView14.Rows[6].Cells[4].Value = File.ReadAllText(docpath + "\\基本预备费率.txt");
-                        button136.PerformClick();
+                        button136_Click(button136, EventArgs.Empty);
                     }
                     else
                     {

@@ -316,6 +316,16 @@ namespace 造价
                         string skmdm = Convert.ToString(dgv.CurrentRow.Cells[9].Value);
                         if (skmdm.Length > 3)
                         {
+                            有无参数.elemid = skmdm;
+                            有无参数.csmc = "设备单价";
+                            new 有无参数().Execute(cmdDataForm, ref msgForm, elementsForm);
+                            if (有无参数.gs == 0)
+                            {
+                                添加参数.elemid = skmdm;
+                                添加参数.csmc[1] = "设备单价";
+                                添加参数.csgs = 1;
+                                new 添加参数().Execute(cmdDataForm, ref msgForm, elementsForm);
+                            }
                             修改参数 xgcs = new 修改参数();
                             修改参数.elemid = skmdm;
                             修改参数.csmc = "设备单价";
