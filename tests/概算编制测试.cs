@@ -52,13 +52,13 @@ namespace 造价.Tests
         }
 
         /// <summary>
-        /// 打开主窗口：模型副本的设备、临时构件补上空的“数量”（如同族里带的参数，菜单改数量要用）；
+        /// 打开主窗口：模型副本的临时构件补上空的“数量”（如同族里带的参数，工程数量修改要用）；
         /// 人工预算单价（基础单价页的结果文件）、费率（全局参数和间接费率）；项目划分；材料预算单价；
         /// 进概算编制选好定额库，停在“部分”所在的表。划分写作“父项/构件”或“父项/构件=新名称”。
         /// </summary>
         internal static 水利工程概算 准备(模型 m, 对话框 dk, string 部分, params string[] 划分)
         {
-            File.WriteAllText(m.PathName, Regex.Replace(File.ReadAllText(m.PathName), @"(?m)^element (\d+) FamilyInstance.*$", x => x.Value + (int.Parse(x.Groups[1].Value) >= 10108 ? "\n  param 数量=" : "")));
+            File.WriteAllText(m.PathName, Regex.Replace(File.ReadAllText(m.PathName), @"(?m)^element (\d+) FamilyInstance.*$", x => x.Value + (int.Parse(x.Groups[1].Value) == 10112 ? "\n  param 数量=" : "")));
             m.App = new UIApplication(m.PathName);
             m.Cmd = new ExternalCommandData(m.App);
             Directory.CreateDirectory(文件(m, "jcdj"));
@@ -303,6 +303,27 @@ namespace 造价.Tests
         }
 
         [Fact]
+        public void 临时工程表自定工程单价带单位_重开时按单价算合价()
+        {
+            using (模型 m = new 模型())
+            using (对话框 dk = new 对话框())
+            {
+                水利工程概算 f = 准备(m, dk, "临时", "土石围堰工程/上游围堰");
+                DataGridView g12 = 取<DataGridView>(f, "dataGridView12");
+                int r = 行(g12, "上游围堰");
+                菜单(f, dk, g12, r, 3, "dataGridView12_CellClick", "工程数量修改ToolStripMenuItem", "2");
+                菜单(f, dk, g12, r, 2, "dataGridView12_CellClick", "工程单位修改ToolStripMenuItem", "项");
+                菜单(f, dk, g12, r, 5, "dataGridView12_CellClick", "自定工程单价ToolStripMenuItem", "25.1");
+                Assert.Equal("25.1/项", 参数(m.Doc, 10112, "工程单价"));
+                TabControl t2 = 取<TabControl>(f, "tabControl2");
+                t2.SelectedIndex = 0;
+                t2.SelectedIndex = 3;
+                Assert.Equal("项,2,,25.1,50.2", string.Join(",", Enumerable.Range(2, 5).Select(l => 格(g12, r, l))));
+                f.Close();
+            }
+        }
+
+        [Fact]
         public void J31双击钢筋制安行标红并启用钢筋数量计算()
         {
             using (模型 m = new 模型())
@@ -342,6 +363,27 @@ namespace 造价.Tests
                 Assert.Equal("24000", 格(g9, 0, 7));
                 Assert.Equal("12000", 参数(m.Doc, 10108, "设备单价"));
                 Assert.False(取<ToolStripMenuItem>(f, "设备单价ToolStripMenuItem").Enabled);
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void 设备单价菜单给没有该参数的设备添加参数_没有数量的设备重开时各列不移位()
+        {
+            using (模型 m = new 模型())
+            using (对话框 dk = new 对话框())
+            {
+                水利工程概算 f = 准备(m, dk, "机电", "水力机械辅助设备及安装工程/排水泵");
+                DataGridView g9 = 取<DataGridView>(f, "dataGridView9");
+                int r = 行(g9, "排水泵");
+                菜单(f, dk, g9, r, 5, "dataGridView9_CellClick", "设备单价ToolStripMenuItem", "12000");
+                Assert.Equal("12000", 参数(m.Doc, 10108, "设备单价"));
+                套定额(f, g9, r, "dataGridView9_CellClick", "comboBox43", "第一章水泵安装", "comboBox42", "第一节卧式离心水泵", "comboBox41", "01001卧式离心泵设备重量1t以内");
+                TabControl t2 = 取<TabControl>(f, "tabControl2");
+                t2.SelectedIndex = 0;
+                t2.SelectedIndex = 1;
+                //单位、数量两列空着
+                Assert.Equal(",,01001,12000", string.Join(",", Enumerable.Range(2, 4).Select(l => 格(g9, r, l))));
                 f.Close();
             }
         }
@@ -387,6 +429,36 @@ namespace 造价.Tests
         }
 
         [Fact]
+        public void 建筑工程表改单位后重开工程单价记新单位_改工程性质后按定额编号取间接费率()
+        {
+            using (模型 m = new 模型())
+            using (对话框 dk = new 对话框())
+            {
+                水利工程概算 f = 准备(m, dk, "建筑", "XX水闸工程/右闸墩");
+                DataGridView g2 = 取<DataGridView>(f, "dataGridView2");
+                TabControl t1 = 取<TabControl>(f, "tabControl1"), t2 = 取<TabControl>(f, "tabControl2");
+                int r = 行(g2, "右闸墩");
+                套闸墩(f, g2, r);
+                点(f, "button22");
+                菜单(f, dk, g2, r, 2, "dataGridView2_CellClick", "工程单位修改ToolStripMenuItem", "m2");
+                t2.SelectedIndex = 3;
+                t2.SelectedIndex = 0;
+                Assert.Equal("3787.84/m2", 参数(m.Doc, 10102, "工程单价"));
+
+                //间接费率第 n 行为“n,n.5,n.25”：闸墩浇筑 40001 属第 5 行，引水工程取第 2 列
+                File.WriteAllLines(文件(m, "间接费率.txt"), Enumerable.Range(1, 13).Select(i => i + "," + (i + 0.5) + "," + (i + 0.25)));
+                t1.SelectedIndex = 0;
+                点(f, "button141");
+                取<ComboBox>(f, "comboBox38").SelectedIndex = 1;
+                t1.SelectedIndex = 1;
+                t2.SelectedIndex = 3;
+                t2.SelectedIndex = 0;
+                Assert.Equal("2.5,5.5,7,9", 参数(m.Doc, 10102, "费率"));
+                f.Close();
+            }
+        }
+
+        [Fact]
         public void J35机电设备按安装单价逐行算出安装单价表()
         {
             using (模型 m = new 模型())
@@ -424,6 +496,7 @@ namespace 造价.Tests
                 int r = 行(g11, "工作闸门");
                 菜单(f, dk, g11, r, 2, "dataGridView11_CellClick", "toolStripMenuItem13", "m");
                 套定额(f, g11, r, "dataGridView11_CellClick", "comboBox45", "第二章电气设备安装", "comboBox44", "第一节电力电缆", "comboBox39", "02001电缆敷设截面120mm2以内");
+                Assert.Equal(new object[] { "02001电缆敷设截面120mm2以内" }, 取<ComboBox>(f, "comboBox39").Items.Cast<object>());
                 族图片(m, 10110);
                 点(f, "button117");
                 DataGridView g8 = 取<DataGridView>(f, "dataGridView8");

@@ -217,16 +217,14 @@ namespace 造价.Tests
                 Assert.Equal("6,6.6,43.71,43.71", string.Join(",", new[] { 17, 20, 26, 29 }.Select(r => Convert.ToString(g15.Rows[r].Cells[5].Value))));
                 f.Close();
 
-                // 重开：费率与征地环保水保从文件读回。进页时的 button136.PerformClick() 在 Mono 下落在已切走的选项卡上（按钮不可见，不响应），
-                // 合计由用户点“合计”（button136）得出
+                // 重开：费率与征地环保水保从文件读回，进页即按费率合计，投资文字带上各部分的数
                 f = 打开(m, yd);
                 页(f, "tabControl1", 1);
                 页(f, "tabControl2", 5);
                 g14 = 取<DataGridView>(f, "dataGridView14");
                 Assert.Equal("10", g14.Rows[6].Cells[4].Value);
-                Assert.True(File.Exists(项目(m, "概算报告\\工程部分投资.txt")));
-                点(f, "button136");
                 Assert.Equal("35.11", Convert.ToString(g14.Rows[7].Cells[5].Value));
+                Assert.StartsWith("建筑工程投资10.3万元，占一至五部分投资的32.08%；", File.ReadAllText(项目(m, "概算报告\\工程部分投资.txt")));
                 页(f, "tabControl2", 6);
                 g15 = 取<DataGridView>(f, "dataGridView15");
                 Assert.Equal("6,6.6,43.71,43.71", string.Join(",", new[] { 17, 20, 26, 29 }.Select(r => Convert.ToString(g15.Rows[r].Cells[5].Value))));

@@ -369,6 +369,32 @@ namespace 造价.Tests
         }
 
         [Fact]
+        public void 保存时同族第二个构件空的数量也按体积填上()
+        {
+            using (模型 m = new 模型())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
+            {
+                水利工程概算 form = 打开(m);
+                点(form, "button92");
+                点(form, "button11");
+                DataGridView dgv = 取<DataGridView>(form, "dataGridView1");
+                ListView lv = 取<ListView>(form, "listView1");
+                // 左闸墩、右闸墩同属“闸墩”族：给一个添加“数量”参数，另一个也带上了空的“数量”
+                foreach (string mc in new[] { "左闸墩", "右闸墩" })
+                {
+                    选行(dgv, 6);
+                    lv.Items.Cast<ListViewItem>().First(x => x.SubItems[1].Text == mc).Selected = true;
+                    点(form, "button1");
+                }
+                点(form, "button6");
+                form.Close();
+                Document bc = Document.Open(m.PathName);
+                Assert.Equal("101.941=体积101.941×1", 参数(bc, 10101, "数量"));
+                Assert.Equal("101.941=体积101.941×1", 参数(bc, 10102, "数量"));
+            }
+        }
+
+        [Fact]
         public void J11放置无设计占位构件并再选中()
         {
             using (模型 m = new 模型())
