@@ -286,7 +286,7 @@ namespace 造价
                                 Autodesk.Revit.DB.Family fy = tt.Family;
                                
                                 Image asImage = tt.GetPreviewImage(new Size(100, 100));
-                                asImage.Save(docpath + "\\族图片\\" + x.Name + ".jpg");
+                                asImage.Save((docpath + "\\族图片\\" + x.Name + ".jpg").Replace('\\', '/'));
 
                                 // EditFamily opens a separate family document. It is saved with
                                 // overwrite and a single backup, so repeated runs replace the rfa.

@@ -433,7 +433,7 @@ namespace 造价
 					FamilySymbol symbol = familyInstance.Symbol;
 					Family family = symbol.Family;
 					System.Drawing.Image previewImage = symbol.GetPreviewImage(new System.Drawing.Size(100, 100));
-					previewImage.Save(docpath + "\\族图片\\" + element.Name + ".jpg");
+					previewImage.Save((docpath + "\\族图片\\" + element.Name + ".jpg").Replace('\\', '/'));
 					// The family document is opened for editing only to save a copy to 族文件.
 					// MaximumBackups = 1 limits the .0001-style backups that Revit writes.
 					Document document = doc.EditFamily(family);

@@ -426,7 +426,7 @@ namespace 造价
                                 FamilySymbol fsy = fa.Symbol;
                                 Family ft1 = fsy.Family;
                                 System.Drawing.Image image = fsy.GetPreviewImage(new System.Drawing.Size(100, 100));
-                                image.Save(docpath + @"\族图片\" + ycelem.Name + ".jpg");
+                                image.Save((docpath + @"\族图片\" + ycelem.Name + ".jpg").Replace('\\', '/'));
                                 // Along with the image, the family document is saved to 族文件.
                                 // OverwriteExistingFile lets a later run replace it.
                                 Document dft = doc.EditFamily(ft1);

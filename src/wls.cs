@@ -605,7 +605,7 @@ namespace 造价
                                 FamilySymbol fs = ddegwa.Symbol;
                                 Family ddeq = fs.Family;
                                 Image aImg = fs.GetPreviewImage(new System.Drawing.Size(100, 100));
-                                aImg.Save(docpath + "\\族图片\\" + elem.Name + ".jpg");
+                                aImg.Save((docpath + "\\族图片\\" + elem.Name + ".jpg").Replace('\\', '/'));
                                 // EditFamily opens the family as a separate document so it can be
                                 // saved as a .rfa. The save overwrites any existing file and keeps
                                 // at most one backup.

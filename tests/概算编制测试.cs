@@ -155,7 +155,7 @@ namespace 造价.Tests
             取<ToolStripMenuItem>(f, 项).PerformClick();
         }
 
-        // 机电/金结双击前要有族图片（“三维模型”按钮的 Image.Save 走 libgdiplus，不认 \ 路径）
+        // 机电/金结双击前要有族图片（“三维模型”按钮所存的那张），这里直接放一张
         internal static void 族图片(模型 m, int id)
         {
             Directory.CreateDirectory(文件(m, "族图片"));
@@ -397,7 +397,8 @@ namespace 造价.Tests
                 int r = 行(g9, "排水泵");
                 菜单(f, dk, g9, r, 2, "dataGridView9_CellClick", "toolStripMenuItem13", "台");
                 套定额(f, g9, r, "dataGridView9_CellClick", "comboBox43", "第一章水泵安装", "comboBox42", "第一节卧式离心水泵", "comboBox41", "01001卧式离心泵设备重量1t以内");
-                族图片(m, 10108);
+                点(f, "button20");
+                Assert.True(File.Exists(Path.Combine(文件(m, "族图片"), "22kW.jpg")));
                 点(f, "button21");
                 // 人工 6×11.55+30×10.67+75×8.9+39×6.13 = 1295.97，间接费按人工费的75%
                 Assert.Equal("1295.97", 单价表(f, "人工费"));
@@ -424,7 +425,7 @@ namespace 造价.Tests
                 int r = 行(g11, "工作闸门");
                 菜单(f, dk, g11, r, 2, "dataGridView11_CellClick", "toolStripMenuItem13", "m");
                 套定额(f, g11, r, "dataGridView11_CellClick", "comboBox45", "第二章电气设备安装", "comboBox44", "第一节电力电缆", "comboBox39", "02001电缆敷设截面120mm2以内");
-                族图片(m, 10110);
+                点(f, "button116");
                 点(f, "button117");
                 DataGridView g8 = 取<DataGridView>(f, "dataGridView8");
                 int zz = g8.Rows.Cast<DataGridViewRow>().First(x => 格(g8, x.Index, 2) == "未计价装置性材料费").Index;
