@@ -527,9 +527,9 @@ namespace 造价
                 tran3.Commit();
             }
 
-            // The document is saved after the form is disposed, once the model lines are deleted
+            // The document is saved after the form is closed, once the model lines are deleted
             // and the hidden elements are shown again.
-            base.Dispose();
+            Close();
             doc.Save();
         }
 

@@ -222,9 +222,9 @@ namespace 造价
             修改参数.csz = gcdj.ToString() + "/m3";
             xg.Execute(cmdDataForm, ref msgForm, elementsForm);
             #endregion
-            // The form is disposed before the document is saved, so the save still runs with the
+            // The form is closed before the document is saved, so the save still runs with the
             // form gone.
-            this.Dispose();
+            this.Close();
             doc.Save();
         }
     }

@@ -197,6 +197,7 @@ namespace 造价.Tests
                 Assert.Equal("2,3,4,5,133.78", d.GetElement(new ElementId(10102)).LookupParameter("模板面积").AsString());
                 Assert.Equal("267.56", d.GetElement(new ElementId(10106)).LookupParameter("数量").AsString());
                 Assert.Empty(new FilteredElementCollector(d).OfClass(typeof(ModelCurve)).ToElementIds());
+                Assert.True(form.Enabled);
                 form.Close();
             }
         }
@@ -274,6 +275,7 @@ namespace 造价.Tests
                 Element el = Document.Open(m.PathName).GetElement(new ElementId(10113));
                 Assert.Equal("373.78", el.LookupParameter("数量").AsString());
                 Assert.Equal("66.5/m3", el.LookupParameter("工程单价").AsString());
+                Assert.True(form.Enabled);
                 form.Close();
             }
         }
