@@ -19,7 +19,7 @@ namespace 造价
         {
 
             dataGridView1.Rows.Clear();
-            dataGridView1.Rows.Add(15);
+            dataGridView1.Rows.Add(16);
             dataGridView1.Rows[0].Cells[0].Value = "混凝土重力坝、重力拱坝、宽缝重力坝、支墩坝";
             dataGridView1.Rows[0].Cells[1].Value = "元/m³(坝体方)";
             dataGridView1.Rows[0].Cells[2].Value = "16.2";

@@ -251,6 +251,7 @@ namespace 造价.Tests
                 {
                     DataGridView g = (DataGridView)取(f, "dataGridView1");
                     g.CurrentCell = g[2, 3];
+                    记.Add(Convert.ToString(g[0, 15].Value));
                     ((Button)取(f, "button1")).PerformClick();
                 };
                 yd.操作[typeof(细部结构计算表)] = f =>
@@ -267,7 +268,7 @@ namespace 造价.Tests
                 Assert.Contains("细部结构这一行变红后去选择细部结构的计算基础，如：混凝土构件！然后按右键菜单中的细部结构计算！", yd.消息);
                 Assert.Equal("水闸|48|元/m³(混凝土)", File.ReadAllText(Path.Combine(m.Dir, "示例工程", "细部结构指标.txt")));
                 Assert.Contains("选择的细部结构综合指标是：水闸|48|元/m³(混凝土)吗？", yd.消息);
-                Assert.Equal(new[] { "直接费  51.6", "基本直接费  48.00", "其他直接费 7.5 3.60", "间接费 10.5 5.42", "利润 7 3.99", "税金 9 5.49", "工程单价  66.50" }, 记);
+                Assert.Equal(new[] { "明渠(衬砌)", "直接费  51.6", "基本直接费  48.00", "其他直接费 7.5 3.60", "间接费 10.5 5.42", "利润 7 3.99", "税金 9 5.49", "工程单价  66.50" }, 记);
                 int r = 行(g2, "细部结构");
                 // 中闸墩 101.941 + 闸室底板 271.842（体积 m³）
                 Assert.Equal("373.78", Convert.ToString(g2[3, r].Value));
