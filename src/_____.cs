@@ -222,6 +222,7 @@ namespace 造价
                 string[] js3 = new string[5];
                 dataGridView1.Rows[jxfhh].Cells[0].Value = "1.3";//带序号
                 dataGridView1.Rows[jxfhh].Cells[2].Value = "机械使用费";
+                dataGridView1.Rows[jxfhh].Cells[6].Value = "0";
                 dataGridView1.Rows[jxfhh].DefaultCellStyle.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold);
                 for (int i = jxfhh + 1; i <= jxfhh + jxsl; i++)
                 {

@@ -224,15 +224,15 @@ namespace 造价.Tests
                 Assert.Equal("40003,混凝土拌制,m3,106", 参数(m.Doc, 10102, "配合"));
                 Assert.Equal("40003,100m3,水利建筑工程概算定额,搅拌机拌制混凝土0.4m3", 参数(m.Doc, 10102, "配合定额"));
 
-                //配合单价 = 拌制定额的基本直接费 / 100：126.2×8.9 + 163.8×6.13 = 2127.27 → 21.27
+                //配合单价 = 拌制定额的基本直接费 / 100：126.2×8.9 + 163.8×6.13 = 2127.27，零星材料费 2% 42.55 → 21.7
                 双击(f, g2, r, 5, "dataGridView2_CellDoubleClick");
                 DataGridView g8 = 取<DataGridView>(f, "dataGridView8");
                 int ph = g8.Rows.Cast<DataGridViewRow>().First(x => 格(g8, x.Index, 0) == "1.4").Index;
-                Assert.Equal("40003,混凝土拌制,m3,106,21.27,2254.62", string.Join(",", Enumerable.Range(1, 6).Select(l => 格(g8, ph, l))));
+                Assert.Equal("40003,混凝土拌制,m3,106,21.7,2300.2", string.Join(",", Enumerable.Range(1, 6).Select(l => 格(g8, ph, l))));
                 Assert.Equal("2", 格(g8, ph + 1, 0));
-                Assert.Equal("21.27", File.ReadAllLines(文件(m, "40003.txt"))[5]);
+                Assert.Equal("21.7", File.ReadAllLines(文件(m, "40003.txt"))[5]);
                 点(f, "button103");
-                Assert.Equal("21.27", 参数(Document.Open(m.PathName), 10102, "配合单价"));
+                Assert.Equal("21.7", 参数(Document.Open(m.PathName), 10102, "配合单价"));
 
                 点格(f, g2, r, 4, "dataGridView2_CellClick");
                 Assert.True(取<ComboBox>(f, "comboBox444").Visible);
@@ -270,11 +270,12 @@ namespace 造价.Tests
                 菜单(f, dk, g12, r, 3, "dataGridView12_CellClick", "工程数量修改ToolStripMenuItem", "5000");
                 Assert.Equal("5000=自己修改的工程量", 参数(m.Doc, 10112, "数量"));
 
-                //按“5.工程单价”：人工 6.6×6.13 = 40.46
+                //按“5.工程单价”：人工 6.6×6.13 = 40.46，零星材料费 4%（机械还没有编号）
                 点(f, "button119");
                 Assert.Equal("40.46", 单价表(f, "人工费"));
-                Assert.Equal("0.52", 格(g12, r, 5));
-                Assert.Equal("52.47/100m3", 参数(m.Doc, 10112, "工程单价"));
+                Assert.Equal("1.62", 单价表(f, "零星材料费"));
+                Assert.Equal("0.55", 格(g12, r, 5));
+                Assert.Equal("54.59/100m3", 参数(m.Doc, 10112, "工程单价"));
 
                 //单价表里给三台机械选编号：台时费 = 一类费用 + 柴油×2.99 + 人工×8.9，价差 = 柴油×5.01
                 DataGridView g8 = 取<DataGridView>(f, "dataGridView8");
