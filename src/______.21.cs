@@ -420,7 +420,24 @@ namespace 造价
         }
         private void dataGridView8_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            if (dataGridView8.CurrentCell.ColumnIndex == 1 && dataGridView8.CurrentRow.Index <= 7 + clsl)
+            //改人工数量：本行合价 = 数量 × 单价，人工费随之
+            if (dataGridView8.CurrentCell.ColumnIndex == 4 && dataGridView8.CurrentRow.Index > rgfhh && dataGridView8.CurrentRow.Index < clfhh)
+            {
+                double rgh = 0;
+                if (Convert.ToString(dataGridView8.CurrentRow.Cells[4].Value) != "")
+                {
+                    dataGridView8.CurrentRow.Cells[6].Value = Math.Round(double.Parse(dataGridView8.CurrentRow.Cells[4].Value.ToString()) * double.Parse(Convert.ToString(dataGridView8.CurrentRow.Cells[5].Value)), 2);
+                }
+                for (int j = rgfhh + 1; j < clfhh; j++)
+                {
+                    if (Convert.ToString(dataGridView8.Rows[j].Cells[6].Value) != "")
+                    {
+                        rgh = rgh + double.Parse(Convert.ToString(dataGridView8.Rows[j].Cells[6].Value));
+                    }
+                }
+                dataGridView8.Rows[rgfhh].Cells[6].Value = rgh;
+            }
+            if ((dataGridView8.CurrentCell.ColumnIndex == 1 || dataGridView8.CurrentCell.ColumnIndex == 4) && dataGridView8.CurrentRow.Index <= 7 + clsl)
             {
                 //根据材料进行赋值
                 for (int i = 0; i < ki; i++)
@@ -450,13 +467,11 @@ namespace 造价
                                 object mchobj = dataGridView8.Rows[j].Cells[1].Value;
                                 if (mchobj != null && mchobj.ToString().Trim() != "")
                                 {
-                                    object hlobj = dataGridView8.Rows[j].Cells[4].Value;
+                                    object hlobj = dataGridView8.Rows[j].Cells[6].Value;
                                     if (hlobj != null && hlobj.ToString().Trim() != "")
                                     {
-                                        double jshl = double.Parse(hlobj.ToString());
-                                        dataGridView8.Rows[j].Cells[6].Value = Math.Round(jshl * double.Parse(arr[11]), 2);
-                                        zhp = zhp + Math.Round(jshl * double.Parse(arr[11]), 2);
-                                        zhh = zhh + Math.Round(jshl * double.Parse(arr[10]), 2);
+                                        zhp = zhp + double.Parse(hlobj.ToString());
+                                        zhh = zhh + double.Parse(Convert.ToString(dataGridView8.Rows[j].Cells[7].Value));
                                     }
                                 }
                                 object kzlobj = dataGridView8.Rows[j].Cells[2].Value;
@@ -540,7 +555,7 @@ namespace 造价
                 }
             }
             //输入机械数据后计算
-            if (dataGridView8.CurrentCell.ColumnIndex == 1 && dataGridView8.CurrentRow.Index > 7 + clsl && dataGridView8.CurrentRow.Index <= 8 + clsl + jxsl)
+            if ((dataGridView8.CurrentCell.ColumnIndex == 1 || dataGridView8.CurrentCell.ColumnIndex == 4) && dataGridView8.CurrentRow.Index > 7 + clsl && dataGridView8.CurrentRow.Index <= 8 + clsl + jxsl)
             {
                 //读取定额                
                 object a = dataGridView8.CurrentRow.Cells[1].Value;
@@ -655,7 +670,7 @@ namespace 造价
                         }
                     }
                 }
-                else
+                else if (dataGridView8.CurrentCell.ColumnIndex == 1)
                 {
                     // A cleared code resets the row's name and amounts so they drop out of the
                     // sums.
@@ -711,7 +726,7 @@ namespace 造价
                 dataGridView8.Rows[jxfhh].Cells[7].Value = qtjxzh;
             }
             //修改材料数据或者机械数据影响定额数据调整
-            if (dataGridView8.CurrentCell.ColumnIndex == 1 && dataGridView8.CurrentRow.Index <= jxfhh + jxsl)
+            if ((dataGridView8.CurrentCell.ColumnIndex == 1 || dataGridView8.CurrentCell.ColumnIndex == 4) && dataGridView8.CurrentRow.Index <= jxfhh + jxsl)
             {
                 double zhp = 0, ljzp = 0;
                 // Rebuilds the material total from the column 6 amounts. Rows from the first
@@ -728,9 +743,9 @@ namespace 造价
                     //临建和零星材料
                     if (zhllh != null && zhllh.ToString().Trim() != "")
                     {
-                        if (zhllh.ToString().Trim().Length >= 4)
+                        if (zhllh.ToString().Trim().Length >= 1)
                         {
-                            if (zhllh.ToString().Trim().Substring(0, 4) == "零星材料")
+                            if (zhllh.ToString().Trim().StartsWith("零星材料"))
                             {
                                 object lhobj = dataGridView8.Rows[j].Cells[4].Value;
                                 if (lhobj != null && lhobj.ToString().Trim() != "")

@@ -502,14 +502,22 @@ namespace 造价.Tests
                 Assert.Equal("52949.5", 单价表(f, "工程单价"));
                 Assert.Equal("1", 取<string>(f, "ValueChanged"));
 
-                //用户在表里改数量
-                g8.CurrentCell = g8.Rows[9].Cells[4];
-                g8.BeginEdit(true);
-                g8.EditingControl.Text = "80";
-                g8.EndEdit();
+                //用户在表里改数量、敲编号：本行合价 = 数量 × 单价，合计随之，别的行不动
+                Action<int, int, string> 改 = (i, l, z) =>
+                {
+                    g8.CurrentCell = g8.Rows[i].Cells[l];
+                    g8.BeginEdit(true);
+                    g8.EditingControl.Text = z;
+                    g8.EndEdit();
+                };
+                改(9, 4, "80");
+                Assert.Equal("40", 格(g8, 9, 6));
+                Assert.Equal("52956.04", 单价表(f, "工程单价"));
                 Assert.Equal("0", 取<string>(f, "ValueChanged"));
                 Assert.Equal("0", File.ReadAllText(文件(m, "sfbc.txt")));
-                g8.Rows[9].Cells[4].Value = "70";
+                改(9, 4, "70");
+                改(8, 1, "C01");
+                Assert.Equal("35", 格(g8, 9, 6));
 
                 点(f, "button103");
                 Assert.Equal("1", File.ReadAllText(文件(m, "sfbc.txt")));
