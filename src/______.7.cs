@@ -372,13 +372,13 @@ namespace 造价
                 }
             }
             xinjan = "";
-            // If the review step wrote jxybh.txt, button21 is turned on and shown in red to draw
+            // If the review step wrote jxybh.txt, button22 is turned on and shown in red to draw
             // attention to it.
             if (File.Exists(docpath + @"\jzcj\jxybh.txt"))
             {
-                button21.BackColor = System.Drawing.Color.Red;
-                button21.ForeColor = System.Drawing.Color.White;
-                button21.Enabled = true;
+                button22.BackColor = System.Drawing.Color.Red;
+                button22.ForeColor = System.Drawing.Color.White;
+                button22.Enabled = true;
             }
         }
         /// <summary>

@@ -170,7 +170,7 @@ namespace 造价.Tests
                 // 新材料插在混凝土行之前，工程单价按钮亮起
                 DataGridView dgv4 = 取<DataGridView>(form, "dataGridView4");
                 Assert.Equal(new[] { "水", "C25混凝土", "C20混凝土" }, dgv4.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => Convert.ToString(r.Cells[1].Value)));
-                Assert.Equal(System.Drawing.Color.Red, 取<Button>(form, "button21").BackColor);
+                Assert.Equal(System.Drawing.Color.Red, 取<Button>(form, "button22").BackColor);
                 Assert.Equal("", 水利工程概算.xinjan);
                 form.Close();
             }
@@ -187,7 +187,7 @@ namespace 造价.Tests
                 Assert.Contains("“搅拌机0.4m3”在“水利工程施工机械台时费定额”中没有编号，机械未全部编号！", cz.消息);
                 Assert.Equal("3,,搅拌机0.4m3,台时,18", File.ReadAllLines(项目(m, "jzcj\\机械编号.txt"))[2]);
                 Assert.False(File.Exists(项目(m, "jzcj\\jxybh.txt")));
-                Assert.NotEqual(System.Drawing.Color.Red, 取<Button>(form, "button21").BackColor);
+                Assert.NotEqual(System.Drawing.Color.Red, 取<Button>(form, "button22").BackColor);
                 form.Close();
             }
         }
