@@ -578,7 +578,7 @@ namespace 造价
 
         private void toolStripMenuItem3_Click_1(object sender, EventArgs e)
         {
-
+            button5.PerformClick();
         }
 
         private void button127_Click(object sender, EventArgs e)

@@ -303,6 +303,10 @@ namespace 造价.Tests
                 调(form, "toolStripMenuItem4_Click_1");
                 Assert.Equal("2,交通工程,J,", 行(dgv, 4));
                 Assert.Equal("0", File.ReadAllText(文件(m, "bcxmhf.txt")));
+                选行(dgv, 3);
+                yd.答复.Enqueue("基坑开挖");
+                调(form, "toolStripMenuItem3_Click_1");
+                Assert.Equal("1.1.1.1,基坑开挖,H,", 行(dgv, 4));
                 form.Close();
             }
         }
