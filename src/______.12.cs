@@ -354,6 +354,7 @@ namespace 造价
                 elementHost1.Dispose();
                 模板统计 mbtj = new 模板统计(cmdDataForm, msgForm, elementsForm);
                 mbtj.ShowDialog();
+                mbtj.Dispose();
                 // After the formwork form closes, the quantity it saved on element mbgcid is read
                 // back into row dqhh.
                 读取参数.elemid = mbgcid;
@@ -662,6 +663,7 @@ namespace 造价
                 细部结构计算表.xbjgid = jg;
                 细部结构计算表 xbjgb = new 细部结构计算表(cmdDataForm, msgForm, elementsForm);
                 xbjgb.ShowDialog();
+                xbjgb.Dispose();
                 读取参数.elemid = jg;
                 读取参数.csmc = "工程单价";
                 读取参数 dqcs = new 读取参数();
