@@ -1086,7 +1086,7 @@ namespace 造价
                 {
                     // Temporary works use the building norm library, which the building tab
                     // chooses. Without it dekmcpath would point at the library root.
-                    if (comboBox10.Text == "")
+                    if (comboBox10.SelectedIndex == -1)
                     {
                         MessageBox.Show("请先到“建筑”选项卡中选择定额库！");
                         return;

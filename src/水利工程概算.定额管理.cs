@@ -11,6 +11,20 @@ namespace 造价
         {
             base.OnLoad(e);
             tabControl1.SelectedIndexChanged += tabControl1_定额库;
+            tabControl1.SelectedIndexChanged += tabControl1_子页;
+        }
+
+        // 打开“概算编制”“基础单价”页时载入已选中的子页（子页只在切换时载入）
+        private void tabControl1_子页(object sender, EventArgs e)
+        {
+            if (tabControl1.SelectedTab == tabPage2)
+            {
+                tabControl2_SelectedIndexChanged(tabControl2, e);
+            }
+            if (tabControl1.SelectedTab == tabPage3)
+            {
+                tabControl3_SelectedIndexChanged(tabControl3, e);
+            }
         }
 
         // 第一次打开“定额库”页时填定额库和定额单位列表

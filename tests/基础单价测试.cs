@@ -15,7 +15,7 @@ namespace 造价.Tests
     /// </summary>
     public class 基础单价测试
     {
-        /// <summary>打开主窗口（完整 Load），转到“基础单价”的第 ye 个子选项卡。</summary>
+        /// <summary>打开主窗口（完整 Load），转到“基础单价”（载入选中的第一个子选项卡）的第 ye 个子选项卡。</summary>
         static 水利工程概算 打开(模型 m, Action<Form> 保留, int ye)
         {
             Directory.CreateDirectory(Path.Combine(m.Dir, "示例工程"));
@@ -24,9 +24,7 @@ namespace 造价.Tests
             保留(form);
             form.Show();
             取<TabControl>(form, "tabControl1").SelectedIndex = 2;
-            TabControl t3 = 取<TabControl>(form, "tabControl3");
-            t3.SelectedTab = null;
-            t3.SelectedIndex = ye;
+            取<TabControl>(form, "tabControl3").SelectedIndex = ye;
             Application.DoEvents();
             return form;
         }

@@ -94,14 +94,14 @@ namespace 造价.Tests
                 TabControl tab = 取<TabControl>(form, "tabControl1");
                 tab.SelectedIndex = 1;
                 Application.DoEvents();
-                Assert.Equal(new[] { "是否保存“建筑”最后的修改？" }, yd.消息);
+                Assert.Equal(new[] { "是否保存“建筑”最后的修改？", "请选择定额库！" }, yd.消息);
                 Assert.Equal("1", File.ReadAllText(文件(m, "bcxmhf.txt")));
                 Assert.Null(全局(Document.Open(m.PathName), "建筑"));
                 // 再次离开不再提示
                 tab.SelectedIndex = 0;
                 tab.SelectedIndex = 1;
                 Application.DoEvents();
-                Assert.Single(yd.消息);
+                Assert.Single(yd.消息, "是否保存“建筑”最后的修改？");
                 form.Close();
             }
         }
