@@ -155,7 +155,7 @@ namespace 造价.Tests
             取<ToolStripMenuItem>(f, 项).PerformClick();
         }
 
-        // 机电/金结双击前要有族图片（“三维模型”按钮的 Image.Save 走 libgdiplus，不认 \ 路径）
+        // 机电/金结双击前要有族图片（“三维模型”按钮所存的那张），这里直接放一张
         internal static void 族图片(模型 m, int id)
         {
             Directory.CreateDirectory(文件(m, "族图片"));
@@ -222,15 +222,15 @@ namespace 造价.Tests
                 Assert.Equal("40003,混凝土拌制,m3,106", 参数(m.Doc, 10102, "配合"));
                 Assert.Equal("40003,100m3,水利建筑工程概算定额,搅拌机拌制混凝土0.4m3", 参数(m.Doc, 10102, "配合定额"));
 
-                //配合单价 = 拌制定额的基本直接费 / 100：126.2×8.9 + 163.8×6.13 = 2127.27 → 21.27
+                //配合单价 = 拌制定额的基本直接费 / 100：126.2×8.9 + 163.8×6.13 = 2127.27，零星材料费 2% 42.55 → 21.7
                 双击(f, g2, r, 5, "dataGridView2_CellDoubleClick");
                 DataGridView g8 = 取<DataGridView>(f, "dataGridView8");
                 int ph = g8.Rows.Cast<DataGridViewRow>().First(x => 格(g8, x.Index, 0) == "1.4").Index;
-                Assert.Equal("40003,混凝土拌制,m3,106,21.27,2254.62", string.Join(",", Enumerable.Range(1, 6).Select(l => 格(g8, ph, l))));
+                Assert.Equal("40003,混凝土拌制,m3,106,21.7,2300.2", string.Join(",", Enumerable.Range(1, 6).Select(l => 格(g8, ph, l))));
                 Assert.Equal("2", 格(g8, ph + 1, 0));
-                Assert.Equal("21.27", File.ReadAllLines(文件(m, "40003.txt"))[5]);
+                Assert.Equal("21.7", File.ReadAllLines(文件(m, "40003.txt"))[5]);
                 点(f, "button103");
-                Assert.Equal("21.27", 参数(Document.Open(m.PathName), 10102, "配合单价"));
+                Assert.Equal("21.7", 参数(Document.Open(m.PathName), 10102, "配合单价"));
 
                 点格(f, g2, r, 4, "dataGridView2_CellClick");
                 Assert.True(取<ComboBox>(f, "comboBox444").Visible);
@@ -268,11 +268,12 @@ namespace 造价.Tests
                 菜单(f, dk, g12, r, 3, "dataGridView12_CellClick", "工程数量修改ToolStripMenuItem", "5000");
                 Assert.Equal("5000=自己修改的工程量", 参数(m.Doc, 10112, "数量"));
 
-                //按“5.工程单价”：人工 6.6×6.13 = 40.46
+                //按“5.工程单价”：人工 6.6×6.13 = 40.46，零星材料费 4%（机械还没有编号）
                 点(f, "button119");
                 Assert.Equal("40.46", 单价表(f, "人工费"));
-                Assert.Equal("0.52", 格(g12, r, 5));
-                Assert.Equal("52.47/100m3", 参数(m.Doc, 10112, "工程单价"));
+                Assert.Equal("1.62", 单价表(f, "零星材料费"));
+                Assert.Equal("0.55", 格(g12, r, 5));
+                Assert.Equal("54.59/100m3", 参数(m.Doc, 10112, "工程单价"));
 
                 //单价表里给三台机械选编号：台时费 = 一类费用 + 柴油×2.99 + 人工×8.9，价差 = 柴油×5.01
                 DataGridView g8 = 取<DataGridView>(f, "dataGridView8");
@@ -482,7 +483,8 @@ namespace 造价.Tests
                 int r = 行(g9, "排水泵");
                 菜单(f, dk, g9, r, 2, "dataGridView9_CellClick", "toolStripMenuItem13", "台");
                 套定额(f, g9, r, "dataGridView9_CellClick", "comboBox43", "第一章水泵安装", "comboBox42", "第一节卧式离心水泵", "comboBox41", "01001卧式离心泵设备重量1t以内");
-                族图片(m, 10108);
+                点(f, "button20");
+                Assert.True(File.Exists(Path.Combine(文件(m, "族图片"), "22kW.jpg")));
                 点(f, "button21");
                 // 人工 6×11.55+30×10.67+75×8.9+39×6.13 = 1295.97，间接费按人工费的75%
                 Assert.Equal("1295.97", 单价表(f, "人工费"));
@@ -510,7 +512,7 @@ namespace 造价.Tests
                 菜单(f, dk, g11, r, 2, "dataGridView11_CellClick", "toolStripMenuItem13", "m");
                 套定额(f, g11, r, "dataGridView11_CellClick", "comboBox45", "第二章电气设备安装", "comboBox44", "第一节电力电缆", "comboBox39", "02001电缆敷设截面120mm2以内");
                 Assert.Equal(new object[] { "02001电缆敷设截面120mm2以内" }, 取<ComboBox>(f, "comboBox39").Items.Cast<object>());
-                族图片(m, 10110);
+                点(f, "button116");
                 点(f, "button117");
                 DataGridView g8 = 取<DataGridView>(f, "dataGridView8");
                 int zz = g8.Rows.Cast<DataGridViewRow>().First(x => 格(g8, x.Index, 2) == "未计价装置性材料费").Index;
@@ -586,14 +588,22 @@ namespace 造价.Tests
                 Assert.Equal("52949.5", 单价表(f, "工程单价"));
                 Assert.Equal("1", 取<string>(f, "ValueChanged"));
 
-                //用户在表里改数量
-                g8.CurrentCell = g8.Rows[9].Cells[4];
-                g8.BeginEdit(true);
-                g8.EditingControl.Text = "80";
-                g8.EndEdit();
+                //用户在表里改数量、敲编号：本行合价 = 数量 × 单价，合计随之，别的行不动
+                Action<int, int, string> 改 = (i, l, z) =>
+                {
+                    g8.CurrentCell = g8.Rows[i].Cells[l];
+                    g8.BeginEdit(true);
+                    g8.EditingControl.Text = z;
+                    g8.EndEdit();
+                };
+                改(9, 4, "80");
+                Assert.Equal("40", 格(g8, 9, 6));
+                Assert.Equal("52956.04", 单价表(f, "工程单价"));
                 Assert.Equal("0", 取<string>(f, "ValueChanged"));
                 Assert.Equal("0", File.ReadAllText(文件(m, "sfbc.txt")));
-                g8.Rows[9].Cells[4].Value = "70";
+                改(9, 4, "70");
+                改(8, 1, "C01");
+                Assert.Equal("35", 格(g8, 9, 6));
 
                 点(f, "button103");
                 Assert.Equal("1", File.ReadAllText(文件(m, "sfbc.txt")));
