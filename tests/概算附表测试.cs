@@ -383,6 +383,7 @@ namespace 造价.Tests
                 DataGridView g9 = 取<DataGridView>(f, "dataGridView9");
                 int r = 概算编制测试.行(g9, "排水泵"), r2 = 概算编制测试.行(g9, "低压配电柜");
                 概算编制测试.菜单(f, dk, g9, r, 2, "dataGridView9_CellClick", "toolStripMenuItem13", "台");
+                概算编制测试.菜单(f, dk, g9, r, 3, "dataGridView9_CellClick", "toolStripMenuItem14", "1");
                 概算编制测试.套定额(f, g9, r, "dataGridView9_CellClick", new[] { "comboBox43", "第一章水泵安装", "comboBox42", "第一节卧式离心水泵", "comboBox41", "01001卧式离心泵设备重量1t以内" });
                 概算编制测试.菜单(f, dk, g9, r2, 5, "dataGridView9_CellClick", "设备单价ToolStripMenuItem", "30000");
                 概算编制测试.套定额(f, g9, r2, "dataGridView9_CellClick", new[] { "comboBox43", "第二章电气设备安装", "comboBox42", "第二节低压电气设备", "comboBox41", "02002低压配电盘柜安装（%）" });
