@@ -50,8 +50,9 @@ namespace 造价
                 }
             }
             // This flag gates the totals in dataGridView4_CellValueChanged. It stays "1" until the
-            // save button resets it to "0".
+            // save button resets it to "0". CellValueChanged ran before this, so the edit is totalled here.
             clchg = "1";
+            dataGridView4_CellValueChanged(sender, e);
         }
 
         /// <summary>
@@ -181,7 +182,7 @@ namespace 造价
 
         /// <summary>
         /// Recompute the row totals, but only while clchg is "1". Any edit that fails the duplicate
-        /// check, and any change made before clchg is first raised, skips this.
+        /// check skips this; CellEndEdit totals the edit that raises clchg.
         /// </summary>
         private void dataGridView4_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
@@ -286,9 +287,9 @@ namespace 造价
             }
             // One line per row, with the 12 cells joined by commas and written as UTF-8. The file
             // is overwritten each time. A null cell is written back as "" so the row always has
-            // exactly 12 fields.
+            // exactly 12 fields. The new-row line (on after 添加) is no material and is left out.
             StreamWriter sw00 = new StreamWriter(docpath + "\\jcdj\\材料价格表.txt", false, System.Text.Encoding.UTF8);            
-            for (i = 0; i < dataGridView4.RowCount; i++)
+            for (i = 0; i < dataGridView4.RowCount && !dataGridView4.Rows[i].IsNewRow; i++)
             {
                 string hh = "";
                 for (int j =0; j < 12; j++)

@@ -19,9 +19,8 @@ namespace 造价
     public partial class 水利工程概算 : Form
     {
         /// <summary>
-        /// Copies column 1 of the current equipment row into the last row of dataGridView10. It
-        /// switches tabs first so that grid is the one on display. The last row is assumed to
-        /// exist, so RowCount must be at least 1.
+        /// Copies column 1 of the current equipment row into a new row added to dataGridView10. It
+        /// switches tabs first so that grid is the one on display.
         /// </summary>
         private   void xj_Click(object sender, EventArgs e)
         {
@@ -31,9 +30,10 @@ namespace 造价
             // The form is closed before the target grid is written. Only local values are used
             // after this line.
             sbForm.Close();
-            dataGridView10.Rows[dataGridView10.RowCount - 1].Cells[1].Value = fff;
-            dataGridView10.Rows[dataGridView10.RowCount - 1].Cells[1].Selected = true;
-            dataGridView10.FirstDisplayedScrollingRowIndex = dataGridView10.RowCount - 1;
+            int h = dataGridView10.Rows.Add();
+            dataGridView10.Rows[h].Cells[1].Value = fff;
+            dataGridView10.Rows[h].Cells[1].Selected = true;
+            dataGridView10.FirstDisplayedScrollingRowIndex = h;
 
 
 

@@ -402,7 +402,7 @@ namespace 造价
         }
 
         /// <summary>
-        /// "新建" copies the row name into the last row of the price list grid on tab 2, sub-tab 8,
+        /// "新建" copies the row name into a new row of the price list grid on tab 2, sub-tab 8,
         /// so a new equipment price can be entered there.
         /// </summary>
         private void xj1_Click(object sender, EventArgs e)
@@ -413,11 +413,11 @@ namespace 造价
             // The picker dialog is modal, so it has to close before focus can move to the price
             // list grid.
             sbForm.Close();//关闭选择设备窗口，否则此函数无效
-            // RowCount - 1 is the grid's last row; the name is put there and the grid is scrolled
-            // to it.
-            dataGridView10.Rows[dataGridView10.RowCount - 1].Cells[1].Value = name;
-            dataGridView10.Rows[dataGridView10.RowCount - 1].Cells[1].Selected = true;
-            dataGridView10.FirstDisplayedScrollingRowIndex = dataGridView10.RowCount - 1;
+            // The name is put in a new row and the grid is scrolled to it.
+            int h = dataGridView10.Rows.Add();
+            dataGridView10.Rows[h].Cells[1].Value = name;
+            dataGridView10.Rows[h].Cells[1].Selected = true;
+            dataGridView10.FirstDisplayedScrollingRowIndex = h;
         }
 
 

@@ -471,7 +471,7 @@ namespace 造价
             //人工单价查询结果第 5 行（中级工）的第 4 个字段
             double rg = double.Parse(File.ReadAllLines(docpath + "\\jcdj\\人工单价查询结果.txt")[4].Split(',')[3]);
             string[] rl = File.ReadAllText(docpath + "\\jcdj\\机械燃料价格.txt").Split(',');
-            double tsfy = o[3] + Math.Round(rg * o[4], 2);
+            double tsfy = o[3] + Math.Round(rg * o[4], 2, MidpointRounding.AwayFromZero);
             for (int i = 5; i <= 10; i++)
             {
                 if (o[i] != 0)
