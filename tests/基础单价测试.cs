@@ -106,6 +106,45 @@ namespace 造价.Tests
             }
         }
 
+        // 用户在格里输入：进入编辑、键入、结束编辑
+        static void 输(DataGridView dgv, int r, int l, string z)
+        {
+            dgv.CurrentCell = dgv.Rows[r].Cells[l];
+            dgv.BeginEdit(true);
+            dgv.EditingControl.Text = z;
+            dgv.EndEdit();
+        }
+
+        [Fact]
+        public void J13改价即算合计添加的新材料连合计保存()
+        {
+            using (模型 m = new 模型())
+            using (对话框 dk = new 对话框())
+            {
+                Directory.CreateDirectory(Path.Combine(m.Dir, "示例工程", "jcdj"));
+                File.WriteAllLines(文件(m, "材料价格表.txt"), new[] { "C001,水泥,t,380,0,80,16.99,7.2,484.19,0,0,484.19" });
+                水利工程概算 form = 打开(m, dk.保留, 1);
+                DataGridView dgv = 取<DataGridView>(form, "dataGridView4");
+                // 打开后和保存后的第一次修改都算合计：400 + 0 + 80 + 16.99 + 7.2 = 504.19
+                输(dgv, 0, 3, "400");
+                Assert.Equal("504.19", dgv.Rows[0].Cells[11].Value);
+                点(form, "button32");
+                输(dgv, 0, 3, "410");
+                Assert.Equal("514.19", dgv.Rows[0].Cells[11].Value);
+                // 添加：在新行输入一项材料
+                点(form, "button30");
+                Assert.True(dgv.Rows[1].IsNewRow);
+                输(dgv, 1, 1, "碎石");
+                输(dgv, 1, 0, "C002");
+                输(dgv, 1, 2, "m3");
+                输(dgv, 1, 3, "55");
+                输(dgv, 1, 5, "5");
+                点(form, "button32");
+                Assert.Equal(new[] { "C001,水泥,t,410,0,80,16.99,7.2,514.19,0,0,514.19", "C002,碎石,m3,55,0,5,0,0,60,0,0,60" }, File.ReadAllLines(文件(m, "材料价格表.txt")));
+                form.Close();
+            }
+        }
+
         [Fact]
         public void 材料重名被拒绝且不保存()
         {
@@ -272,6 +311,41 @@ namespace 造价.Tests
                 form = 打开(m, dk.保留, 0);
                 Assert.Equal(new[] { "1,水轮机,台,100000,5,5000,735,,,105735" }, 行(设备表(form), 10));
                 form.Close();
+            }
+        }
+
+        [Fact]
+        public void J33设备对话框新建的设备放在设备单价表的新行()
+        {
+            using (模型 m = new 模型())
+            {
+                对话框 dk = new 对话框();
+                水利工程概算 f = 概算编制测试.准备(m, dk, "机电", "水力机械辅助设备及安装工程/排水泵=深井泵");
+                File.WriteAllLines(文件(m, "设备单价表.txt"), new[] { "1,水轮机,台,100000,5,5000,735,,,105735", "2,排水泵,台,20000,5,1000,147,,,21147" });
+                dk.Dispose();
+                // 设备单价表里没有深井泵：点设备单价格打开设备对话框，点“新建”
+                DataGridView g9 = 取<DataGridView>(f, "dataGridView9");
+                int r = 概算编制测试.行(g9, "深井泵");
+                using (Timer t = new Timer { Interval = 50 })
+                {
+                    t.Tick += (s, e) =>
+                    {
+                        Form d = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Text == "设备对话框" && x.Visible);
+                        if (d != null)
+                        {
+                            t.Stop();
+                            d.Controls.OfType<Button>().First(b => b.Text == "新建").PerformClick();
+                        }
+                    };
+                    t.Start();
+                    g9.CurrentCell = g9.Rows[r].Cells[5];
+                    调(f, "dataGridView9_CellClick", g9, new DataGridViewCellEventArgs(5, r));
+                }
+                Assert.Equal(new[] { "1,水轮机,台,100000,5,5000,735,,,105735", "2,排水泵,台,20000,5,1000,147,,,21147", ",深井泵,,,,,,,," }, 行(取<DataGridView>(f, "dataGridView10"), 10));
+                using (new 对话框(f))
+                {
+                    f.Close();
+                }
             }
         }
 

@@ -195,6 +195,24 @@ namespace 造价.Tests
         }
 
         [Fact]
+        public void 台时费的人工费逢五进一()
+        {
+            using (模型 m = new 模型())
+            using (对话框 dk = new 对话框())
+            {
+                水利工程概算 form = 打开(m, dk);
+                File.WriteAllLines(Path.Combine(m.Dir, "示例工程", "jcdj", "人工单价查询结果.txt"), new[] {
+                    "枢纽工程", "一类区", "1,工长,工时,12.5", "2,高级工,工时,11.9", "3,中级工,工时,11.55", "4,初级工,工时,6.13" });
+                选库(form, "comboBox25");
+                ComboBox c = 控件<ComboBox>(form, "comboBox27");
+                c.SelectedIndex = c.Items.IndexOf("4001柴油发电机200kW");
+                // 44.12 + 2.7×11.55 (31.185 → 31.19) + 39×2.99 = 191.92
+                Assert.Equal("191.92", 文本(form, "textBox16"));
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void 加减按钮使总台时费和总容量随之增减()
         {
             using (模型 m = new 模型())
