@@ -690,16 +690,7 @@ namespace 造价
                             {
                                 dataGridView9.CurrentCell.Value = q;
                                 dataGridView9.CurrentCell.ToolTipText = "自己修改的工程量";
-                                有无参数.elemid = skmdm;
-                                有无参数.csmc = "数量";
-                                new 有无参数().Execute(cmdDataForm, ref msgForm, elementsForm);
-                                if (有无参数.gs == 0)
-                                {
-                                    添加参数.elemid = skmdm;
-                                    添加参数.csmc[1] = "数量";
-                                    添加参数.csgs = 1;
-                                    new 添加参数().Execute(cmdDataForm, ref msgForm, elementsForm);
-                                }
+                                补参数(skmdm, "数量");
                                 Autodesk.Revit.DB.ElementId elempdida = new Autodesk.Revit.DB.ElementId(int.Parse(skmdm));
                                 Autodesk.Revit.DB.Element aa = doc.GetElement(elempdida);
                                 Autodesk.Revit.DB.Parameter bb = aa.LookupParameter("数量");
@@ -734,16 +725,7 @@ namespace 造价
                             {
                                 dataGridView11.CurrentCell.Value = q;
                                 dataGridView11.CurrentCell.ToolTipText = "自己修改的工程量";
-                                有无参数.elemid = skmdm;
-                                有无参数.csmc = "数量";
-                                new 有无参数().Execute(cmdDataForm, ref msgForm, elementsForm);
-                                if (有无参数.gs == 0)
-                                {
-                                    添加参数.elemid = skmdm;
-                                    添加参数.csmc[1] = "数量";
-                                    添加参数.csgs = 1;
-                                    new 添加参数().Execute(cmdDataForm, ref msgForm, elementsForm);
-                                }
+                                补参数(skmdm, "数量");
                                 Autodesk.Revit.DB.ElementId elempdida = new Autodesk.Revit.DB.ElementId(int.Parse(skmdm));
                                 Autodesk.Revit.DB.Element aa = doc.GetElement(elempdida);
                                 Autodesk.Revit.DB.Parameter bb = aa.LookupParameter("数量");

@@ -293,6 +293,21 @@ namespace 造价
             }
         }
 
+        // 构件没有这个参数时先加上（有无参数/添加参数），再由修改参数或Set写值
+        private void 补参数(string elemid, string csmc)
+        {
+            有无参数.elemid = elemid;
+            有无参数.csmc = csmc;
+            new 有无参数().Execute(cmdDataForm, ref msgForm, elementsForm);
+            if (有无参数.gs == 0)
+            {
+                添加参数.elemid = elemid;
+                添加参数.csmc[1] = csmc;
+                添加参数.csgs = 1;
+                new 添加参数().Execute(cmdDataForm, ref msgForm, elementsForm);
+            }
+        }
+
         private void 设备单价ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             DataGridView dgv = dataGridView9;
@@ -316,16 +331,7 @@ namespace 造价
                         string skmdm = Convert.ToString(dgv.CurrentRow.Cells[9].Value);
                         if (skmdm.Length > 3)
                         {
-                            有无参数.elemid = skmdm;
-                            有无参数.csmc = "设备单价";
-                            new 有无参数().Execute(cmdDataForm, ref msgForm, elementsForm);
-                            if (有无参数.gs == 0)
-                            {
-                                添加参数.elemid = skmdm;
-                                添加参数.csmc[1] = "设备单价";
-                                添加参数.csgs = 1;
-                                new 添加参数().Execute(cmdDataForm, ref msgForm, elementsForm);
-                            }
+                            补参数(skmdm, "设备单价");
                             修改参数 xgcs = new 修改参数();
                             修改参数.elemid = skmdm;
                             修改参数.csmc = "设备单价";
