@@ -694,6 +694,8 @@ namespace 造价
                             {
                                 if (clmcs[i].Contains("混凝土"))
                                 {
+                                    double sl = clsls.Select(x => x.Split(',')).Where(x => x[0] == clmcs[i] && x[1] != "").Sum(x => double.Parse(x[1]));
+                                    Func<string, string> yl = a => a == "" ? a : (double.Parse(a) * sl).ToString();
                                     StreamReader f = new StreamReader(docpath + "\\jcdj\\本工程纯混凝土材料预算量表.txt");
                                     string s = "";
                                     while ((s = f.ReadLine()) != null)
@@ -703,8 +705,9 @@ namespace 造价
                                         {
                                             // A concrete row lists the mix name in c[0], followed
                                             // by three name/amount pairs at fields 1–2, 4–5 and
-                                            // 7–8. Each pair is added to clsls as "name,amount".
-                                            clsls.Add(c[1] + "," + c[2]); clsls.Add(c[4] + "," + c[5]); clsls.Add(c[7] + "," + c[8]);
+                                            // 7–8, per m³. Each pair is added to clsls as
+                                            // "name,amount × the concrete's quantity".
+                                            clsls.Add(c[1] + "," + yl(c[2])); clsls.Add(c[4] + "," + yl(c[5])); clsls.Add(c[7] + "," + yl(c[8]));
                                         }
                                     }
                                     f.Close();
@@ -715,6 +718,8 @@ namespace 造价
                             {
                                 if (clmcs[i].Contains("砂浆"))
                                 {
+                                    double sl = clsls.Select(x => x.Split(',')).Where(x => x[0] == clmcs[i] && x[1] != "").Sum(x => double.Parse(x[1]));
+                                    Func<string, string> yl = a => a == "" ? a : (double.Parse(a) * sl).ToString();
                                     StreamReader f = new StreamReader(docpath + "\\jcdj\\本工程水泥砂浆材料预算量表.txt");
                                     string s = "";
                                     while ((s = f.ReadLine()) != null)
@@ -722,9 +727,9 @@ namespace 造价
                                         string[] c = s.Split(',');
                                         if (clmcs[i] == c[0])
                                         {
-                                            // A mortar row carries two name/amount pairs at fields
-                                            // 1–2 and 3–4.
-                                            clsls.Add(c[1] + "," + c[2]); clsls.Add(c[3] + "," + c[4]);
+                                            // A mortar row carries two name/amount pairs (per m³)
+                                            // at fields 1–2 and 3–4.
+                                            clsls.Add(c[1] + "," + yl(c[2])); clsls.Add(c[3] + "," + yl(c[4]));
                                         }
                                     }
                                     f.Close();

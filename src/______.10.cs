@@ -804,8 +804,9 @@ namespace 造价
             string gccljs = Convert.ToString(dataGridView8.Rows[sjhh + 1].Cells[6].Value);
             if (gccljs != "")
             {
-                if (tabControl2.SelectedTab.Text == "建筑")
+                if (tabControl2.SelectedTab.Text == "建筑" || tabControl2.SelectedTab.Text == "临时")
                 {
+                    DataGridView gcb = tabControl2.SelectedTab.Text == "建筑" ? dataGridView2 : dataGridView12;
                     修改参数.csmc = "工程单价";
                     修改参数.csz = gccljs + "/" + textBox64.Text;
                     elem2.Execute(cmdDataForm, ref msgForm, elementsForm);
@@ -829,7 +830,7 @@ namespace 造价
                     {
                         jsgc = "0";
                     }
-                    string zdgcdw = Convert.ToString(dataGridView2.CurrentRow.Cells[2].Value);
+                    string zdgcdw = Convert.ToString(gcb.CurrentRow.Cells[2].Value);
                     if (zdgcdw == "m³")
                     {
                         zdgcdw = "m3";
@@ -845,15 +846,19 @@ namespace 造价
                         jsgccljdw = "1";
                     }
                     gccljss = Math.Round(double.Parse(jsgc) / double.Parse(jsgccljdw),2);
-                    dataGridView2.CurrentRow.Cells[5].Value = gccljss;
+                    gcb.CurrentRow.Cells[5].Value = gccljss;
                
-                    string tzdtjl = Convert.ToString(dataGridView2.CurrentRow.Cells[3].Value);
+                    string tzdtjl = Convert.ToString(gcb.CurrentRow.Cells[3].Value);
                     string jizj = Math.Round(double.Parse(tzdtjl) * gccljss, 2).ToString();
-                    dataGridView2.CurrentRow.Cells[6].Value = jizj;
-                    this.button125.PerformClick();
+                    gcb.CurrentRow.Cells[6].Value = jizj;
+                    if (gcb == dataGridView2)
+                        this.button125.PerformClick();
+                    else
+                        this.button126.PerformClick();
                 }
-                else if(tabControl2.SelectedTab.Text == "机电")
+                else if(tabControl2.SelectedTab.Text == "机电" || tabControl2.SelectedTab.Text == "金结")
                 {
+                    DataGridView sbb = tabControl2.SelectedTab.Text == "机电" ? dataGridView9 : dataGridView11;
                     gccljs = Convert.ToString(dataGridView8.Rows[sjhh + 1].Cells[6].Value);
                     gccljs = gccljs + "/" + textBox64.Text;                  
                     double gccljss = 0;
@@ -864,7 +869,7 @@ namespace 造价
                     {
                         jsgc = "0";
                     }
-                    string zdgcdw = Convert.ToString(dataGridView9.CurrentRow.Cells[2].Value);
+                    string zdgcdw = Convert.ToString(sbb.CurrentRow.Cells[2].Value);
                     if (zdgcdw == "m³")
                     {
                         zdgcdw = "m3";
@@ -894,8 +899,11 @@ namespace 造价
                     修改参数.csmc = "安装单价";
                     修改参数.csz = gccljss.ToString();
                     elem2.Execute(cmdDataForm, ref msgForm, elementsForm);
-                    dataGridView9.CurrentRow.Cells[6].Value = gccljss;           
-                    this.button112.PerformClick();
+                    sbb.CurrentRow.Cells[6].Value = gccljss;           
+                    if (sbb == dataGridView9)
+                        this.button112.PerformClick();
+                    else
+                        this.button113.PerformClick();
                 }
             }
 

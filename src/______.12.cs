@@ -499,8 +499,8 @@ namespace 造价
                             {
                                 Autodesk.Revit.DB.Element hntgj1 = doc.GetElement(hntgj1id);//视图中的图元变量
                                 Autodesk.Revit.DB.Parameter rebarth = hntgj1.LookupParameter(("估计的钢筋体积"));
-                                // Here the raw internal value from AsDouble is summed, not the
-                                // display string used on the 建筑 tab.
+                                // Here the raw internal value from AsDouble (ft³) is summed, not
+                                // the display string used on the 建筑 tab.
                                 double bchds = rebarth.AsDouble();//这是参数值单个构件的钢筋体积
                                 dj01 = dj01 + bchds;
                             }
@@ -512,9 +512,9 @@ namespace 造价
                     System.Windows.Forms.MessageBox.Show("选中的钢筋混凝土构件都没有配筋！");
                     return;
                 }
-                // The summed value is divided by 100, cubed and then multiplied by 7.85 before
+                // The summed ft³ are turned into m³ (× 0.3048³) and then multiplied by 7.85 before
                 // rounding to three places.
-                dj01 = Math.Round(Math.Pow(dj01 / 100, 3) * 7.85, 3);
+                dj01 = Math.Round(dj01 * Math.Pow(0.3048, 3) * 7.85, 3);
                 dataGridView12.Rows[dqhh].Cells[3].Value = dj01;
                 dataGridView12.Rows[dqhh].DefaultCellStyle.SelectionForeColor = Color.Black;
                 dataGridView12.Rows[dqhh].DefaultCellStyle.ForeColor = Color.Black;
@@ -679,6 +679,7 @@ namespace 造价
                 dataGridView2.Rows[xbjghh].Cells[5].Value = v1;
                 dataGridView2.Rows[xbjghh].Cells[5].ToolTipText = "此工程单价是包含各种费用和税金的全费用单价";
                 细部结构计算ToolStripMenuItem.Enabled = false;
+                button125.PerformClick();
             }
         }
 

@@ -25,7 +25,6 @@ namespace 造价
 			工程数量修改ToolStripMenuItem.Enabled = false;
 			合计数量扣除ToolStripMenuItem.Enabled = false;
 			工程单位修改ToolStripMenuItem.Enabled = false;
-			钢筋数量计算ToolStripMenuItem.Enabled = false;
 			细部结构计算ToolStripMenuItem.Enabled = false;
 			模板面积计算ToolStripMenuItem.Enabled = false;
 			宿舍文化比例ToolStripMenuItem.Enabled = false;
@@ -43,10 +42,6 @@ namespace 造价
 				钢筋数量计算ToolStripMenuItem.Enabled = true;
 				读模型钢筋量ToolStripMenuItem.Enabled = false;
 			}
-			else
-            {
-				钢筋数量计算ToolStripMenuItem.Enabled = false;
-            }
 
 			if (dataGridView12.CurrentCell.ColumnIndex != 5)
 			{
@@ -162,6 +157,11 @@ namespace 造价
 				{
 					复制定额编号ToolStripMenuItem.Enabled = false;
 					清除定额编号ToolStripMenuItem.Enabled = false;
+				}
+				// Paste is offered only while the copied cell is still marked red.
+				if (fzcell != null)
+				{
+					粘贴定额编号ToolStripMenuItem.Enabled = fzcell.Style.BackColor == System.Drawing.Color.Red;
 				}
 				int w = 0;
 				// Widths and heights are summed from the first displayed cell so the overlay

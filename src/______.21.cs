@@ -235,7 +235,7 @@ namespace 造价
         /// <summary>
         /// Prices the duty dormitory and welfare building line as a percentage of the main building
         /// investment, read from row 1, column 6. The unit is forced to "项" because the line is a
-        /// lump sum.
+        /// lump sum, so its quantity is 1.
         /// </summary>
         private void 宿舍文化比例ToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -318,6 +318,11 @@ namespace 造价
                     修改参数.csmc = "单位";
                     修改参数.csz = dw;
                     xg.Execute(cmdDataForm, ref msgForm, elementsForm);
+                    // A lump-sum line counts once.
+                    dataGridView2.CurrentRow.Cells[3].Value = "1";
+                    修改参数.csmc = "数量";
+                    修改参数.csz = "1";
+                    xg.Execute(cmdDataForm, ref msgForm, elementsForm);
                     button125.PerformClick();
                 }
             }
@@ -381,6 +386,11 @@ namespace 造价
                     xg.Execute(cmdDataForm, ref msgForm, elementsForm);
                     修改参数.csmc = "单位";
                     修改参数.csz = dw;
+                    xg.Execute(cmdDataForm, ref msgForm, elementsForm);
+                    // A lump-sum line counts once.
+                    dataGridView2.CurrentRow.Cells[3].Value = "1";
+                    修改参数.csmc = "数量";
+                    修改参数.csz = "1";
                     xg.Execute(cmdDataForm, ref msgForm, elementsForm);
                     button125.PerformClick();
                 }

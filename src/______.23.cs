@@ -574,16 +574,18 @@ namespace 造价
         //清除定额编号
         private void 清除定额编号ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // The menu is shared by the 建筑 and 临时 bills, which have the same columns.
+            DataGridView qcb = tabControl2.SelectedTab.Text == "临时" ? dataGridView12 : dataGridView2;
             // Quota data is only cleared for element rows (id longer than 3 characters) that have
             // a quota number.
-            if (Convert.ToString(dataGridView2.CurrentRow.Cells[4].Value) != "" && Convert.ToString(dataGridView2.CurrentRow.Cells[7].Value).Length > 3)
+            if (Convert.ToString(qcb.CurrentRow.Cells[4].Value) != "" && Convert.ToString(qcb.CurrentRow.Cells[7].Value).Length > 3)
             {
-                string name = Convert.ToString(dataGridView2.CurrentRow.Cells[1].Value);
+                string name = Convert.ToString(qcb.CurrentRow.Cells[1].Value);
                 int result = (int)MessageBox.Show("确定要清除" + name + "的定额编号吗？", "警告", MessageBoxButtons.YesNo);
                 if (result == (int)DialogResult.Yes)
                 {
-                    string elid = Convert.ToString(dataGridView2.CurrentRow.Cells[7].Value);
-                    dataGridView2.CurrentRow.Cells[4].Value = "";
+                    string elid = Convert.ToString(qcb.CurrentRow.Cells[7].Value);
+                    qcb.CurrentRow.Cells[4].Value = "";
                     修改参数 da = new 修改参数();
                     修改参数.elemid = elid;
                     修改参数.csmc = "定额";
@@ -613,17 +615,17 @@ namespace 造价
 
             // The row number must contain a ".", or Substring(0, -1) throws. Example: "3.2.1"
             // gives parent number "3.2".
-            string Level = Convert.ToString(dataGridView2.CurrentRow.Cells[0].Value);//混凝土级数
+            string Level = Convert.ToString(qcb.CurrentRow.Cells[0].Value);//混凝土级数
             int po = Level.LastIndexOf(".");
             string level1 = Level.Substring(0, po);
             string panduan = "";
             // This walks upward and stops before row 0. It looks for the "L" heading row whose
             // number is the parent number and whose name contains 混凝土. When found, the concrete
             // mixing and transport files are removed.
-            for (int i = dataGridView2.CurrentRow.Index; i > 0; i--)
+            for (int i = qcb.CurrentRow.Index; i > 0; i--)
             {
-                panduan = Convert.ToString(dataGridView2.Rows[i].Cells[7].Value);
-                if (panduan == "L" && Convert.ToString(dataGridView2.Rows[i].Cells[0].Value) == level1 && Convert.ToString(dataGridView2.Rows[i].Cells[1].Value).Contains("混凝土"))
+                panduan = Convert.ToString(qcb.Rows[i].Cells[7].Value);
+                if (panduan == "L" && Convert.ToString(qcb.Rows[i].Cells[0].Value) == level1 && Convert.ToString(qcb.Rows[i].Cells[1].Value).Contains("混凝土"))
                 {
                     if (File.Exists(docpath + @"\混凝土拌制.txt"))
                     {

@@ -846,6 +846,10 @@ namespace 造价
 			this.tabControl1.SelectedIndex = 1;
 			this.tabControl1.SelectedIndex = 4;
 			this.tabControl6.SelectedIndex = 6;
+			// Tab 6 is already showing, so its handler is run directly, as a click on the tab runs
+			// it: a change raised by code would not raise the page switches that the handler makes
+			// to load the other pages first.
+			this.tabControl6_SelectedIndexChanged(this.tabControl6, EventArgs.Empty);
 		}
 	}
 }

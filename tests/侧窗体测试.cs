@@ -273,6 +273,7 @@ namespace 造价.Tests
                 // 中闸墩 101.941 + 闸室底板 271.842（体积 m³）
                 Assert.Equal("373.78", Convert.ToString(g2[3, r].Value));
                 Assert.Equal("66.5", Convert.ToString(g2[5, r].Value));
+                Assert.Equal("24856.37", Convert.ToString(g2[6, r].Value));
                 Element el = Document.Open(m.PathName).GetElement(new ElementId(10113));
                 Assert.Equal("373.78", el.LookupParameter("数量").AsString());
                 Assert.Equal("66.5/m3", el.LookupParameter("工程单价").AsString());

@@ -297,6 +297,10 @@ namespace 造价.Tests
                 Assert.Equal("36.21", 单价表(f, "零星材料费"));
                 点(f, "button103");
                 Assert.Equal("1001,单斗挖掘机1m3,台时,1.0;1002,推土机74kW,台时,0.5;3001,自卸汽车8t,台时,8.9", 参数(Document.Open(m.PathName), 10112, "机械"));
+                //保存把单价表的工程单价写回构件和临时工程表
+                Assert.Equal("1827.03", 单价表(f, "工程单价"));
+                Assert.Equal("1827.03/100m3", 参数(m.Doc, 10112, "工程单价"));
+                Assert.Equal("18.27,91350", 格(g12, r, 5) + "," + 格(g12, r, 6));
                 f.Close();
             }
         }
@@ -333,6 +337,85 @@ namespace 造价.Tests
                 t2.SelectedIndex = 0;
                 t2.SelectedIndex = 3;
                 Assert.Equal("项,2,,25.1,50.2", string.Join(",", Enumerable.Range(2, 5).Select(l => 格(g12, r, l))));
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void 临时工程表复制粘贴和清除定额编号()
+        {
+            using (模型 m = new 模型())
+            using (对话框 dk = new 对话框 { 答 = DialogResult.Yes })
+            {
+                水利工程概算 f = 准备(m, dk, "临时", "土石围堰工程/上游围堰", "土石围堰工程/基坑开挖");
+                DataGridView g12 = 取<DataGridView>(f, "dataGridView12");
+                int r = 行(g12, "上游围堰"), r2 = 行(g12, "基坑开挖");
+                套定额(f, g12, r, "dataGridView12_CellClick", "comboBox53", "第1章土方开挖工程", "comboBox52", "第二节挖掘机挖运土", "comboBox51", "10003挖掘机装自卸汽车运土Ⅲ类土运距1km");
+                点格(f, g12, r, 4, "dataGridView12_CellClick");
+                取<ToolStripMenuItem>(f, "复制定额编号ToolStripMenuItem").PerformClick();
+                点格(f, g12, r2, 4, "dataGridView12_CellClick");
+                Assert.True(取<ToolStripMenuItem>(f, "粘贴定额编号ToolStripMenuItem").Enabled);
+                取<ToolStripMenuItem>(f, "粘贴定额编号ToolStripMenuItem").PerformClick();
+                Assert.Equal("10003", 格(g12, r2, 4));
+                Assert.StartsWith("10003,", 参数(m.Doc, 10107, "定额"));
+
+                点格(f, g12, r, 4, "dataGridView12_CellClick");
+                取<ToolStripMenuItem>(f, "清除定额编号ToolStripMenuItem").PerformClick();
+                Assert.Equal("确定要清除上游围堰的定额编号吗？", dk.消息.Last());
+                Assert.Equal("", 格(g12, r, 4));
+                Assert.Equal("", 参数(m.Doc, 10112, "定额"));
+                Assert.Equal("10003", 格(g12, r2, 4));
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void 临时工程表钢筋制安行选构件后读模型钢筋量()
+        {
+            using (模型 m = new 模型())
+            using (对话框 dk = new 对话框())
+            {
+                File.WriteAllText(m.PathName, File.ReadAllText(m.PathName).Replace("param 名称=上游围堰", "param 名称=上游围堰\n  number 估计的钢筋体积=100000 cm³"));
+                水利工程概算 f = 准备(m, dk, "临时", "土石围堰工程/闸墩钢筋=闸墩钢筋制安", "土石围堰工程/上游围堰");
+                DataGridView g12 = 取<DataGridView>(f, "dataGridView12");
+                int r = 行(g12, "闸墩钢筋制安");
+                菜单(f, dk, g12, r, 2, "dataGridView12_CellClick", "工程单位修改ToolStripMenuItem", "t");
+                双击(f, g12, r, 1, "dataGridView12_CellDoubleClick");
+                Assert.StartsWith("钢筋这一行变红后", dk.消息.Last());
+                //选中构件那一行，钢筋数量计算仍可用
+                点格(f, g12, 行(g12, "上游围堰"), 1, "dataGridView12_CellClick");
+                Assert.True(取<ToolStripMenuItem>(f, "钢筋数量计算ToolStripMenuItem").Enabled);
+                取<ToolStripMenuItem>(f, "读模型钢筋量ToolStripMenuItem").PerformClick();
+                // 100000 cm³ = 0.1 m³，×7.85 t/m³
+                Assert.Equal("0.785", 格(g12, r, 3));
+                Assert.Equal("0.785", 参数(m.Doc, 10105, "数量"));
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void 宿舍文化和室外工程按比例算的项数量为1()
+        {
+            using (模型 m = new 模型())
+            using (对话框 dk = new 对话框())
+            {
+                水利工程概算 f = 准备(m, dk, "建筑", "XX水闸工程/右闸墩", "值班宿舍及文化福利房屋建筑/左闸墩=值班宿舍", "室外工程/闸室底板=室外工程道路");
+                DataGridView g2 = 取<DataGridView>(f, "dataGridView2");
+                int r = 行(g2, "值班宿舍"), r2 = 行(g2, "室外工程道路");
+                菜单(f, dk, g2, 行(g2, "右闸墩"), 5, "dataGridView2_CellClick", "自定工程单价ToolStripMenuItem", "1000");
+                string zt = 格(g2, 1, 6);
+                菜单(f, dk, g2, r, 1, "dataGridView2_CellClick", "宿舍文化比例ToolStripMenuItem", "1.2");
+                string dj = Math.Round(double.Parse(zt) * 1.2 / 100, 2).ToString();
+                Assert.Equal("项,1,," + dj + "," + dj, string.Join(",", Enumerable.Range(2, 5).Select(l => 格(g2, r, l))));
+                Assert.Equal("1", 参数(m.Doc, 10101, "数量"));
+                //室外工程按永久房屋建筑（只有值班宿舍这一项）的 15%
+                菜单(f, dk, g2, r2, 1, "dataGridView2_CellClick", "室外工程比例ToolStripMenuItem", "15");
+                string dj2 = Math.Round(double.Parse(dj) * 0.15, 2).ToString();
+                Assert.Equal("1," + dj2 + "," + dj2, 格(g2, r2, 3) + "," + 格(g2, r2, 5) + "," + 格(g2, r2, 6));
+                TabControl t2 = 取<TabControl>(f, "tabControl2");
+                t2.SelectedIndex = 3;
+                t2.SelectedIndex = 0;
+                Assert.Equal("1," + dj, 格(g2, 行(g2, "值班宿舍"), 3) + "," + 格(g2, 行(g2, "值班宿舍"), 6));
                 f.Close();
             }
         }
@@ -522,6 +605,17 @@ namespace 造价.Tests
                 Assert.Equal("894.29", 单价表(f, "工程单价"));
                 Assert.Equal("8.94", 格(g11, r, 6));
                 Assert.Equal("8.94", 参数(m.Doc, 10110, "安装单价"));
+                //单价表里改工长工时后保存：安装单价按新的工程单价写回构件和金结表
+                g8.CurrentCell = g8.Rows.Cast<DataGridViewRow>().First(x => 格(g8, x.Index, 2) == "工长").Cells[4];
+                g8.BeginEdit(true);
+                g8.EditingControl.Text = "20";
+                g8.EndEdit();
+                // 人工 431.99 + 18×11.55 = 639.89
+                Assert.Equal("639.89", 单价表(f, "人工费"));
+                Assert.Equal("1324.7", 单价表(f, "工程单价"));
+                点(f, "button103");
+                Assert.Equal("13.25", 参数(m.Doc, 10110, "安装单价"));
+                Assert.Equal("13.25", 格(g11, r, 6));
                 f.Close();
             }
         }

@@ -433,7 +433,7 @@ namespace 造价.Tests
         internal static void 主材(模型 m)
         {
             File.AppendAllLines(项目(m, "jzcj\\材料编号.txt"), new[] { "4,C008,混凝土C25,m3,300" });
-            File.WriteAllLines(项目(m, "jcdj\\本工程纯混凝土材料预算量表.txt"), new[] { "混凝土C25,水泥42.5,85,t,中砂,150,m3,碎石,280,m3" });
+            File.WriteAllLines(项目(m, "jcdj\\本工程纯混凝土材料预算量表.txt"), new[] { "混凝土C25,水泥42.5,0.25,450,中砂,0.5,90,碎石,0.75,80" });
             Directory.CreateDirectory(项目(m, "jcdj\\zycl"));
             File.WriteAllLines(项目(m, "jcdj\\zycl\\主材目录.txt"), new[] { "钢筋", "水泥", "柴油" });
             File.WriteAllLines(项目(m, "jcdj\\zycl\\钢筋.txt"), new[] { "1,钢筋,t,4200,4000,80,20,40,True" });
@@ -610,20 +610,17 @@ namespace 造价.Tests
                 水利工程概算 f = 打开(m, yd);
                 页(f, "tabControl1", 4);
                 // 点“主要材料量”：先切到主材价格、机械台时费装数据，再切回本页，重入的那次加列；本次按主材目录逐种合计。
-                // 钢筋取材料编号 12.5；水泥取混凝土C25拆出的 85，柴油取机械用量 14.9×10 + 10.2×8.9，各计一次
+                // 钢筋取材料编号 12.5；水泥取混凝土C25 300m3 × 0.25t/m3 = 75，柴油取机械用量 14.9×10 + 10.2×8.9，各计一次
                 点页(f, "tabControl6", 6);
                 DataGridView g = 取<DataGridView>(f, "dataGridView22");
-                string[] hs = { "序号,项目,钢筋(t),水泥(t),柴油(kg)", "1,本工程全部,12.5,85,239.78" };
+                string[] hs = { "序号,项目,钢筋(t),水泥(t),柴油(kg)", "1,本工程全部,12.5,75,239.78" };
                 Assert.Equal(hs[1], 行(g, 0, 5));
                 Assert.Equal(hs[0], string.Join(",", g.Columns.Cast<DataGridViewColumn>().Select(x => x.HeaderText)));
                 点(f, "button158");
                 Assert.Equal(hs, File.ReadAllLines(项目(m, "gsfb\\主要材料量汇总表.txt")));
-                // 重新汇总：删去材料列和存的汇总表；本页没变不会重算，点别的页再点回来才重算
+                // 重新汇总：删去存的汇总表，本页重算
                 点(f, "button157");
-                Assert.Equal(2, g.Columns.Count);
                 Assert.False(File.Exists(项目(m, "gsfb\\主要材料量汇总表.txt")));
-                点页(f, "tabControl6", 4);
-                点页(f, "tabControl6", 6);
                 Assert.Equal(hs[1], 行(g, 0, 5));
                 点(f, "button158");
                 f.Close();
