@@ -13,8 +13,10 @@ namespace 造价
     public partial class 水利工程概算 : Form
 	{
         /// <summary>
-        /// Every click first disables all context-menu items, then re-enables only those valid for
-        /// the clicked column, so no item stays enabled from an earlier click.
+        /// Every click first disables the context-menu items, then re-enables only those valid for
+        /// the clicked column, so no item stays enabled from an earlier click. 钢筋数量计算 is left
+        /// as it is, as on the 建筑 bill: the rebar row's double-click turns it on for the clicks
+        /// on the members that follow.
         /// </summary>
         private void dataGridView12_CellClick(object sender, DataGridViewCellEventArgs e)
         {
