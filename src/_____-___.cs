@@ -689,13 +689,16 @@ namespace 造价
                             int ys = clsls.Count;
                             tabControl6.SelectedIndex = 6;
                             clsls.RemoveRange(ys, clsls.Count - ys);
+                            // The two budget tables hold amounts per m³ of a mix: each is multiplied by the
+                            // mix's quantity, the sum of its "name,quantity" entries in clsls.
+                            Func<string, double> 量 = m => clsls.Select(x => x.Split(',')).Where(x => x[0] == m && x[1] != "").Sum(x => double.Parse(x[1]));
+                            Func<string, double, string> 乘 = (a, sl) => a == "" ? a : (double.Parse(a) * sl).ToString();
                             //汇总混凝土的设计成果量
                             for (int i = 0; i < clmcs.Count; i++)
                             {
                                 if (clmcs[i].Contains("混凝土"))
                                 {
-                                    double sl = clsls.Select(x => x.Split(',')).Where(x => x[0] == clmcs[i] && x[1] != "").Sum(x => double.Parse(x[1]));
-                                    Func<string, string> yl = a => a == "" ? a : (double.Parse(a) * sl).ToString();
+                                    double sl = 量(clmcs[i]);
                                     StreamReader f = new StreamReader(docpath + "\\jcdj\\本工程纯混凝土材料预算量表.txt");
                                     string s = "";
                                     while ((s = f.ReadLine()) != null)
@@ -707,7 +710,7 @@ namespace 造价
                                             // by three name/amount pairs at fields 1–2, 4–5 and
                                             // 7–8, per m³. Each pair is added to clsls as
                                             // "name,amount × the concrete's quantity".
-                                            clsls.Add(c[1] + "," + yl(c[2])); clsls.Add(c[4] + "," + yl(c[5])); clsls.Add(c[7] + "," + yl(c[8]));
+                                            clsls.Add(c[1] + "," + 乘(c[2], sl)); clsls.Add(c[4] + "," + 乘(c[5], sl)); clsls.Add(c[7] + "," + 乘(c[8], sl));
                                         }
                                     }
                                     f.Close();
@@ -718,8 +721,7 @@ namespace 造价
                             {
                                 if (clmcs[i].Contains("砂浆"))
                                 {
-                                    double sl = clsls.Select(x => x.Split(',')).Where(x => x[0] == clmcs[i] && x[1] != "").Sum(x => double.Parse(x[1]));
-                                    Func<string, string> yl = a => a == "" ? a : (double.Parse(a) * sl).ToString();
+                                    double sl = 量(clmcs[i]);
                                     StreamReader f = new StreamReader(docpath + "\\jcdj\\本工程水泥砂浆材料预算量表.txt");
                                     string s = "";
                                     while ((s = f.ReadLine()) != null)
@@ -729,7 +731,7 @@ namespace 造价
                                         {
                                             // A mortar row carries two name/amount pairs (per m³)
                                             // at fields 1–2 and 3–4.
-                                            clsls.Add(c[1] + "," + yl(c[2])); clsls.Add(c[3] + "," + yl(c[4]));
+                                            clsls.Add(c[1] + "," + 乘(c[2], sl)); clsls.Add(c[3] + "," + 乘(c[4], sl));
                                         }
                                     }
                                     f.Close();

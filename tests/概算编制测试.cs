@@ -131,6 +131,15 @@ namespace 造价.Tests
             调(f, 事件, g, new DataGridViewCellEventArgs(l, r));
         }
 
+        // 用户在表格里敲入一格（表格自己的编辑框）
+        static void 改(DataGridView g, int r, int l, string z)
+        {
+            g.CurrentCell = g.Rows[r].Cells[l];
+            g.BeginEdit(true);
+            g.EditingControl.Text = z;
+            g.EndEdit();
+        }
+
         // 点定额编号格，在下拉框里依次选章、节、定额
         internal static void 套定额(水利工程概算 f, DataGridView g, int r, string 事件, params string[] xz)
         {
@@ -606,10 +615,7 @@ namespace 造价.Tests
                 Assert.Equal("8.94", 格(g11, r, 6));
                 Assert.Equal("8.94", 参数(m.Doc, 10110, "安装单价"));
                 //单价表里改工长工时后保存：安装单价按新的工程单价写回构件和金结表
-                g8.CurrentCell = g8.Rows.Cast<DataGridViewRow>().First(x => 格(g8, x.Index, 2) == "工长").Cells[4];
-                g8.BeginEdit(true);
-                g8.EditingControl.Text = "20";
-                g8.EndEdit();
+                改(g8, g8.Rows.Cast<DataGridViewRow>().First(x => 格(g8, x.Index, 2) == "工长").Index, 4, "20");
                 // 人工 431.99 + 18×11.55 = 639.89
                 Assert.Equal("639.89", 单价表(f, "人工费"));
                 Assert.Equal("1324.7", 单价表(f, "工程单价"));
@@ -683,20 +689,13 @@ namespace 造价.Tests
                 Assert.Equal("1", 取<string>(f, "ValueChanged"));
 
                 //用户在表里改数量、敲编号：本行合价 = 数量 × 单价，合计随之，别的行不动
-                Action<int, int, string> 改 = (i, l, z) =>
-                {
-                    g8.CurrentCell = g8.Rows[i].Cells[l];
-                    g8.BeginEdit(true);
-                    g8.EditingControl.Text = z;
-                    g8.EndEdit();
-                };
-                改(9, 4, "80");
+                改(g8, 9, 4, "80");
                 Assert.Equal("40", 格(g8, 9, 6));
                 Assert.Equal("52956.04", 单价表(f, "工程单价"));
                 Assert.Equal("0", 取<string>(f, "ValueChanged"));
                 Assert.Equal("0", File.ReadAllText(文件(m, "sfbc.txt")));
-                改(9, 4, "70");
-                改(8, 1, "C01");
+                改(g8, 9, 4, "70");
+                改(g8, 8, 1, "C01");
                 Assert.Equal("35", 格(g8, 9, 6));
 
                 点(f, "button103");
