@@ -6,6 +6,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using System.Windows.Forms;
 using System.IO;
+using System.Linq;
 
 #endregion
 
@@ -171,7 +172,7 @@ namespace 造价
 
                     //设置datagridview 长和宽 
                     dataGridView1.AutoResizeColumns();
-                    dataGridView1.Width = dataGridView1.Columns.GetColumnsWidth(DataGridViewElementStates.Visible);
+                    dataGridView1.Width = dataGridView1.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.Width);
                     // The extra 60 leaves room for the header row and a margin below the rows.
                     dataGridView1.Height = dataGridView1.Rows.GetRowsHeight(DataGridViewElementStates.Visible) + 60;
                     this.Height = dataGridView1.Top + dataGridView1.Height;

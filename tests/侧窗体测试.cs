@@ -257,11 +257,14 @@ namespace 造价.Tests
                 yd.操作[typeof(细部结构计算表)] = f =>
                 {
                     DataGridView g = (DataGridView)取(f, "dataGridView1");
+                    Button qd = (Button)取(f, "button1");
+                    // 表有宽度，“确定”在窗内（按可见列宽之和排版）
+                    Assert.True(g.Width > 0 && f.ClientRectangle.Contains(qd.Bounds));
                     for (int i = 0; i < 7; i++)
                     {
                         记.Add(Convert.ToString(g[1, i].Value) + " " + Convert.ToString(g[3, i].Value) + " " + Convert.ToString(g[5, i].Value));
                     }
-                    ((Button)取(f, "button1")).PerformClick();
+                    qd.PerformClick();
                 };
                 ((ToolStripMenuItem)取(form, "细部结构计算ToolStripMenuItem")).PerformClick();
                 Assert.Null(yd.异常);
