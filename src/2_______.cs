@@ -134,7 +134,10 @@ namespace 造价
                 b2 += "F" + aa[i] + ",";
             }
             b2 = b2.Substring(0, b2.Length - 1) + ")";
-            worksheet.Cells[3, 6].formula = b2;
+            if (aa.Count > 0)
+            {
+                worksheet.Cells[3, 6].formula = b2;
+            }
 
 
             //parent
