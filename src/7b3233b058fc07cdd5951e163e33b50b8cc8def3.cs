@@ -270,11 +270,14 @@ namespace 造价
                             // the same name share one image and one rfa file.
                             if (File.Exists(docpath + "\\族图片\\" + x.Name + ".jpg"))
                             {
-                                // The image is read through a stream and the reader is closed
-                                // afterwards. The Image may still depend on that stream.
+                                // The grid keeps a copy of the image, so it does not depend on the
+                                // reader, which is closed afterwards.
                                 StreamReader sr = new StreamReader(docpath + "\\族图片\\" + x.Name + ".jpg");
                                 Stream stream = sr.BaseStream;
-                                dataGridView11[10, f].Value = Image.FromStream(stream);
+                                using (Image tmp = Image.FromStream(stream))
+                                {
+                                    dataGridView11[10, f].Value = new Bitmap(tmp);
+                                }
                                 sr.Close();
                             }
                             else
@@ -298,7 +301,10 @@ namespace 造价
 
                                 StreamReader sr = new StreamReader(docpath + "\\族图片\\" + x.Name + ".jpg");
                                 Stream stream = sr.BaseStream;
-                                dataGridView11[10, f].Value = Image.FromStream(stream);
+                                using (Image tmp = Image.FromStream(stream))
+                                {
+                                    dataGridView11[10, f].Value = new Bitmap(tmp);
+                                }
                                 sr.Close();
                             }
                         }
