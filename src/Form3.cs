@@ -169,9 +169,13 @@ namespace 造价 {
                 string jx = Convert.ToString(this.dataGridView9.Rows[0].Cells[8].Value);
                 string jj = Convert.ToString(this.dataGridView11.Rows[0].Cells[8].Value);
                 // The rate cell may hold a trailing "%", so it is stripped before parsing. An
-                // empty cell makes double.Parse throw here. The loop above only rejects an empty
+                // empty cell stops the method here with a prompt. The loop above only rejects an empty
                 // rate when the row's id is longer than 3 characters.
                 string str = Convert.ToString(this.dataGridView12.Rows[qtrow].Cells[4].Value).Replace("%","");
+                if (str == "") {
+                    MessageBox.Show("请先输入“其他施工临时工程”的百分率!");
+                    return;
+                }
                 double qtfl = double.Parse(str) / 100;
                 // Both this row's and the other-temporary row's price and total are blanked before
                 // button126 recomputes. This keeps their own amounts out of tfzj.
@@ -234,8 +238,13 @@ namespace 造价 {
                 if (this.comboBox38.Text == "引水工程") {
                     // For water-diversion and river projects the user types a percentage without
                     // "%". The result is base × rate / 100, so 2060 at 1.5% gives 30.90. An empty
-                    // answer leaves the price cell blank.
+                    // answer leaves the price cell blank; text that is not a number is refused.
                     shu = 水利工程概算.InputBox("办公、生活及文化福利建筑百分率", "引水工程工期≤3年1.5%～2.0%，工期＞3年1.0%～1.5%", "不要输入%");
+                    double 率;
+                    if (shu != "" && !double.TryParse(shu, out 率)) {
+                        MessageBox.Show("百分率必须为数字！");
+                        return;
+                    }
                     if (shu != "") {
                         this.dataGridView12.CurrentRow.Cells[5].Value = Math.Round(基础 * double.Parse(shu) / 100, 2);
                         this.dataGridView12.CurrentRow.Cells[4].Value = shu + "%";
@@ -244,6 +253,11 @@ namespace 造价 {
                 }
                 if (this.comboBox38.Text == "河道工程") {
                     shu = 水利工程概算.InputBox("办公、生活及文化福利建筑百分率", "河道工程工期≤3年1.5%～2.0%，工期＞3年1.0%～1.5%", "不要输入%");
+                    double 率;
+                    if (shu != "" && !double.TryParse(shu, out 率)) {
+                        MessageBox.Show("百分率必须为数字！");
+                        return;
+                    }
                     if (shu != "") {
                         this.dataGridView12.CurrentRow.Cells[5].Value = Math.Round(基础 * double.Parse(shu) / 100, 2);
                         this.dataGridView12.CurrentRow.Cells[4].Value = shu + "%";
