@@ -538,6 +538,7 @@ namespace 造价
 				StreamReader streamReader = new StreamReader(水利工程概算.docpath + "\\gsfb\\主要工程量汇总表.txt");
 				string text2 = streamReader.ReadLine();
 				string text3 = streamReader.ReadLine();
+				streamReader.Close();
 				string[] array = text2.Split(new char[]
 				{
 					','
@@ -575,6 +576,7 @@ namespace 造价
 				StreamReader streamReader = new StreamReader(水利工程概算.docpath + "\\gsfb\\主要材料量汇总表.txt");
 				string text2 = streamReader.ReadLine();
 				string text3 = streamReader.ReadLine();
+				streamReader.Close();
 				string[] array = text2.Split(new char[]
 				{
 					','
@@ -626,6 +628,7 @@ namespace 造价
 					text4 = text4 + array[0] + array[3] + "元/工时，";
 					num++;
 				}
+				streamReader.Close();
 				text4 = string.Concat(new string[]
 				{
 					text2,
