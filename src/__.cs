@@ -127,10 +127,14 @@ namespace 造价
 
 
                                         }
-                                        // Column 3 must hold a number here. An empty or
-                                        // non-numeric quantity throws, and the statistics file is
-                                        // then left open.
-                                        double dsl1 = double.Parse(System.Convert.ToString(dataGridView9.Rows[i].Cells[3].Value));
+                                        // Column 3 holds the row quantity. A row whose quantity
+                                        // is empty or non-numeric has nothing to scale and is
+                                        // skipped.
+                                        double dsl1;
+                                        if (!double.TryParse(System.Convert.ToString(dataGridView9.Rows[i].Cells[3].Value), out dsl1))
+                                        {
+                                            continue;
+                                        }
 
                                         // The same command object is rerun with only csmc changed.
                                         // elemid still holds this row's id, so the machinery or
@@ -240,7 +244,11 @@ namespace 造价
                                                 num2 = int.Parse(tbref);
                                             }
                                         }
-                                        double dsl1 = double.Parse(System.Convert.ToString(dataGridView9.Rows[i].Cells[3].Value));
+                                        double dsl1;
+                                        if (!double.TryParse(System.Convert.ToString(dataGridView9.Rows[i].Cells[3].Value), out dsl1))
+                                        {
+                                            continue;
+                                        }
 
                                         读取参数.csmc = "机械";
                                         readparameter.Execute(cmdDataForm, ref msgForm, elementsForm);
@@ -607,7 +615,12 @@ namespace 造价
                             if (s != "")
                             {
                                 double value1 = double.Parse(Convert.ToString(dataGridView9.CurrentRow.Cells[5].Value));
-                                double value2 = double.Parse(s);
+                                double value2;
+                                if (!double.TryParse(s, out value2))
+                                {
+                                    MessageBox.Show("安装单价费率必须为数字！");
+                                    return;
+                                }
                                 // For example, an equipment price of 2000 with a rate of 5 gives
                                 // 2000 * 5 / 100 = 100.00.
                                 double value = Math.Round((value1 * value2) / 100, 2);
