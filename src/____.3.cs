@@ -124,15 +124,6 @@ namespace 造价
                     node2.ForeColor = System.Drawing.Color.Black;
                 }
 
-                //获取树形图的选中
-                int index = treeView1.SelectedNode.Index;
-
-                // Revit reports Face.Area in square feet, so multiplying by 0.3048² gives square
-                // metres. For example, 10 ft² becomes about 0.93 m².
-                double area = listFace[index].Area * 0.3048 * 0.3048;
-                textBox1.Text = Math.Round(area, 2).ToString();
-
-
                 //删除之前生成的模型线
                 Transaction tranS = new Transaction(doc);
                 // Each deletion runs in its own transaction. If one fails, the catch commits
@@ -157,6 +148,18 @@ namespace 造价
 
                 //创建面的模型线
                 string name = treeView1.SelectedNode.Text;
+                if (treeView1.SelectedNode.Parent == null)
+                {
+                    node2 = node1;
+                    return;
+                }
+                //获取树形图的选中
+                int index = treeView1.SelectedNode.Index;
+
+                // Revit reports Face.Area in square feet, so multiplying by 0.3048² gives square
+                // metres. For example, 10 ft² becomes about 0.93 m².
+                double area = listFace[index].Area * 0.3048 * 0.3048;
+                textBox1.Text = Math.Round(area, 2).ToString();
                 string na2 = name.Replace("面", "").Trim();
                 // Face nodes are labelled "面1", "面2" and so on, one-based. Stripping "面" and
                 // subtracting one gives the index into listFace, so "面3" maps to listFace[2].
@@ -263,7 +266,7 @@ namespace 造价
                 }
                 // Each index was appended with a leading comma, so this drops the first character.
                 // For example, ",0,2" becomes "0,2".
-                data = data.Substring(1);
+                data = data == "" ? data : data.Substring(1);
 
                 double mj = double.Parse(textBox2.Text);
 
@@ -290,7 +293,7 @@ namespace 造价
 
                 // The area goes last, which gives the "indices…,area" layout that the load code
                 // and the exit total both read.
-                data = data + "," + mj.ToString();
+                data = (data == "" ? "" : data + ",") + mj.ToString();
 
                 修改参数 修改参数 = new 修改参数();
                 修改参数.elemid = mxid2.ToString();
