@@ -118,7 +118,7 @@ namespace 造价
                 DialogResult dialogResult = MessageBox.Show("在“" + Convert.ToString(dataGridView10.CurrentRow.Cells[1].Value) + "”下方添加设备吗？", "提示！", MessageBoxButtons.YesNo);
                 if (dialogResult == DialogResult.Yes)
                 {
-                    if (dataGridView10.CurrentRow.Index >= 0)
+                    if (dataGridView10.CurrentRow.Index >= 0 && !dataGridView10.CurrentRow.IsNewRow)
                     {
                         DataGridViewRow row = new DataGridViewRow();
                         DataGridViewTextBoxCell newCell = new DataGridViewTextBoxCell();
@@ -221,20 +221,20 @@ namespace 造价
                     // i, and the scan below reads that breakdown back, so this call has to come
                     // first.
                     dataGridView2_CellDoubleClick(sender, new DataGridViewCellEventArgs(5, i));
-                    int rs = 0;
-                    int cl = 0;
-                    int jx = 0;
-                    int qt = 0;
-                    int jj = 0;
-                    int lr = 0;
-                    int jc = 0;
-                    int ss = 0;
-                    int ds = 0;
+                    int rs = -1;
+                    int cl = -1;
+                    int jx = -1;
+                    int qt = -1;
+                    int jj = -1;
+                    int lr = -1;
+                    int jc = -1;
+                    int ss = -1;
+                    int ds = -1;
                     int j = 0;
                     // Each cost part is found by its label in column 2 rather than by a fixed row,
                     // since the breakdown layout can differ from one price to the next. A label
-                    // that is absent leaves its index at 0, so that column then copies row 0's
-                    // value, and a label seen twice keeps the last match.
+                    // that is absent leaves its index at -1, so that column is then left empty,
+                    // and a label seen twice keeps the last match.
                     for (; j < dataGridView8.Rows.Count; j++)
                     {
                         switch (Convert.ToString(dataGridView8.Rows[j].Cells[2].Value))
@@ -281,15 +281,15 @@ namespace 造价
                     dataGridView16.Rows[r].Cells[1].Value = label109.Text;
                     dataGridView16.Rows[r].Cells[2].Value = textBox64.Text;
                     dataGridView16.Rows[r].Cells[3].Value = textBox63.Text;
-                    dataGridView16.Rows[r].Cells[4].Value = dataGridView8.Rows[ds].Cells[6].Value;
-                    dataGridView16.Rows[r].Cells[5].Value = dataGridView8.Rows[rs].Cells[6].Value;
-                    dataGridView16.Rows[r].Cells[6].Value = dataGridView8.Rows[cl].Cells[6].Value;
-                    dataGridView16.Rows[r].Cells[7].Value = dataGridView8.Rows[jx].Cells[6].Value;
-                    dataGridView16.Rows[r].Cells[8].Value = dataGridView8.Rows[qt].Cells[6].Value;
-                    dataGridView16.Rows[r].Cells[9].Value = dataGridView8.Rows[jj].Cells[6].Value;
-                    dataGridView16.Rows[r].Cells[10].Value = dataGridView8.Rows[lr].Cells[6].Value;
-                    dataGridView16.Rows[r].Cells[11].Value = dataGridView8.Rows[jc].Cells[6].Value;
-                    dataGridView16.Rows[r].Cells[12].Value = dataGridView8.Rows[ss].Cells[6].Value;
+                    dataGridView16.Rows[r].Cells[4].Value = 单价列值(ds);
+                    dataGridView16.Rows[r].Cells[5].Value = 单价列值(rs);
+                    dataGridView16.Rows[r].Cells[6].Value = 单价列值(cl);
+                    dataGridView16.Rows[r].Cells[7].Value = 单价列值(jx);
+                    dataGridView16.Rows[r].Cells[8].Value = 单价列值(qt);
+                    dataGridView16.Rows[r].Cells[9].Value = 单价列值(jj);
+                    dataGridView16.Rows[r].Cells[10].Value = 单价列值(lr);
+                    dataGridView16.Rows[r].Cells[11].Value = 单价列值(jc);
+                    dataGridView16.Rows[r].Cells[12].Value = 单价列值(ss);
                     r++;
                 }
             }
@@ -311,15 +311,15 @@ namespace 造价
                 {
                     dataGridView12.CurrentCell = dataGridView12.Rows[i].Cells[5];
                     dataGridView12_CellDoubleClick(sender, new DataGridViewCellEventArgs(5, i));
-                    int rs = 0;
-                    int cl = 0;
-                    int jx = 0;
-                    int qt = 0;
-                    int jj = 0;
-                    int lr = 0;
-                    int jc = 0;
-                    int ss = 0;
-                    int ds = 0;
+                    int rs = -1;
+                    int cl = -1;
+                    int jx = -1;
+                    int qt = -1;
+                    int jj = -1;
+                    int lr = -1;
+                    int jc = -1;
+                    int ss = -1;
+                    int ds = -1;
                     int j = 0;
                     for (; j < dataGridView8.Rows.Count; j++)
                     {
@@ -361,20 +361,25 @@ namespace 造价
                     dataGridView16.Rows[r].Cells[1].Value = label109.Text;
                     dataGridView16.Rows[r].Cells[2].Value = textBox64.Text;
                     dataGridView16.Rows[r].Cells[3].Value = textBox63.Text;
-                    dataGridView16.Rows[r].Cells[4].Value = dataGridView8.Rows[ds].Cells[6].Value;
-                    dataGridView16.Rows[r].Cells[5].Value = dataGridView8.Rows[rs].Cells[6].Value;
-                    dataGridView16.Rows[r].Cells[6].Value = dataGridView8.Rows[cl].Cells[6].Value;
-                    dataGridView16.Rows[r].Cells[7].Value = dataGridView8.Rows[jx].Cells[6].Value;
-                    dataGridView16.Rows[r].Cells[8].Value = dataGridView8.Rows[qt].Cells[6].Value;
-                    dataGridView16.Rows[r].Cells[9].Value = dataGridView8.Rows[jj].Cells[6].Value;
-                    dataGridView16.Rows[r].Cells[10].Value = dataGridView8.Rows[lr].Cells[6].Value;
-                    dataGridView16.Rows[r].Cells[11].Value = dataGridView8.Rows[jc].Cells[6].Value;
-                    dataGridView16.Rows[r].Cells[12].Value = dataGridView8.Rows[ss].Cells[6].Value;
+                    dataGridView16.Rows[r].Cells[4].Value = 单价列值(ds);
+                    dataGridView16.Rows[r].Cells[5].Value = 单价列值(rs);
+                    dataGridView16.Rows[r].Cells[6].Value = 单价列值(cl);
+                    dataGridView16.Rows[r].Cells[7].Value = 单价列值(jx);
+                    dataGridView16.Rows[r].Cells[8].Value = 单价列值(qt);
+                    dataGridView16.Rows[r].Cells[9].Value = 单价列值(jj);
+                    dataGridView16.Rows[r].Cells[10].Value = 单价列值(lr);
+                    dataGridView16.Rows[r].Cells[11].Value = 单价列值(jc);
+                    dataGridView16.Rows[r].Cells[12].Value = 单价列值(ss);
                     r++;
                 }
             }
             tabControl1.SelectedIndex = 4;
             tabControl6.SelectedIndex = 0;
+        }
+
+        private object 单价列值(int j)
+        {
+            return j >= 0 ? dataGridView8.Rows[j].Cells[6].Value : null;
         }
 
         private void button138_Click(object sender, EventArgs e)
