@@ -26,8 +26,12 @@ namespace 造价
                 // leave an empty price in the notice.
                 while ((allline = sr.ReadLine()) != null)
                 {
-                    // Each line needs at least four comma-separated fields, or indexing throws.
+                    // Lines with fewer than four comma-separated fields are skipped.
                     string[] list = allline.Split(',');
+                    if (list.Length < 4)
+                    {
+                        continue;
+                    }
                     if (list[1] == "风")
                     {
                         af1 = list[3];
@@ -41,6 +45,7 @@ namespace 造价
                         af3 = list[3];
                     }
                 }
+                sr.Close();
                 textBox79.Text = "风价" + af1 + "元/m³，水价" + af2 + "元/t，电价" + af3 + "元/kwh。";
             }
             // The notice is shown even when the price list file is missing and nothing was
