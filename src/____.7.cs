@@ -31,7 +31,7 @@ namespace 造价
             {
 
                 // elemid must be an integer string. Any failure, such as a bad id, a missing
-                // element or a missing parameter, lands in the catch, and csz keeps its old value.
+                // element or a missing parameter, lands in the catch, and csz is cleared.
                 int a1 = int.Parse(elemid);
                 ElementId elemid2 = new ElementId(a1);
                 Element elem1 = doc.GetElement(elemid2);
@@ -41,9 +41,10 @@ namespace 造价
             }
             catch
             {
-                // Succeeded is returned even on failure, so callers cannot tell from the result
+                // Failed is returned on failure, so callers can tell from the result
                 // whether csz was updated.
-                return Result.Succeeded;
+                csz = "";
+                return Result.Failed;
             }
         }
 

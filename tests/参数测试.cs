@@ -65,7 +65,7 @@ namespace 造价.Tests
                 读取参数.elemid = "10101";
                 读取参数.csmc = "不存在的参数";
                 new 读取参数().Execute(m.Cmd, ref msg, new ElementSet());
-                Assert.Equal("旧值", 读取参数.csz);
+                Assert.Equal("", 读取参数.csz);
                 修改参数.elemid = "10101";
                 修改参数.csmc = "不存在的参数";
                 修改参数.csz = "x";
