@@ -16,6 +16,9 @@ namespace 造价
     {
         #region
         #region 主要工程量
+        //主要材料量计算得到的机械工时总量，供工时数量汇总使用
+        private double dambc = 0;
+
         /// <summary>
         /// Each block is selected by the tab's caption text, so renaming a tab disconnects its
         /// block. Several blocks change SelectedIndex, which runs this handler again before the
@@ -448,7 +451,7 @@ namespace 造价
                                         // labour price result, multiplied by line 5 of the machine
                                         // file and rounded to 2 places. Example: 10.5 × 2.3 =
                                         // 24.15.
-                                        gl = Math.Round((Double.Parse(name)) * (Double.Parse(o[4])), 2);
+                                        if (name != "") { gl = Math.Round((Double.Parse(name)) * (Double.Parse(o[4])), 2); }
 
 
                                         if (File.Exists(docpath + "\\jcdj\\机械燃料价格.txt"))
@@ -643,7 +646,6 @@ namespace 造价
 
                 #region 主要材料量
                 //将数据载入到当前页面
-                double dambc = 0;
                 if (tabControl6.SelectedTab.Text == "主要材料量")
                 {
                     //如果页面已经存在一列，就跳出
@@ -808,11 +810,11 @@ namespace 造价
                             // amounts are summed. A name listed twice in clsls is counted twice.
                             // The unit in the header comes from field 2 of the file's last line
                             // and is empty if the file has no lines.
-                            StreamReader f1 = new StreamReader(docpath + "\\jcdj\\zycl\\主材目录.txt");
+                            StreamReader f1 = File.Exists(docpath + "\\jcdj\\zycl\\主材目录.txt") ? new StreamReader(docpath + "\\jcdj\\zycl\\主材目录.txt") : new StreamReader(new MemoryStream());
                             string ss = "";
                             while ((ss = f1.ReadLine()) != null)
                             {
-                                StreamReader f2 = new StreamReader(docpath + "\\jcdj\\zycl\\" + ss + ".txt");
+                                StreamReader f2 = File.Exists(docpath + "\\jcdj\\zycl\\" + ss + ".txt") ? new StreamReader(docpath + "\\jcdj\\zycl\\" + ss + ".txt") : new StreamReader(new MemoryStream());
                                 string ssa = "";
                                 string ssb = "";
                                 double dj = 0;
@@ -854,6 +856,11 @@ namespace 造价
                                     dataGridViewTextBoxColumn.HeaderText = d[0];
                                     dataGridViewTextBoxColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                                     dataGridView22.Columns.Add(dataGridViewTextBoxColumn);
+                                }
+                                for (int i = 0; i < fbcm.Count; i++)
+                                {
+                                    string[] d = fbcm[i].Split(',');
+                                    dataGridView22.Rows[0].Cells[i + 2].Value = d[1];
                                 }
                             }
                             else
@@ -1148,8 +1155,8 @@ namespace 造价
                             }
 
                         }
-                        // dambc adds the line-5 machine total from the material branch, and is 0
-                        // unless that branch ran in this same call.
+                        // dambc adds the line-5 machine total last computed by the material branch,
+                        // and is 0 until that branch has computed it.
                         double sum = tsf + tnhc + mb + gj + dambc;
                         dataGridView23.Rows.Clear();
                         dataGridView23.Rows.Add();
