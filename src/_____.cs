@@ -127,7 +127,7 @@ namespace 造价
                 kk1++;
                 js1 = cls[i - 8].Split(',');
                 dataGridView1.Rows[i].Cells[0].Value = "1.2." + kk1;//带序号
-                for (int j = 1; j <= 4; j++)
+                for (int j = 1; j <= 4 && j <= js1.Length; j++)
                 {
                     dataGridView1.Rows[i].Cells[j].Value = js1[j - 1];
                 }
@@ -138,7 +138,7 @@ namespace 造价
             }
             #region 材料库
             int kkkll = 0;//材料价格表条数
-            // The price table is read into a fixed array of 200 lines.
+            // The price table is read into an array that starts at 200 lines and grows as needed.
             string[] cljgs = new string[200];//关键
             if (System.IO.File.Exists(docpath + "\\jcdj\\材料价格表.txt"))
             {
@@ -148,6 +148,10 @@ namespace 造价
 
                 while ((aa = sr.ReadLine()) != null)
                 {
+                    if (num == cljgs.Length)
+                    {
+                        Array.Resize(ref cljgs, num * 2);
+                    }
                     cljgs[num] = aa;
                     num++;
                 }
@@ -293,6 +297,7 @@ namespace 造价
                                 string s111 = sw1.ReadLine();
                                 s = s111.Split(',');
                             }
+                            sw1.Close();
 
                             gzdj1 = s[3];
                         }
