@@ -840,6 +840,10 @@ namespace 造价
                         zdgcdw = "m2";
                     }
                     string jsgccljdw = gccljs.Substring(xgg + 1).Replace(zdgcdw, "");
+                    if (jsgccljdw == "")
+                    {
+                        jsgccljdw = "1";
+                    }
                     // Any 't' or 'T' anywhere in the combined string forces the factor to 1.
                     if (gccljs.Contains("t") || gccljs.Contains("T"))
                     {
