@@ -53,9 +53,9 @@ namespace 造价
                 // The loop stops at e.RowIndex + 2, so it also counts the current row and the row
                 // below it. With 22-pixel rows, the first visible row at 0 and the current row at
                 // 3, x2 = 5 × 22 = 110, which places the pickers under the next row and leaves the
-                // current cell visible. If the current row is the last row, Rows[e.RowIndex + 1]
-                // does not exist.
-                for (int j = dataGridView2.FirstDisplayedCell.RowIndex; j < e.RowIndex + 2; j++)
+                // current cell visible. If the current row is the last row, the count stops at
+                // that row.
+                for (int j = dataGridView2.FirstDisplayedCell.RowIndex; j < Math.Min(e.RowIndex + 2, dataGridView2.Rows.Count); j++)
                 {
                     x2 = x2 + dataGridView2.Rows[j].Height;
                 }
