@@ -404,7 +404,7 @@ namespace 造价
                         // The element is selected and zoomed to only if the active view can hide
                         // it and it is not hidden there. Otherwise the label stays visible with
                         // its earlier text.
-                        if (eri.CanBeHidden(aview))
+                        if (eri != null && eri.CanBeHidden(aview))
                         {
                             if (!eri.IsHidden(aview))
                             {
@@ -418,9 +418,9 @@ namespace 造价
                                 selection.SetElementIds(ss);
                                 trans.Commit();
                                 FamilyInstance sss = doc.GetElement(xh) as FamilyInstance;
-                                // The element is cast to FamilyInstance for ShowElements, so it is
-                                // only found again when it is a family instance.
-                                uidoc.ShowElements(sss);
+                                // ShowElements is given the element id, so any element kind can be
+                                // shown.
+                                uidoc.ShowElements(xh);
                                 // The label shows the element's "名称" parameter. AsString runs on
                                 // whatever LookupParameter returns.
                                 label123.Text = eri.LookupParameter("名称").AsString();
