@@ -215,14 +215,15 @@ namespace 造价
         }
 
         /// <summary>
-        /// Inserts the new category row after the direct children already under the selected row.
-        /// Say the selected row is 2 and it already has 2.1 and 2.2: jishu is 2, so the new row
-        /// goes at the current index + 3 and is numbered 2.3. The scan counts matching rows
+        /// Inserts the new category row after all rows already under the selected row, deeper ones
+        /// included. Say the selected row is 2 and it already has 2.1 and 2.2: jishu is 2, so the
+        /// new row goes at the current index + 3 and is numbered 2.3. The scan counts matching rows
         /// anywhere below the selection, not just a contiguous block.
         /// </summary>
         private void cb_SelectedIndexChanged(object sender, EventArgs e)
         {
             int jishu = 0;
+            int shenceng = 0;
             int currentRowIndex = dataGridView1.CurrentRow.Index;
             int iii = currentRowIndex + 1;
             for (; iii < dataGridView1.Rows.Count; iii++)
@@ -234,35 +235,40 @@ namespace 造价
                 {
                     if (hmxnum.Substring(0, dqxh.Length + 1) == dqxh + ".")
                     {
-                        // Only direct children are counted. A code such as 2.1.1 has a dot after
-                        // the prefix and is skipped.
+                        // Only direct children are numbered. A code such as 2.1.1 has a dot after
+                        // the prefix and only moves the insert position down.
                         if (!hmxnum.Substring(dqxh.Length + 1).Contains("."))
                         {
                             jishu++;
                         }
+                        else
+                        {
+                            shenceng++;
+                        }
                     }
                 }
             }
+            int xinhang = currentRowIndex + 1 + jishu + shenceng;
             DataGridViewRow rw = new DataGridViewRow();
             var tcell = new DataGridViewTextBoxCell();
             rw.Cells.Add(tcell);
-            dataGridView1.Rows.Insert(currentRowIndex + 1 + jishu, rw);
-            dataGridView1.Rows[currentRowIndex + 1 + jishu].Cells[0].Value = dqxh + "." + (jishu + 1);
+            dataGridView1.Rows.Insert(xinhang, rw);
+            dataGridView1.Rows[xinhang].Cells[0].Value = dqxh + "." + (jishu + 1);
             // The last list entry does not name a category of its own, so the new row copies the
             // parent row's name instead.
             if (cb.Text != "无法分清类别工程")
             {
-                dataGridView1.Rows[currentRowIndex + 1 + jishu].Cells[1].Value = cb.Text;
+                dataGridView1.Rows[xinhang].Cells[1].Value = cb.Text;
             }
             else
             {
-                dataGridView1.Rows[currentRowIndex + 1 + jishu].Cells[1].Value = dataGridView1.Rows[currentRowIndex].Cells[1].Value;
+                dataGridView1.Rows[xinhang].Cells[1].Value = dataGridView1.Rows[currentRowIndex].Cells[1].Value;
             }
             // "L" marks a category row. button5_Click_1 accepts only rows with this mark as
             // parents for merged rows.
-            dataGridView1.Rows[currentRowIndex + 1 + jishu].Cells[2].Value = "L";
-            dataGridView1.Rows[currentRowIndex + 1 + jishu].DefaultCellStyle.Font = new Font("宋体", 9, FontStyle.Bold);
-            dataGridView1.Rows[currentRowIndex + 1 + jishu].DefaultCellStyle.BackColor = Color.LightGray;
+            dataGridView1.Rows[xinhang].Cells[2].Value = "L";
+            dataGridView1.Rows[xinhang].DefaultCellStyle.Font = new Font("宋体", 9, FontStyle.Bold);
+            dataGridView1.Rows[xinhang].DefaultCellStyle.BackColor = Color.LightGray;
             gclbForm.Close();
         }
 
@@ -426,7 +432,7 @@ namespace 造价
 
         /// <summary>
         /// Nodes are turned red while the confirmation is on screen, and turned back to white only
-        /// when the user answers No or Cancel.
+        /// when nothing is deleted.
         /// </summary>
         private void button77_Click(object sender, EventArgs e)
         {
@@ -435,14 +441,13 @@ namespace 造价
                 node.BackColor = Color.Red;
             }
             DialogResult result = WForms.MessageBox.Show("确实要删除“" + comboBox32.Text + "”吗？删除后将不能恢复！", "警告", MessageBoxButtons.YesNoCancel);
-            if (result == DialogResult.Yes)
+            if (result == DialogResult.Yes && comboBox32.Text != "" && comboBox32.Items.Contains(comboBox32.Text))
             {
                 // Deletes the whole library folder recursively. The matching .xml tree file next
                 // to it is not deleted.
                 Directory.Delete(depath + comboBox32.Text, true);
-                // SelectedIndex must be a valid index here. Text that was typed in and not
-                // selected gives -1, and RemoveAt throws.
-                comboBox32.Items.RemoveAt(comboBox32.SelectedIndex);
+                // The entry is removed by its name, so typed text that matches an entry works too.
+                comboBox32.Items.Remove(comboBox32.Text);
                 StreamWriter sw = new StreamWriter(depath + "dek.txt", false, Encoding.UTF8);
 
                 for (int i = 0; i < comboBox32.Items.Count; i++)
