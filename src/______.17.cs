@@ -94,10 +94,10 @@ namespace 造价
                                 trans.Start();
                                 selection.SetElementIds(ids);
                                 trans.Commit();
-                                // ShowElements is given the element cast to FamilyInstance, so the
-                                // row's element is expected to be a family instance.
+                                // ShowElements is given the element id, so any element kind can be
+                                // shown.
                                 FamilyInstance fi = doc.GetElement(elemId) as FamilyInstance;
-                                uidoc.ShowElements(fi);
+                                uidoc.ShowElements(elemId);
                                 label123.Visible = true;
                                 // The caption shows the element's "名称" parameter, so that
                                 // parameter is expected to exist as a string.
