@@ -97,13 +97,14 @@ namespace 造价
 							trans4.Commit();
 							//捕捉到此构件
 							var instance = doc.GetElement(elemId) as FamilyInstance;
-							// The cast yields null when the element is not a FamilyInstance.
-							uidoc.ShowElements(instance);
+							// ShowElements is given the element id, so any element kind can be shown.
+							uidoc.ShowElements(elemId);
 
 							label123.Visible = true;
 							// Reads the element's "名称" parameter; an element without it makes
 							// LookupParameter return null.
-							label123.Text = elem11.LookupParameter("名称").AsString();
+							Parameter mcParam = elem11.LookupParameter("名称");
+							label123.Text = mcParam != null ? mcParam.AsString() : "";
 						}
 					}
 				}
