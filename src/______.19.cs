@@ -32,13 +32,13 @@ namespace 造价
 				{
 					File.Delete(docpath + "\\" + array[1].Substring(0, 5) + ".txt");
 				}
-				// Each call prepends "&", and the Substring(1) below drops one leading separator.
-				// On a second call within one chain gxss already had its "&" removed, so the
-				// separator is removed once again.
+				// Each call prepends "&", and the Substring(1) below drops it only when it leads
+				// the text. On a second call within one chain gxss already holds text, so the
+				// separator stays between the processes.
 				gxss = gxss + "&" + File.ReadAllText(docpath + "\\" + array[0] + ".txt");
 				if (gxss != "")
 				{
-					gxss = gxss.Substring(1);
+					gxss = gxss.StartsWith("&") ? gxss.Substring(1) : gxss;
 				}
 				else
 				{
@@ -66,9 +66,11 @@ namespace 造价
 				{
 					value3 = value3 + "," + streamReader.ReadLine() + ";";
 				}
-				// This assumes at least one material line. With "材料0" the string is empty and
-				// Remove(-1) throws, unlike the machine block, which checks for empty first.
-				value3 = value3.Remove(value3.Length - 1);
+				// Like the machine block, this checks for empty first, so "材料0" leaves it empty.
+				if (value3 != "")
+				{
+					value3 = value3.Remove(value3.Length - 1);
+				}
 				string text3 = streamReader.ReadLine();
 				string[] array3 = text3.Split(',');
 				int num2 = int.Parse(array3[0].Replace("机械", "").Trim());
@@ -174,6 +176,7 @@ namespace 造价
 					phcls = "";
 					phjxs = "";
 					gxs = "";
+					gxss = "";
 					// The cell shows only the five-character code of the selected rate.
 					dataGridView12.CurrentCell.Value = comboBox51.Text.Substring(0, 5);
 				}
@@ -420,16 +423,23 @@ namespace 造价
 					if (File.Exists(docpath + "\\族图片\\" + element.Name + ".jpg"))
 					{
 						// The image comes from a stream that is closed right after. The cell keeps
-						// an Image built from that stream.
+						// a copy of the Image that does not depend on that stream.
 						StreamReader streamReader = new StreamReader(docpath + "\\族图片\\" + element.Name + ".jpg");
 						Stream stream = streamReader.BaseStream;
-						dataGridView12[8, i].Value = System.Drawing.Image.FromStream(stream);
+						using (System.Drawing.Image image = System.Drawing.Image.FromStream(stream))
+						{
+							dataGridView12[8, i].Value = new System.Drawing.Bitmap(image);
+						}
 						streamReader.Close();
 						continue;
 					}
-					// This path assumes the element is a FamilyInstance. Any other element gives a
-					// null reference here.
+					// This path needs the element to be a FamilyInstance. Any other element is
+					// skipped.
 					FamilyInstance familyInstance = element as FamilyInstance;
+					if (familyInstance == null)
+					{
+						continue;
+					}
 					FamilySymbol symbol = familyInstance.Symbol;
 					Family family = symbol.Family;
 					System.Drawing.Image previewImage = symbol.GetPreviewImage(new System.Drawing.Size(100, 100));
@@ -443,7 +453,10 @@ namespace 造价
 					document.SaveAs(docpath + "\\族文件\\" + element.Name + ".rfa", saveAsOptions);
 					StreamReader streamReader2 = new StreamReader(docpath + "\\族图片\\" + element.Name + ".jpg");
 					Stream stream2 = streamReader2.BaseStream;
-					dataGridView12[8, i].Value = System.Drawing.Image.FromStream(stream2);
+					using (System.Drawing.Image image2 = System.Drawing.Image.FromStream(stream2))
+					{
+						dataGridView12[8, i].Value = new System.Drawing.Bitmap(image2);
+					}
 					streamReader2.Close();
 				}
 				dataGridView12.AutoResizeRows();
