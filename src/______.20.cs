@@ -434,11 +434,10 @@ namespace 造价
                 {
                     d120 = double.Parse(d12);
                 }
-                // An item with no rate keeps its previous amount, even if the basis changed.
+                // An item with no numeric rate keeps its previous amount, even if the basis changed.
                 // Example: basis 200000 at rate 0.5 gives 1000.
-                if (d13 != "")
+                if (d13 != "" && double.TryParse(d13, out d130))
                 {
-                    d130 = double.Parse(d13);
 
                     dataGridView13.Rows[i].Cells[5].Value = Math.Round(d120 * d130 / 100, 2).ToString();
                 }
@@ -598,11 +597,11 @@ namespace 造价
 
             double j3 = 0;
             // The contingency rate comes from the rate file that the grid edit handler saves.
-            // Without the file, the contingency counts as zero and row 6 is left as it was.
+            // Without the file or a rate in it, the contingency counts as zero and row 6 is left as it was.
             // Example: total 1000 at rate 10 gives 100, so row 7 shows 1100.
-            if (File.Exists(docpath + "\\基本预备费率.txt"))
+            double txt;
+            if (File.Exists(docpath + "\\基本预备费率.txt") && double.TryParse(File.ReadAllText(docpath + "\\基本预备费率.txt"), out txt))
             {
-                var txt = double.Parse(File.ReadAllText(docpath + "\\基本预备费率.txt"));
                 // The contingency is rounded to a whole number. The part totals keep two decimals.
                 j3 = Math.Round(hj1 * txt / 100);
                 dataGridView14.Rows[6].Cells[5].Value = j3;
