@@ -103,7 +103,10 @@ namespace 造价
                     {
                         sjjg = int.Parse(dm1);
                     }
-                    myws.Cells[i + 3, 7].Formula = "=SUM(G" + (i + 4) + ":G" + (i + 3 + sjjg) + ")";
+                    if (sjjg > 0)
+                    {
+                        myws.Cells[i + 3, 7].Formula = "=SUM(G" + (i + 4) + ":G" + (i + 3 + sjjg) + ")";
+                    }
                 }
             }
             List<int> hzid = new List<int>();
@@ -169,7 +172,10 @@ namespace 造价
                         hzgs = hzgs + "G" + hzid[k] + ",";
                     }
                     hzgs = hzgs.Substring(0, hzgs.Length - 1) + ")";
-                    myws.Cells[i + 3, 7].Formula = hzgs;
+                    if (hzgs.Contains("G"))
+                    {
+                        myws.Cells[i + 3, 7].Formula = hzgs;
+                    }
                 }
             }
             List<int> hzid1 = new List<int>();
@@ -188,7 +194,10 @@ namespace 造价
             }
             hzgs1 = hzgs1.Substring(0, hzgs1.Length - 1) + ")";
             // Sheet row 4 adds up every "D" category row.
-            myws.Cells[4, 7].Formula = hzgs1;
+            if (hzid1.Count > 0)
+            {
+                myws.Cells[4, 7].Formula = hzgs1;
+            }
             myws.Range["A3", Missing.Value].Select();
             hzid1.Clear();
             // ae was captured before any formulas were written. Only rows up to that count are
@@ -208,7 +217,10 @@ namespace 造价
             }
             hzgs2 = hzgs2.Substring(0, hzgs2.Length - 1) + ")";
             // Sheet row 3 is the grand total over the top-level rows found above.
-            myws.Cells[3, 7].Formula = hzgs2;
+            if (hzid1.Count > 0)
+            {
+                myws.Cells[3, 7].Formula = hzgs2;
+            }
             int xh = 0;
             for (i = 0; i < dataGridView2.Rows.Count; i++)//输出基础单价表
             {
@@ -289,7 +301,7 @@ namespace 造价
                         // Puts a "sheet" marker below each block, followed by a page break so that
                         // every unit-price block prints on its own page.
                         myws1.Range["A" + (hs + cz1 + 1)].Value = "sheet";
-                        myws1.HPageBreaks.Add(myws.Range["A" + (hs + cz1 + 2)]);
+                        myws1.HPageBreaks.Add(myws1.Range["A" + (hs + cz1 + 2)]);
 
                         int hjl1 = cz + 4;
                         int hjh1 = hs + cz1;
