@@ -325,7 +325,7 @@ namespace 造价
                         sheet2.get_Range("A" + yyk).RowHeight = 24;
                         // The word "sheet" is written in the row just after each block.
                         sheet2.get_Range("A" + (bb + aa + 1)).set_Value(Type.Missing, "sheet");
-                        sheet2.HPageBreaks.Add(sheet.get_Range("A" + (bb + aa + 2)));//增加水平分页线
+                        sheet2.HPageBreaks.Add(sheet2.get_Range("A" + (bb + aa + 2)));//增加水平分页线
                         int ss1 = yyk + 4; //页面开始行
                         int ss2 = bb + aa; //页面结束行
                         sheet3.Select();
