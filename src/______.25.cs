@@ -279,8 +279,8 @@ namespace 造价
 					for (int i = 0; i < this.clmcs.Count; i++)
 					{
 						// Substring match: a node name such as "钢材" only picks up names that
-						// contain it. Concrete items are excluded here. Because the 钢材 and 木材
-						// branches below also run, a name can be added twice.
+						// contain it. Concrete items are excluded here, and the 钢材 and 木材
+						// branches below skip what this one took, so no name is added twice.
 						if (this.clmcs[i].Contains(text))
 						{
 							if (!this.clmcs[i].Contains("混凝土"))
@@ -310,7 +310,7 @@ namespace 造价
 						}
 						if (text == "钢材")
 						{
-							if (!this.clmcs[i].Contains("钢筋") && this.clmcs[i].Contains("钢"))
+							if (!this.clmcs[i].Contains("钢筋") && this.clmcs[i].Contains("钢") && !(this.clmcs[i].Contains(text) && !this.clmcs[i].Contains("混凝土")))
 							{
 								for (int j = 0; j < this.cljgbs.Count; j++)
 								{
@@ -334,7 +334,7 @@ namespace 造价
 						}
 						if (text == "木材")
 						{
-							if (this.clmcs[i].Contains("木"))
+							if (this.clmcs[i].Contains("木") && !(this.clmcs[i].Contains(text) && !this.clmcs[i].Contains("混凝土")))
 							{
 								for (int j = 0; j < this.cljgbs.Count; j++)
 								{
@@ -753,9 +753,9 @@ namespace 造价
 				string text = "";
 				for (int j = 0; j <= 4; j++)
 				{
-					// Exactly five cells per row are saved. An empty cell has a null Value, and
-					// ToString on it throws.
-					text = text + this.dataGridView6.Rows[i].Cells[j].Value.ToString() + ",";
+					// Exactly five cells per row are saved. An empty cell is written as an empty
+					// field.
+					text = text + Convert.ToString(this.dataGridView6.Rows[i].Cells[j].Value) + ",";
 				}
 				text = text.Substring(0, text.Length - 1);
 				streamWriter.WriteLine(text);
@@ -768,7 +768,7 @@ namespace 造价
 				string text = "";
 				for (int j = 0; j <= 4; j++)
 				{
-					text = text + this.dataGridView24.Rows[i].Cells[j].Value.ToString() + ",";
+					text = text + Convert.ToString(this.dataGridView24.Rows[i].Cells[j].Value) + ",";
 				}
 				text = text.Substring(0, text.Length - 1);
 				streamWriter2.WriteLine(text);
