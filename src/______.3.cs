@@ -653,9 +653,12 @@ namespace 造价
                     if (newm.Contains("×"))
                     {
                         int l1 = newm.LastIndexOf("×");
-                        int b1 = int.Parse(newm.Substring(l1 + 1));
-                        double tj3 = tj2 * b1;
-                        Amstr1 = tj3 + "=体积" + tj2 + "×" + b1;
+                        int b1;
+                        if (int.TryParse(newm.Substring(l1 + 1), out b1))
+                        {
+                            double tj3 = tj2 * b1;
+                            Amstr1 = tj3 + "=体积" + tj2 + "×" + b1;
+                        }
                     }
                     修改参数.csz = Amstr1;
                     XGSLSZ.Execute(cmdDataForm, ref msgForm, elementsForm);
@@ -673,9 +676,12 @@ namespace 造价
                     if (newm.Contains("×"))
                     {
                         int l1 = newm.LastIndexOf("×");
-                        int b1 = int.Parse(newm.Substring(l1 + 1));
-                        double tj3 = tj2 * b1;
-                        Amstr1 = tj3 + "=体积" + tj2 + "×" + b1;
+                        int b1;
+                        if (int.TryParse(newm.Substring(l1 + 1), out b1))
+                        {
+                            double tj3 = tj2 * b1;
+                            Amstr1 = tj3 + "=体积" + tj2 + "×" + b1;
+                        }
                     }
                     修改参数.csz = Amstr1;
                     XGSLSZ.Execute(cmdDataForm, ref msgForm, elementsForm);
