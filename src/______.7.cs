@@ -415,7 +415,10 @@ namespace 造价
                             {
                                 StreamReader sr = new StreamReader(docpath + @"\族图片\" + ycelem.Name + ".jpg");
                                 System.IO.Stream tu = sr.BaseStream;
-                                dataGridView2[8, i].Value = System.Drawing.Image.FromStream(tu);
+                                using (System.Drawing.Image tmp = System.Drawing.Image.FromStream(tu))
+                                {
+                                    dataGridView2[8, i].Value = new System.Drawing.Bitmap(tmp);
+                                }
                                 sr.Close();
                             }
                             else
@@ -436,7 +439,10 @@ namespace 造价
                                 dft.SaveAs(docpath + @"\族文件\" + ycelem.Name + ".rfa", op);
                                 StreamReader sr = new StreamReader(docpath + @"\族图片\" + ycelem.Name + ".jpg");
                                 System.IO.Stream tu = sr.BaseStream;
-                                dataGridView2[8, i].Value = System.Drawing.Image.FromStream(tu);
+                                using (System.Drawing.Image tmp = System.Drawing.Image.FromStream(tu))
+                                {
+                                    dataGridView2[8, i].Value = new System.Drawing.Bitmap(tmp);
+                                }
                                 sr.Close();
                             }
                         }
