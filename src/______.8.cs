@@ -76,7 +76,7 @@ namespace 造价
                     View v1 = doc.ActiveView;
                     // The element is selected and zoomed to only when the active view can show it
                     // and it is not hidden there.
-                    if (ant.CanBeHidden(v1))
+                    if (ant != null && ant.CanBeHidden(v1))
                     {
                         if (ant.IsHidden(v1) == false)
                         {
@@ -89,7 +89,7 @@ namespace 造价
                             sel.SetElementIds(aa);
                             t.Commit();
                             FamilyInstance instance = doc.GetElement(antId) as FamilyInstance;
-                            uidoc.ShowElements(instance);
+                            uidoc.ShowElements(ant);
                             label123.Visible = true;
                             // Shows the element's "名称" parameter as a caption for the linked
                             // element.
