@@ -204,9 +204,23 @@ namespace 造价
                         else
                         {
                             MessageBox.Show("请选择一项！");
-                            // Shows the dialog again, but its result is not checked and no
-                            // selection is read afterward.
-                            qtzjflForm.ShowDialog();
+                            // Shows the dialog again. Without OK and a selected row, nothing is
+                            // written.
+                            if (qtzjflForm.ShowDialog() == DialogResult.OK && dataview.SelectedRows.Count != 0)
+                            {
+                                mcs = System.Convert.ToString(dataview.CurrentRow.Cells[0].Value);
+                                dws = System.Convert.ToString(dataview.CurrentRow.Cells[1].Value);
+                                sls = System.Convert.ToString(dataview.CurrentRow.Cells[2].Value);
+                                xzxss = "," + mcs + "," + dws + "," + sls;
+                                des += mcs;
+                                comboBox33.Text += mcs;
+                            }
+                            else
+                            {
+                                MessageBox.Show("没套成功！");
+                                read.Close();
+                                return;
+                            }
                         }
                     }
                     else
@@ -220,9 +234,8 @@ namespace 造价
                 if (jxsx != "")
                 {
                     // Replaces the whole run of "x" markers with the chosen machine row. For
-                    // example, "xx,b;" with the choice "pump,h,2" becomes ",pump,h,2,b;". xzxss is
-                    // a field, so an earlier choice can apply here if nothing was chosen this
-                    // time.
+                    // example, "xx,b;" with the choice "pump,h,2" becomes ",pump,h,2,b;". xzxss was
+                    // just set by the choice above; without a choice the method has returned.
                     if (jxss.Length > 0 && xzxss.Length > 0)
                     {
                         jxsx = jxsx.Replace(jxss, xzxss);
@@ -252,6 +265,7 @@ namespace 造价
             {
                 MessageBox.Show("定额有问题，请到定额管理中检查定额！");
                 read.Close();
+                return;
             }
 
             nameid = System.Convert.ToString(dataGridView2.CurrentRow.Cells[7].Value);
@@ -429,6 +443,7 @@ namespace 造价
                     // phgx, phsl and k are fields that the recursive tphde shares. Each entry
                     // looks like ",name,...", so index 1 of the split is the process name. The
                     // first entry read is phgx[k], so k has to point at the start.
+                    k = 0;
                     phgx = peihes.Split('&');
                     phsl = phgx.Length;
                     string[] pppp = phgx[k].Split(',');
@@ -511,12 +526,16 @@ namespace 造价
                     File.Delete(docpath + "\\" + nrr[1].Substring(0, 5)+".txt");
                 }
                 // gxss keeps its value between calls, and each call adds "&" followed by the
-                // process text. The Substring(1) runs on every call, so on later calls it also
-                // cuts the first character of earlier text.
+                // process text. The Substring(1) runs only on the first call, to drop the leading
+                // "&".
+                string gxssq = gxss;
                 gxss = gxss + "&" + File.ReadAllText(docpath + "\\" + nrr[0]+".txt"); //配合工序
                 if (gxss != "")
                 {
-                    gxss = gxss.Substring(1);
+                    if (string.IsNullOrEmpty(gxssq))
+                    {
+                        gxss = gxss.Substring(1);
+                    }
                 }
                 else
                 {
@@ -546,9 +565,11 @@ namespace 造价
                 {
                     gs = gs + "," + read.ReadLine() + ";";
                 }
-                // Assumes at least one material row. When the count is 0, gs is empty and Remove
-                // throws.
-                gs = gs.Remove(gs.Length - 1);
+                // When the count is 0, gs stays empty.
+                if (gs != "")
+                {
+                    gs = gs.Remove(gs.Length - 1);
+                }
 
                 string jxsx = read.ReadLine();
                 string[] jxsxx = jxsx.Split(',');
@@ -666,6 +687,7 @@ namespace 造价
                     phcls = "";
                     phjxs = "";
                     gxs = "";
+                    gxss = "";
 
                     //套用工序
                     dataGridView2.CurrentCell.Value = comboBox333.Text.Substring(0, 5);
