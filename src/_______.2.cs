@@ -25,6 +25,7 @@ namespace 造价
         /// built.
         /// </summary>
         public static double gcdj = 0;
+        private bool djComputed = false;
         public 细部结构计算表
             (
             ExternalCommandData cmdData,
@@ -168,6 +169,7 @@ namespace 造价
                     // The total is not rounded again; its parts are each already rounded to two
                     // places.
                     gcdj = zjf + jjf + lr + sj;
+                    djComputed = true;
                     dataGridView1[5, 6].Value = gcdj.ToString("0.00");
 
                     //设置datagridview 长和宽 
@@ -191,6 +193,11 @@ namespace 造价
         }
         private void button1_Click(object sender, EventArgs e)
         {
+            if (!djComputed)
+            {
+                this.Close();
+                return;
+            }
             // The three helper commands read these shared fields, so they must all be set before
             // any Execute call.
             有无参数.elemid = xbjgid;
