@@ -99,6 +99,10 @@ namespace 造价
             #endregion
 
             listMline.Clear();
+            if (planarFace == null)
+            {
+                return;
+            }
             #region"获取转换矩阵"
             // The last GeometryInstance found supplies the transform; if there is none, the face
             // is taken to be in model coordinates already.
