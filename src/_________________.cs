@@ -76,9 +76,9 @@ namespace 造价
                         // Only direct children of s count. For example, for "3" the row "3.2"
                         // counts, but "3.2.1" does not, because what remains after "3." still
                         // holds a dot.
-                        if (sh.Contains(s + "."))
+                        if (sh.StartsWith(s + "."))
                         {
-                            string jg = sh.Replace(s + ".", "");
+                            string jg = sh.Substring((s + ".").Length);
                             if (!jg.Contains("."))
                             {
                                 string gcl = Convert.ToString(dataGridView2.Rows[t].Cells[3].Value);
@@ -475,8 +475,8 @@ namespace 造价
                 }
                 int r = 0;
                 // The heights are summed through the row after the edited one, so the lists sit
-                // below the edited row instead of covering it. This needs e.RowIndex + 1 to exist.
-                for (int i = dataGridView12.FirstDisplayedCell.RowIndex; i < e.RowIndex + 2; i++)
+                // below the edited row instead of covering it. On the last row the sum stops at it.
+                for (int i = dataGridView12.FirstDisplayedCell.RowIndex; i < Math.Min(e.RowIndex + 2, dataGridView12.Rows.Count); i++)
                 {
                     r += dataGridView12.Rows[i].Height;
                 }
@@ -730,7 +730,7 @@ namespace 造价
             int n = dataGridView13.CurrentRow.Index;
             // The last grid row is the empty new-row entry, so Count-2 is the last data row and
             // cannot move down.
-            if (n == dataGridView13.Rows.Count - 2)
+            if (n >= dataGridView13.Rows.Count - 2)
             {
                 MessageBox.Show("不能再往下移了！");
             }
