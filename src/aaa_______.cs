@@ -556,7 +556,7 @@ namespace 造价
 						View activeView = this.doc.ActiveView;
 						// The element is selected and zoomed to only when it can be hidden in the
 						// active view and is not hidden now.
-						bool flag3 = element.CanBeHidden(activeView);
+						bool flag3 = element != null && element.CanBeHidden(activeView);
 						if (flag3)
 						{
 							bool flag4 = !element.IsHidden(activeView);
