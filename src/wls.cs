@@ -33,23 +33,22 @@ namespace 造价
                 dataGridView10.Rows[ii].Cells[4].ToolTipText = "主要设备运杂费率按铁路公路运距计算。其他设备运杂费率：东北、华北、华东、华中、华南3-5；西北、西南5-7";
                 dataGridView10.Rows[ii].Cells[6].ToolTipText = "采保费按设备原价、运杂费之和的0.7%计算";
                 dataGridView10.Rows[ii].Cells[7].ToolTipText = "运输保险费按设备原价乘以运保费率计算";
-                // Blank cells are skipped, but any other non-numeric text makes double.Parse throw
-                // a FormatException inside the grid event.
+                // Blank cells are skipped, and any other non-numeric text is counted as 0.
                 if (Convert.ToString(dataGridView10.Rows[ii].Cells[3].Value) != "")
                 {
-                    jzsb = double.Parse(Convert.ToString(dataGridView10.Rows[ii].Cells[3].Value));
+                    double.TryParse(Convert.ToString(dataGridView10.Rows[ii].Cells[3].Value), out jzsb);
                 }
                 if (Convert.ToString(dataGridView10.Rows[ii].Cells[5].Value) != "")
                 {
-                    xlyzf = double.Parse(Convert.ToString(dataGridView10.Rows[ii].Cells[5].Value));
+                    double.TryParse(Convert.ToString(dataGridView10.Rows[ii].Cells[5].Value), out xlyzf);
                 }
                 if (Convert.ToString(dataGridView10.Rows[ii].Cells[6].Value) != "")
                 {
-                    zyygjfj = double.Parse(Convert.ToString(dataGridView10.Rows[ii].Cells[6].Value));
+                    double.TryParse(Convert.ToString(dataGridView10.Rows[ii].Cells[6].Value), out zyygjfj);
                 }               
                 if (Convert.ToString(dataGridView10.Rows[ii].Cells[8].Value) != "")
                 {
-                    dsbccygjfj = double.Parse(Convert.ToString(dataGridView10.Rows[ii].Cells[8].Value));
+                    double.TryParse(Convert.ToString(dataGridView10.Rows[ii].Cells[8].Value), out dsbccygjfj);
                 }                
                 dsbfhjjbxj = jzsb + xlyzf + zyygjfj + dsbccygjfj;
                 // A zero total leaves the old column 9 value untouched, so clearing all inputs
@@ -599,9 +598,13 @@ namespace 造价
                             }
                             else
                             {
-                                // Assumes the element is a FamilyInstance. Any other element gives
-                                // null here and throws.
+                                // Only a FamilyInstance has a preview. Any other element gives
+                                // null here and its row is skipped.
                                 FamilyInstance ddegwa = elem as FamilyInstance;
+                                if (ddegwa == null)
+                                {
+                                    continue;
+                                }
                                 FamilySymbol fs = ddegwa.Symbol;
                                 Family ddeq = fs.Family;
                                 Image aImg = fs.GetPreviewImage(new System.Drawing.Size(100, 100));
