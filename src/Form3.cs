@@ -44,8 +44,9 @@ namespace 造价 {
                         string fl = 水利工程概算.InputBox("安装费率", "请输入安装单价费率%(不要输入%)：", Convert.ToString(this.dataGridView9.CurrentCell.Value));
                         if (fl != "") {
                             double 设备 = double.Parse(Convert.ToString(this.dataGridView9.CurrentRow.Cells[5].Value));
-                            double shuzi = double.Parse(fl);
-                            // Both inputs go through double.Parse, so non-numeric text throws.
+                            double shuzi;
+                            if (!double.TryParse(fl, out shuzi)) { MessageBox.Show("安装单价费率必须为数字！"); return; }
+                            // A rate that is not a number is refused; the equipment price goes through double.Parse.
                             double 安装 = Math.Round(设备 * shuzi / 100, 2);
                             this.dataGridView9.CurrentCell.Value = 安装;
                             this.dataGridView9.CurrentCell.ToolTipText = "按设备单价的“" + fl + "%”计算的安装单价";
@@ -77,7 +78,8 @@ namespace 造价 {
                         string fl = 水利工程概算.InputBox("安装费率", "请输入安装单价费率%：", Convert.ToString(this.dataGridView11.CurrentCell.Value));
                         if (fl != "") {
                             double 设备 = double.Parse(Convert.ToString(this.dataGridView11.CurrentRow.Cells[5].Value));
-                            double shuzi = double.Parse(fl);
+                            double shuzi;
+                            if (!double.TryParse(fl, out shuzi)) { MessageBox.Show("安装单价费率必须为数字！"); return; }
                             double 安装 = Math.Round(设备 * shuzi / 100, 2);
                             this.dataGridView11.CurrentCell.Value = 安装;
                             this.dataGridView11.CurrentCell.ToolTipText = "按设备单价的“" + fl + "%”计算的安装单价";
