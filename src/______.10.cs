@@ -322,16 +322,17 @@ namespace 造价
                     string[] dqdd = new string[6];
                     StreamReader rgf = new StreamReader(docpath + "\\jcdj\\人工单价查询结果.txt");
                     // The value used is field 3 of the fifth line of the labour-rate file. If that
-                    // file is missing, rgdj stays "" and the parse below throws.
+                    // file is missing, rgdj stays "" and the labour cost stays 0.
                     for (int ii = 1; ii <= 5; ii++)
                     {
                         string strValue = rgf.ReadLine();
                         dqdd = strValue.Split(',');
                     }
+                    rgf.Close();
                     rgdj = dqdd[3];
                 }
 
-                rgdj1 = Math.Round(double.Parse(rgdj) * double.Parse(jxs[4]), 2);
+                if (rgdj != "") { rgdj1 = Math.Round(double.Parse(rgdj) * double.Parse(jxs[4]), 2); }
 
 
                 if(File.Exists(docpath + "\\jcdj\\机械燃料价格.txt"))
