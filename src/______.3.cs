@@ -82,12 +82,15 @@ namespace 造价
                             {
                                 // The count is the integer after the last "×" in the grid's
                                 // quantity text. For "闸墩×3" with tj2 = 2.832 the value becomes
-                                // "8.496=体积2.832×3". Text after "×" that is not an integer makes
-                                // int.Parse throw.
+                                // "8.496=体积2.832×3". Text after "×" that is not an integer keeps
+                                // the count 1.
                                 int l1 = gcl.LastIndexOf("×");
-                                int b1 = int.Parse(gcl.Substring(l1 + 1));
-                                double tj3 = tj2 * b1;
-                                Amstr1 = tj3 + "=体积" + tj2 + "×" + b1;
+                                int b1;
+                                if (int.TryParse(gcl.Substring(l1 + 1), out b1))
+                                {
+                                    double tj3 = tj2 * b1;
+                                    Amstr1 = tj3 + "=体积" + tj2 + "×" + b1;
+                                }
                             }
                             修改参数.csz = Amstr1;
                             XGSLSZ.Execute(cmdDataForm, ref msgForm, elementsForm);
