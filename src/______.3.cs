@@ -30,9 +30,9 @@ namespace 造价
                         for (int j = i + 1; j < dataGridView1.Rows.Count; j++)
                         {
                             string jc2 = Convert.ToString(dataGridView1.Rows[j].Cells[0].Value);
-                            if (jc2.Contains(jc))
+                            if (jc2.StartsWith(jc + "."))
                             {
-                                string s = jc2.Replace(jc + ".", "");
+                                string s = jc2.Substring((jc + ".").Length);
                                 if (!s.Contains(".")) { fh++; }
                             }
                         }
@@ -433,9 +433,9 @@ namespace 造价
                         for (int j = i + 1; j < dataGridView1.Rows.Count; j++)
                         {
                             string jc2 = Convert.ToString(dataGridView1.Rows[j].Cells[0].Value);
-                            if (jc2.Contains(jc))
+                            if (jc2.StartsWith(jc + "."))
                             {
-                                string s = jc2.Replace(jc + ".", "");
+                                string s = jc2.Substring((jc + ".").Length);
                                 if (!s.Contains(".")) { fh++; }
                             }
                         }
