@@ -297,11 +297,14 @@ namespace 造价
                         // button. Without it, the handler stops before changing any layout.
                         if (File.Exists(docpath + "\\族图片\\" + doc.GetElement(elementId1).Name + ".jpg"))
                         {
-                            // The image is built from a stream that is then closed. GDI+ may need
-                            // the stream to stay open for the image's lifetime.
+                            // The picture box keeps a copy of the image, so it does not depend on
+                            // the stream, which is closed afterwards.
                             StreamReader sr = new StreamReader(docpath + "\\族图片\\" + doc.GetElement(elementId1).Name + ".jpg");
                             Stream s = sr.BaseStream;
-                            pictureBox1.Image = Image.FromStream(s);
+                            using (Image tmp = Image.FromStream(s))
+                            {
+                                pictureBox1.Image = new Bitmap(tmp);
+                            }
                             sr.Close();
                         }
                         else
@@ -593,7 +596,10 @@ namespace 造价
                             {
                                 StreamReader sr = new StreamReader(docpath + "\\族图片\\" + elem.Name + ".jpg");
                                 Stream s = sr.BaseStream;
-                                dataGridView9[10, ii].Value = Image.FromStream(s);
+                                using (Image tmp = Image.FromStream(s))
+                                {
+                                    dataGridView9[10, ii].Value = new Bitmap(tmp);
+                                }
                                 sr.Close();
                             }
                             else
@@ -620,7 +626,10 @@ namespace 造价
 
                                 StreamReader sr = new StreamReader(docpath + "\\族图片\\" + elem.Name + ".jpg");
                                 Stream s = sr.BaseStream;
-                                dataGridView9[10, ii].Value = Image.FromStream(s);
+                                using (Image tmp = Image.FromStream(s))
+                                {
+                                    dataGridView9[10, ii].Value = new Bitmap(tmp);
+                                }
                                 sr.Close();
                             }
                         }
