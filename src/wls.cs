@@ -347,11 +347,15 @@ namespace 造价
                             StreamReader sr = new StreamReader(docpath + @"\jcdj\材料价格表.txt");
                             string line;
                             int hh = 0;
-                            // Fills the cailiaos buffer from the material price file. Lines beyond
-                            // its capacity throw. ki records how many entries are valid for the
+                            // Fills the cailiaos buffer from the material price file; it grows when
+                            // the file has more lines. ki records how many entries are valid for the
                             // lookup below.
                             while ((line = sr.ReadLine()) != null)
                             {
+                                if (hh == cailiaos.Length)
+                                {
+                                    Array.Resize(ref cailiaos, hh * 2);
+                                }
                                 cailiaos[hh] = line;
                                 string[] fenge = cailiaos[hh].Split(',');
                                 comboBox4.Items.Add(fenge[0]);
