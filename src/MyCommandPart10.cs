@@ -125,10 +125,12 @@ namespace 造价
 			{
 				total = total + "G" + cel[k] + ",";
 			}
-			// With no top-level rows this leaves "=SU)" in G3, because the trailing character
-			// removed is the opening bracket.
+			// With no top-level rows there is nothing to sum, so no total is written to G3.
 			total = total.Substring(0, total.Length - 1) + ")";
-			wsgc.Cells[3, 7].formula = total;
+			if (cel.Count > 0)
+			{
+				wsgc.Cells[3, 7].formula = total;
+			}
 			for (int i = 4; i <= wsgc.UsedRange.Rows.Count; i++)
             {
 				string z = Convert.ToString(wsgc.Cells[i, 1].value);
