@@ -130,8 +130,11 @@ namespace 造价
                 s1 = s1 + "H" + li[j] + ",";
             }
             s1 = s1.Substring(0, s1.Length - 1) + ")";
-            sheet.Cells[3, 8].Formula = s1;
-            sheet.Cells[3, 9].Formula = s1.Replace("H", "I");
+            if (li.Count > 0)
+            {
+                sheet.Cells[3, 8].Formula = s1;
+                sheet.Cells[3, 9].Formula = s1.Replace("H", "I");
+            }
 
 
             // Each level-1 code x is summed from its direct children only: codes that start with
