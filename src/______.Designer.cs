@@ -106,8 +106,11 @@ namespace 造价
                 gs = gs + "H" + zzgc[i] + ",";
             }
             gs = gs.Substring(0, gs.Length - 1) + ")";
-            ((dynamic)ws_gp.Cells[3, 8]).formula = gs;
-            ((dynamic)ws_gp.Cells[3, 9]).formula = gs.Replace("H", "I");
+            if (zzgc.Count > 0)
+            {
+                ((dynamic)ws_gp.Cells[3, 8]).formula = gs;
+                ((dynamic)ws_gp.Cells[3, 9]).formula = gs.Replace("H", "I");
+            }
             for (int i = 4; i <= ws_gp.UsedRange.Rows.Count; i++)
             {
                 string bh = Convert.ToString(((dynamic)ws_gp.Cells[i, 1]).value);
