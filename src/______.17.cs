@@ -81,7 +81,7 @@ namespace 造价
                         Autodesk.Revit.DB.View view = doc.ActiveView;
                         // Elements that cannot be hidden in the active view, or are already hidden
                         // in it, are neither selected nor shown.
-                        if (ele.CanBeHidden(view))
+                        if (ele != null && ele.CanBeHidden(view))
                         {
                             if (!ele.IsHidden(view))//显示隐藏族
                             {
@@ -99,9 +99,10 @@ namespace 造价
                                 FamilyInstance fi = doc.GetElement(elemId) as FamilyInstance;
                                 uidoc.ShowElements(elemId);
                                 label123.Visible = true;
-                                // The caption shows the element's "名称" parameter, so that
-                                // parameter is expected to exist as a string.
-                                label123.Text = ele.LookupParameter("名称").AsString();
+                                // The caption shows the element's "名称" parameter, or is empty when
+                                // the element has none.
+                                Parameter mcParam = ele.LookupParameter("名称");
+                                label123.Text = mcParam != null ? mcParam.AsString() : "";
                             }
                         }
                     }
@@ -494,7 +495,10 @@ namespace 造价
                         {
                             StreamReader streamReader = new StreamReader(docpath + "\\族图片\\" + doc.GetElement(elemId).Name + ".jpg");
                             Stream stream = streamReader.BaseStream;
-                            pictureBox1.Image = Image.FromStream(stream);
+                            using (Image tmp = Image.FromStream(stream))
+                            {
+                                pictureBox1.Image = new Bitmap(tmp);
+                            }
                             streamReader.Close();
                         }
                         else
@@ -539,8 +543,12 @@ namespace 造价
                             while ((lineStr = streamReader.ReadLine()) != null)
                             {
                                 // Each price list line is kept in cailiaos for the material
-                                // matching below, and ki keeps the count. The array must be large
-                                // enough for the whole file.
+                                // matching below, and ki keeps the count. The array grows as needed
+                                // to hold the whole file.
+                                if (i == cailiaos.Length)
+                                {
+                                    Array.Resize(ref cailiaos, i * 2);
+                                }
                                 cailiaos[i] = lineStr;
                                 string mm = cailiaos[i];
                                 char[] separator = new char[] { ',' };
