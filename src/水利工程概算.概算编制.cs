@@ -379,7 +379,10 @@ namespace 造价
             if (File.Exists(docpath + "\\族图片\\" + elem.Name + ".jpg"))
             {
                 StreamReader sr = new StreamReader(docpath + "\\族图片\\" + elem.Name + ".jpg");
-                pictureBox1.Image = Image.FromStream(sr.BaseStream);
+                using (Image tmp = Image.FromStream(sr.BaseStream))
+                {
+                    pictureBox1.Image = new Bitmap(tmp);
+                }
                 sr.Close();
             }
             label123.Visible = false;
@@ -414,6 +417,10 @@ namespace 造价
                 int hh = 0;
                 while ((line = sr.ReadLine()) != null)
                 {
+                    if (hh == cailiaos.Length)
+                    {
+                        Array.Resize(ref cailiaos, hh * 2);
+                    }
                     cailiaos[hh] = line;
                     string[] fenge = line.Split(',');
                     comboBox4.Items.Add(fenge[0]);
