@@ -640,6 +640,7 @@ namespace 造价
                             string str1 = sr1.ReadLine();
                             str_list1 = str1.Split(',');
                         }
+                        sr1.Close();
                         rgdj = str_list1[3];
                     }
                     // Labour cost equals rate times hours. Example: 8.5 × 2 = 17.00.
