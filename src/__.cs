@@ -756,7 +756,11 @@ namespace 造价
 
 
                                         }
-                                        double dsl1 = double.Parse(System.Convert.ToString(dataGridView11.Rows[i].Cells[3].Value));
+                                        double dsl1;
+                                        if (!double.TryParse(System.Convert.ToString(dataGridView11.Rows[i].Cells[3].Value), out dsl1))
+                                        {
+                                            continue;
+                                        }
 
                                         读取参数.csmc = "材料";
                                         readparameter.Execute(cmdDataForm, ref msgForm, elementsForm);
@@ -846,7 +850,11 @@ namespace 造价
                                                 num2 = int.Parse(tbref);
                                             }
                                         }
-                                        double dsl1 = double.Parse(System.Convert.ToString(dataGridView11.Rows[i].Cells[3].Value));
+                                        double dsl1;
+                                        if (!double.TryParse(System.Convert.ToString(dataGridView11.Rows[i].Cells[3].Value), out dsl1))
+                                        {
+                                            continue;
+                                        }
 
                                         读取参数.csmc = "机械";
                                         readparameter.Execute(cmdDataForm, ref msgForm, elementsForm);
