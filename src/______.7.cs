@@ -129,9 +129,13 @@ namespace 造价
                                         si = int.Parse(najj);
                                     }
                                 }
-                                // The quantity in column 3 must parse as a double; an empty or
-                                // non-numeric cell throws and leaves the file partly written.
-                                double sl = double.Parse(Convert.ToString(dataGridView2.Rows[i].Cells[3].Value));
+                                // The quantity in column 3 must parse as a double; a row whose
+                                // quantity is empty or non-numeric is skipped.
+                                double sl;
+                                if (!double.TryParse(Convert.ToString(dataGridView2.Rows[i].Cells[3].Value), out sl))
+                                {
+                                    continue;
+                                }
                                 读取参数.csmc = "材料";
                                 // This reuses the same reader with only csmc changed, because
                                 // elemid is still set to this element.
@@ -258,7 +262,11 @@ namespace 造价
                                         si = int.Parse(najj);
                                     }
                                 }
-                                double sl = double.Parse(Convert.ToString(dataGridView2.Rows[i].Cells[3].Value));
+                                double sl;
+                                if (!double.TryParse(Convert.ToString(dataGridView2.Rows[i].Cells[3].Value), out sl))
+                                {
+                                    continue;
+                                }
                                 读取参数.csmc = "机械";
                                 读取参数绕.Execute(cmdDataForm, ref msgForm, elementsForm);
                                 string cailiao = 读取参数.csz;
@@ -402,6 +410,10 @@ namespace 造价
                             int fff = int.Parse(id);
                             ElementId ele = new ElementId(fff);
                             Element ycelem = doc.GetElement(ele);
+                            if (ycelem == null)
+                            {
+                                continue;
+                            }
                             // Both folders are created only when the image folder is missing; if
                             // 族图片 exists without 族文件, the SaveAs below has nowhere to write.
                             if (!Directory.Exists(docpath + @"\族图片"))
@@ -423,9 +435,13 @@ namespace 造价
                             }
                             else
                             {
-                                // If the element is not a FamilyInstance, fa is null and this
-                                // throws.
+                                // If the element is not a FamilyInstance, fa is null and the row
+                                // is skipped.
                                 FamilyInstance fa = ycelem as FamilyInstance;
+                                if (fa == null)
+                                {
+                                    continue;
+                                }
                                 FamilySymbol fsy = fa.Symbol;
                                 Family ft1 = fsy.Family;
                                 System.Drawing.Image image = fsy.GetPreviewImage(new System.Drawing.Size(100, 100));
