@@ -415,6 +415,10 @@ namespace 造价
 					int id = int.Parse(s);
 					ElementId elementId = new ElementId(id);
 					Element element = doc.GetElement(elementId);
+					if (element == null)
+					{
+						continue;
+					}
 					if (!Directory.Exists(docpath + "\\族图片"))
 					{
 						Directory.CreateDirectory(docpath + "\\族图片");
@@ -542,7 +546,11 @@ namespace 造价
 						num2 = int.Parse(cs);
 					}
 				}
-				double num3 = double.Parse(Convert.ToString(dataGridView12.Rows[num].Cells[3].Value));
+				double num3;
+				if (!double.TryParse(Convert.ToString(dataGridView12.Rows[num].Cells[3].Value), out num3))
+				{
+					continue;
+				}
 				读取参数.csmc = "材料";
 				读取参数1.Execute(cmdDataForm, ref msgForm, elementsForm);
 				string csz2 = 读取参数.csz;
@@ -642,7 +650,11 @@ namespace 造价
 						num5 = int.Parse(cs2);
 					}
 				}
-				double num6 = double.Parse(Convert.ToString(dataGridView12.Rows[num4].Cells[3].Value));
+				double num6;
+				if (!double.TryParse(Convert.ToString(dataGridView12.Rows[num4].Cells[3].Value), out num6))
+				{
+					continue;
+				}
 				读取参数.csmc = "机械";
 				读取参数2.Execute(cmdDataForm, ref msgForm, elementsForm);
 				string csz5 = 读取参数.csz;
