@@ -240,9 +240,9 @@ namespace 造价
                         for (int j = i + 1; j < dataGridView1.Rows.Count; j++)
                         {
                             string c3 = Convert.ToString(dataGridView1.Rows[j].Cells[0].Value);
-                            // Contains matches anywhere in the code, not only at its start, so "1"
-                            // also matches codes like "2.1" that contain it.
-                            if (c3.Contains(c0) && !(c3.Replace(c0 + ".", "").Contains(".")))
+                            // StartsWith matches only at the start of the code, so "1" does not
+                            // match codes like "2.1" or "11.1" that contain it.
+                            if (c3.StartsWith(c0 + ".") && !(c3.Substring((c0 + ".").Length).Contains(".")))
                             {
                                 hs++;
                             }
