@@ -412,7 +412,7 @@ namespace 造价
                         View acview = doc.ActiveView;
                         // UnhideElements is only given an element that can be hidden and is hidden
                         // in this view.
-                        if (SElem.CanBeHidden(acview) == true)
+                        if (SElem != null && SElem.CanBeHidden(acview) == true)
                         {
 
                             if (SElem.IsHidden(acview) == true)
@@ -511,7 +511,7 @@ namespace 造价
                         Transaction trans1 = new Transaction(doc, "重现模型");
                         trans1.Start();
                         View acview = doc.ActiveView;
-                        if (SElem.CanBeHidden(acview) == true)
+                        if (SElem != null && SElem.CanBeHidden(acview) == true)
                         {
 
                             if (SElem.IsHidden(acview) == true)
@@ -834,7 +834,7 @@ namespace 造价
                 int intf = dataGridView1.CurrentRow.Index;
                 // The second-to-last row is treated as the last movable one, so the final row (the
                 // grid's new-row line when adding rows is enabled) stays at the bottom.
-                if (intf == dataGridView1.Rows.Count - 2)
+                if (intf >= dataGridView1.Rows.Count - 2)
                 {
                     MessageBox.Show("不能再往下移了！");
                 }
