@@ -570,11 +570,12 @@ namespace 造价
 								selection.SetElementIds(list);
 								transaction.Commit();
 								FamilyInstance familyInstance = this.doc.GetElement(elementId) as FamilyInstance;
-								this.uidoc.ShowElements(familyInstance);
+								this.uidoc.ShowElements(element);
 								this.label123.Visible = true;
-								// Shows the element's "名称" parameter. This fails if the element
+								// Shows the element's "名称" parameter, or nothing if the element
 								// has no such parameter.
-								this.label123.Text = element.LookupParameter("名称").AsString();
+								Parameter mcParam = element.LookupParameter("名称");
+								this.label123.Text = mcParam != null ? mcParam.AsString() : "";
 							}
 						}
 					}
