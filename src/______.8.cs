@@ -93,7 +93,8 @@ namespace 造价
                             label123.Visible = true;
                             // Shows the element's "名称" parameter as a caption for the linked
                             // element.
-                            label123.Text = ant.LookupParameter("名称").AsString();
+                            Parameter mcParam = ant.LookupParameter("名称");
+                            label123.Text = mcParam != null ? mcParam.AsString() : "";
                         }
                     }
                 }
