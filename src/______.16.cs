@@ -464,7 +464,7 @@ namespace 造价
         /// </summary>
         private void button106_Click(object sender, EventArgs e)
         {
-            if (comboBox32.Text != null)
+            if (comboBox32.Text != "" && comboBox32.Items.Contains(comboBox32.Text))
             {
                 string st = "请输入新的定额库名称：";
                 string st1 = comboBox32.Text;
@@ -482,7 +482,7 @@ namespace 造价
                         string lj1 = depath + st1;
 
                         Directory.Move(lj, lj1);
-                        comboBox32.Items.RemoveAt(comboBox32.SelectedIndex);
+                        comboBox32.Items.Remove(comboBox32.Text);
                         // The renamed library is added at the end of the list, not back at its old
                         // position.
                         comboBox32.Items.Add(st1);
@@ -891,10 +891,12 @@ namespace 造价
                 dataGridView10.Columns[6].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 if (Convert.ToString(dataGridView10.CurrentRow.Cells[3].Value) != "")
                 {
-                    double d2 = Double.Parse(Convert.ToString(dataGridView10.CurrentRow.Cells[3].Value));
+                    double d2;
+                    Double.TryParse(Convert.ToString(dataGridView10.CurrentRow.Cells[3].Value), out d2);
                     if (Convert.ToString(dataGridView10.CurrentRow.Cells[5].Value) != "")
                     {
-                        double d1 = Double.Parse(Convert.ToString(dataGridView10.CurrentRow.Cells[5].Value));
+                        double d1;
+                        Double.TryParse(Convert.ToString(dataGridView10.CurrentRow.Cells[5].Value), out d1);
                         // Column 6 is 0.7% of column 3 plus column 5, rounded to 2 places. For
                         // 1000 and 200 it gives 8.4. Nothing is computed unless both cells are
                         // non-empty.
@@ -925,10 +927,12 @@ namespace 造价
                 dataGridView10.Columns[4].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 if (Convert.ToString(dataGridView10.CurrentRow.Cells[3].Value) != "")
                 {
-                    double d2 = Double.Parse(Convert.ToString(dataGridView10.CurrentRow.Cells[3].Value));
+                    double d2;
+                    Double.TryParse(Convert.ToString(dataGridView10.CurrentRow.Cells[3].Value), out d2);
                     if (Convert.ToString(dataGridView10.CurrentCell.Value) != "")
                     {
-                        double d1 = Double.Parse(Convert.ToString(dataGridView10.CurrentCell.Value));
+                        double d1;
+                        Double.TryParse(Convert.ToString(dataGridView10.CurrentCell.Value), out d1);
                         // Column 5 is column 3 times the percentage typed in column 4, rounded to
                         // 2 places. For 1000 and 3 it gives 30.
                         double sj = d2 * d1 / 100;
@@ -942,10 +946,12 @@ namespace 造价
                 dataGridView10.Columns[7].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 if (Convert.ToString(dataGridView10.CurrentRow.Cells[3].Value) != "")
                 {
-                    double d2 = Double.Parse(Convert.ToString(dataGridView10.CurrentRow.Cells[3].Value));
+                    double d2;
+                    Double.TryParse(Convert.ToString(dataGridView10.CurrentRow.Cells[3].Value), out d2);
                     if (Convert.ToString(dataGridView10.CurrentCell.Value) != "")
                     {
-                        double d1 = Double.Parse(Convert.ToString(dataGridView10.CurrentCell.Value));
+                        double d1;
+                        Double.TryParse(Convert.ToString(dataGridView10.CurrentCell.Value), out d1);
                         // Column 8 is column 3 times the percentage in column 7, rounded to 2
                         // places. For 500 and 2.5 it gives 12.5.
                         double sj = d2 * d1 / 100;
