@@ -368,7 +368,7 @@ namespace 造价
                 DialogResult res = MessageBox.Show("在“" + Convert.ToString(dataGridView4.CurrentRow.Cells[1].Value) + "”下方添加材料吗？", "提示！", MessageBoxButtons.YesNo);
                 if (res == DialogResult.Yes)
                 {
-                    if (dataGridView4.CurrentRow.Index >= 0)
+                    if (dataGridView4.CurrentRow.Index >= 0 && !dataGridView4.CurrentRow.IsNewRow)
                     {
                         DataGridViewRow row = new DataGridViewRow();
                         DataGridViewTextBoxCell item = new DataGridViewTextBoxCell();
