@@ -520,11 +520,14 @@ namespace 造价
                        {
                            // The text after the last "×" in the name is read as a whole-number
                            // multiplier. Example: name "墩×4" with volume0 = 2.5 gives
-                           // "10=体积2.5×4". int.Parse throws if that text is not an integer.
+                           // "10=体积2.5×4". Text that is not an integer keeps the count 1.
                            int count = name.LastIndexOf("×");
-                           int counts = int.Parse(name.Substring(count + 1));
-                           double slsum = volume0 * counts;
-                           sl = slsum + "=体积" + volume0 + "×" + counts;
+                           int counts;
+                           if (int.TryParse(name.Substring(count + 1), out counts))
+                           {
+                               double slsum = volume0 * counts;
+                               sl = slsum + "=体积" + volume0 + "×" + counts;
+                           }
                        }
                        修改参数.csz = sl;
                        xgcs.Execute(cmdDataForm, ref msgForm, elementsForm);
@@ -543,9 +546,12 @@ namespace 造价
                            // This does the same multiplier parsing as the branch above. It runs
                            // here on the newly added 数量 parameter.
                            int count = name.LastIndexOf("×");
-                           int counts = int.Parse(name.Substring(count + 1));
-                           double slsum = volume0 * counts;
-                           sl = slsum + "=体积" + volume0 + "×" + counts;
+                           int counts;
+                           if (int.TryParse(name.Substring(count + 1), out counts))
+                           {
+                               double slsum = volume0 * counts;
+                               sl = slsum + "=体积" + volume0 + "×" + counts;
+                           }
                        }
                        修改参数.csz = sl;
                        xgcs.Execute(cmdDataForm, ref msgForm, elementsForm);
