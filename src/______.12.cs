@@ -66,12 +66,11 @@ namespace 造价
                                     int n = 0;
                                     int lj = vv.LastIndexOf("×");
                                     string ma = vv.Substring(lj + 1);
-                                    // With nothing after the last "×", n stays 0 and the quantity
-                                    // comes out as zero. Text after "×" that is not an integer
-                                    // makes int.Parse throw.
+                                    // With nothing after the last "×", or text that is not an
+                                    // integer, n stays 0 and the quantity comes out as zero.
                                     if (ma != "")
                                     {
-                                        n = int.Parse(ma);
+                                        int.TryParse(ma, out n);
                                     }
                                     double d3 = d1 * n;
                                     string mm = Math.Round(d3 * d, 3, MidpointRounding.AwayFromZero).ToString("0.000");
@@ -441,11 +440,10 @@ namespace 造价
                                     int lj = vv.LastIndexOf("×");
                                     string ma = vv.Substring(lj + 1);
                                     int n = 0;
-                                    if (ma != "")
+                                    if (ma != "" && int.TryParse(ma, out n))
                                     {
-                                        n = int.Parse(ma);
                                         // The per-element rebar volume is multiplied by the member
-                                        // count taken from the "×n" suffix; if nothing follows the
+                                        // count taken from the "×n" suffix; if no integer follows the
                                         // "×", the volume is added once.
                                         bchds = bchds * n;
                                     }
