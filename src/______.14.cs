@@ -421,9 +421,10 @@ namespace 造价
                                 // ShowElements is given the element id, so any element kind can be
                                 // shown.
                                 uidoc.ShowElements(xh);
-                                // The label shows the element's "名称" parameter. AsString runs on
-                                // whatever LookupParameter returns.
-                                label123.Text = eri.LookupParameter("名称").AsString();
+                                // The label shows the element's "名称" parameter, or nothing when the
+                                // element has none.
+                                Parameter mcParam = eri.LookupParameter("名称");
+                                label123.Text = mcParam != null ? mcParam.AsString() : "";
                             }
                         }
                     }

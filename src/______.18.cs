@@ -81,7 +81,7 @@ namespace 造价
 					// Selecting and zooming happen only when the element can be hidden in the
 					// active view and is currently shown, so hidden elements leave label123
 					// unchanged.
-					if (elem11.CanBeHidden(activeView))
+					if (elem11 != null && elem11.CanBeHidden(activeView))
 					{
 						if (!elem11.IsHidden(activeView))
 						{
