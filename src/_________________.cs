@@ -596,9 +596,9 @@ namespace 造价
                         string sh = Convert.ToString(dataGridView13.Rows[i].Cells[0].Value);
                         if (sh.Length > m.Length)
                         {
-                            if (sh.Substring(0, m.Length) == m)
+                            if (sh.StartsWith(m + "."))
                             {
-                                string st = sh.Replace(m + ".", "");
+                                string st = sh.Substring((m + ".").Length);
                                 if (!st.Contains("."))
                                 {
                                     sl++;
