@@ -217,6 +217,10 @@ namespace 造价.Tests
                     TreeView tv = (TreeView)取(f, "treeView1");
                     ((ComboBox)取(f, "comboBox1")).SelectedIndex = 0;
                     记.Add(tv.Nodes[0].Text + ":" + tv.Nodes[0].Nodes.Count);
+                    // 选根节点、一个面也不勾就保存，都不出错
+                    tv.SelectedNode = tv.Nodes[0];
+                    调(f, "treeView1_MouseClick", tv, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                    ((Button)取(f, "button1")).PerformClick();
                     ((Button)取(f, "button2")).PerformClick();
                 };
                 ((ToolStripMenuItem)取(form, "模板面积计算ToolStripMenuItem")).PerformClick();

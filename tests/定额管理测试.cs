@@ -116,6 +116,10 @@ namespace 造价.Tests
                 Assert.True(Directory.Exists(Path.Combine(dek, "补充定额二")));
                 Assert.Equal(new[] { 建筑, 安装, "补充定额二" }, File.ReadAllLines(Path.Combine(dek, "dek.txt")));
 
+                // 库名为空时删除什么也不删
+                cb.Text = "";
+                是(dk, () => 点(form, "button77"));
+                Assert.True(Directory.Exists(Path.Combine(dek, "补充定额二")));
                 cb.SelectedIndex = 2;
                 是(dk, () => 点(form, "button77"));
                 Assert.Contains("确实要删除“补充定额二”吗？删除后将不能恢复！", dk.消息);

@@ -240,6 +240,9 @@ namespace 造价.Tests
                 Assert.Equal("21.7", File.ReadAllLines(文件(m, "40003.txt"))[5]);
                 点(f, "button103");
                 Assert.Equal("21.7", 参数(Document.Open(m.PathName), 10102, "配合单价"));
+                // 再套一次：配合工序只是这一道的内容，不带上次的
+                套闸墩(f, g2, r);
+                Assert.Equal(File.ReadAllText(文件(m, "第二节混凝土拌制.txt")), 参数(m.Doc, 10102, "配合工序"));
 
                 点格(f, g2, r, 4, "dataGridView2_CellClick");
                 Assert.True(取<ComboBox>(f, "comboBox444").Visible);

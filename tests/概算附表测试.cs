@@ -135,6 +135,10 @@ namespace 造价.Tests
                 // 工器具及生产家具购置费：设备费 100000 + 80000，费率从输入框
                 格(f, "dataGridView13", 9, 2, "dataGridView13_CellClick");
                 取<ToolStripMenuItem>(f, "toolStripMenuItem17").PerformClick();
+                // 照录输入框给的范围文字：合计时不算这一项，不出错
+                yd.答复.Enqueue("0.15～0.35");
+                格(f, "dataGridView13", 9, 4, "dataGridView13_CellClick");
+                点(f, "button133");
                 yd.答复.Enqueue("0.15");
                 格(f, "dataGridView13", 9, 4, "dataGridView13_CellClick");
                 // 工程保险费：一至四部分投资合计 = 建安工作量 + 设备费
@@ -656,6 +660,13 @@ namespace 造价.Tests
                 g.Rows[0].Cells[2].Value = "0";
                 点(f, "button163");
                 Assert.Equal("1,本工程全部," + gs + ",", 行(g, 0, 4));
+                // 看过机械台时费再点本页：先算主要材料量，加上其中的机上人工：1001 的 2.7 工时/台时 × 10 + 3001 的 1.3 × 8.9
+                机械(m);
+                主材(m);
+                g.Rows.Clear();
+                页(f, "tabControl6", 4);
+                点页(f, "tabControl6", 7);
+                Assert.Equal("1,本工程全部," + Math.Round(double.Parse(gs) + 38.57, 2) + ",", 行(g, 0, 4));
                 f.Close();
             }
         }
