@@ -20,7 +20,7 @@ namespace 造价
             this.InitializeComponentPart8();
         }
 
-        // Fields of the designer; components (______.cs) and the twelve fields in ______.20.cs are declared there.
+        // Fields of the designer; components (水利工程概算.划分切换.cs) and the twelve fields in 水利工程概算.独立费.cs are declared there.
         private System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.TabPage tabPage1;
         private System.Windows.Forms.TabPage tabPage2;
