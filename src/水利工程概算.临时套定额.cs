@@ -96,7 +96,6 @@ namespace 造价
 							sel.SetElementIds(elemIds);
 							trans4.Commit();
 							//捕捉到此构件
-							var instance = doc.GetElement(elemId) as FamilyInstance;
 							// ShowElements is given the element id, so any element kind can be shown.
 							uidoc.ShowElements(elemId);
 

@@ -88,7 +88,6 @@ namespace 造价
                             t.Start();
                             sel.SetElementIds(aa);
                             t.Commit();
-                            FamilyInstance instance = doc.GetElement(antId) as FamilyInstance;
                             uidoc.ShowElements(ant);
                             label123.Visible = true;
                             // Shows the element's "名称" parameter as a caption for the linked

@@ -417,7 +417,6 @@ namespace 造价
                                 trans.Start();
                                 selection.SetElementIds(ss);
                                 trans.Commit();
-                                FamilyInstance sss = doc.GetElement(xh) as FamilyInstance;
                                 // ShowElements is given the element id, so any element kind can be
                                 // shown.
                                 uidoc.ShowElements(xh);

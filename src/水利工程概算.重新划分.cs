@@ -569,7 +569,6 @@ namespace 造价
 								transaction.Start();
 								selection.SetElementIds(list);
 								transaction.Commit();
-								FamilyInstance familyInstance = this.doc.GetElement(elementId) as FamilyInstance;
 								this.uidoc.ShowElements(element);
 								this.label123.Visible = true;
 								// Shows the element's "名称" parameter, or nothing if the element

@@ -96,7 +96,6 @@ namespace 造价
                                 trans.Commit();
                                 // ShowElements is given the element id, so any element kind can be
                                 // shown.
-                                FamilyInstance fi = doc.GetElement(elemId) as FamilyInstance;
                                 uidoc.ShowElements(elemId);
                                 label123.Visible = true;
                                 // The caption shows the element's "名称" parameter, or is empty when
