@@ -526,16 +526,12 @@ namespace 造价
                     File.Delete(docpath + "\\" + nrr[1].Substring(0, 5)+".txt");
                 }
                 // gxss keeps its value between calls, and each call adds "&" followed by the
-                // process text. The Substring(1) runs only on the first call, to drop the leading
-                // "&".
-                string gxssq = gxss;
+                // process text. The Substring(1) drops the "&" only when it leads the text, as in
+                // tphde1.
                 gxss = gxss + "&" + File.ReadAllText(docpath + "\\" + nrr[0]+".txt"); //配合工序
                 if (gxss != "")
                 {
-                    if (string.IsNullOrEmpty(gxssq))
-                    {
-                        gxss = gxss.Substring(1);
-                    }
+                    gxss = gxss.StartsWith("&") ? gxss.Substring(1) : gxss;
                 }
                 else
                 {
