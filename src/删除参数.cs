@@ -30,8 +30,8 @@ namespace 造价
             Autodesk.Revit.DB.FamilyInstance family = e as Autodesk.Revit.DB.FamilyInstance;//拿到具体类型的构件
             Autodesk.Revit.DB.FamilySymbol symbl = family.Symbol;//根据构件得到族类型Symbol
             Autodesk.Revit.DB.Family fm = symbl.Family;
-            // EditFamily opens a separate family document; changes made there are not loaded back
-            // into doc here.
+            // EditFamily opens a separate family document; it is loaded back into doc after the
+            // parameters are removed.
             Autodesk.Revit.DB.Document df = doc.EditFamily(fm);//拿到构件对应族的文档
             Autodesk.Revit.DB.Transaction app2 = new Transaction(df, "删除参数");
             app2.Start();
@@ -49,6 +49,7 @@ namespace 造价
                 }
             }
             app2.Commit();
+            df.LoadFamily(doc);
             return Autodesk.Revit.UI.Result.Succeeded;
         }
     }

@@ -25,15 +25,16 @@ namespace 造价
         {
             try
             {
-                // ws is reset so a failed lookup does not leave the sheet from an earlier call.
+                // ws and app are reset so a failed call neither leaves the sheet from an earlier
+                // call nor quits the Excel that an earlier call opened.
                 ws = null;
+                app = null;
                 app = new Application();
                 int s = filename.LastIndexOf("\\");
                 string fn = filename.Substring(s + 1);
                 wb = app.Workbooks.Open(filename);
 
-                // The indexer takes a sheet name; a missing name makes Excel throw, and only
-                // Revit's cancel exception is caught here.
+                // The indexer takes a sheet name; a missing name makes Excel throw.
                 ws = wb.Worksheets[gzbmc];
                 app.Visible = true;
                 int iWidth = Screen.PrimaryScreen.Bounds.Width;
@@ -45,6 +46,16 @@ namespace 造价
             {
                 msg = e.Message;
                 return Autodesk.Revit.UI.Result.Failed;
+            }
+            catch (Exception)
+            {
+                // A workbook or sheet that Excel cannot open leaves no hidden Excel running.
+                if (app != null)
+                {
+                    app.Quit();
+                    app = null;
+                }
+                throw;
             }
 
         }

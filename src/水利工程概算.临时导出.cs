@@ -337,7 +337,7 @@ namespace 造价
 						}
 						wsdg.Range["A" + yy + ":H" + (ff+yy), Missing.Value].VerticalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter;//添加垂直居中
 						wsdg.Range["A" + yy + ":H" + (ff+yy), Missing.Value].Borders.LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous;//添加边框线
-						double ddd = 500 / ff;
+						double ddd = 500.0 / (ff > 0 ? ff : 24);
 						wsdg.Range["A" + (yy-4) + ":H" + (ff+yy), Missing.Value].RowHeight = ddd;
 						wsdg.Range["A" + pp, Missing.Value].RowHeight = 24;
 						// A page break after each table prints every unit-price table on its own

@@ -292,10 +292,10 @@ namespace 造价
                         }
                         myws1.Range["A" + cz1 + ":H" + (hs + cz1)].VerticalAlignment = Excel.XlHAlign.xlHAlignCenter;//居中
                         myws1.Range["A" + cz1 + ":H" + (hs + cz1)].Borders.LineStyle = Excel.XlLineStyle.xlContinuous;//所有边框加直线
-                        // This is integer division: with 20 detail rows (hs 20) each row gets
-                        // height 25, not a fraction. hs is the index of the last row, so a
-                        // single-row grid gives 0.
-                        double gd = 500 / hs;
+                        // With 20 detail rows (hs 20) each row gets height 25. hs is the index of
+                        // the last row, so an empty or single-row grid gives 0 and the table is
+                        // sized as the 机电 export sizes a short one, by 24.
+                        double gd = 500.0 / (hs > 0 ? hs : 24);
                         myws1.Range["A" + (cz1 - 4) + ":H" + (hs + cz1)].RowHeight = gd;
                         myws1.Range["A" + (cz)].RowHeight = 24;
                         // Puts a "sheet" marker below each block, followed by a page break so that

@@ -284,7 +284,7 @@ namespace 造价
                         {
                             max = 24;
                         }
-                        double height = 500 / max;
+                        double height = 500.0 / max;
                         ((dynamic)ws_gzl.Range["A" + (zzgcsx - 4) + ":H" + (max + zzgcsx)]).RowHeight = height;
                         ((dynamic)ws_gzl.Range["A" + hs1]).RowHeight = 24;
                         ((dynamic)ws_gzl.Range["A" + (max + zzgcsx + 1)]).value = "sheet";

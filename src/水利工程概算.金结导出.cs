@@ -323,7 +323,7 @@ namespace 造价
                         sheet2.get_Range("A" + aa, "H" + (bb + aa)).VerticalAlignment = XlHAlign.xlHAlignCenter;
                         sheet2.get_Range("A" + aa, "H" + (bb + aa)).Borders.LineStyle = XlLineStyle.xlContinuous;
                         double aaa1;
-                        aaa1 = 500 / bb;
+                        aaa1 = 500.0 / (bb > 0 ? bb : 24);
                         sheet2.get_Range("A" + (aa - 4), "H" + (bb + aa)).RowHeight = aaa1;
                         sheet2.get_Range("A" + yyk).RowHeight = 24;
                         // The word "sheet" is written in the row just after each block.

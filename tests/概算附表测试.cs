@@ -351,6 +351,34 @@ namespace 造价.Tests
         }
 
         [Fact]
+        public void 单价表算不出时建筑和临时表照样导出完_找不到工作表时退出Excel()
+        {
+            using (模型 m = new 模型())
+            using (对话框 yd = new 对话框 { 答 = DialogResult.Yes })
+            {
+                // 左闸墩、上游围堰套了定额又有工程单价，但没有人工预算单价，单价表为空
+                准备(m, 独立);
+                File.WriteAllText(项目(m, "基本预备费率.txt"), "10");
+                string de = "\n  param 定额=40001,100m3,水利建筑工程概算定额,闸墩混凝土浇筑";
+                File.WriteAllText(m.PathName, File.ReadAllText(m.PathName).Replace("工程单价=250", "工程单价=25000/100m3" + de).Replace("工程单价=40", "工程单价=4000/100m3" + de));
+                水利工程概算 f = 打开(m, yd);
+                算表(f);
+                页(f, "tabControl2", 7);
+                点(f, "button177");
+                Assert.Equal("导出完毕！", yd.消息.Last());
+                Excel.Worksheet ws = Excel.Application.LastOpened("示例工程概算表.xlsx").Sheet("建筑工程单价汇总表");
+                Assert.Equal("1,2", ws.GetValue(7, 1) + "," + ws.GetValue(8, 1));
+
+                打开Excel表.gzbmc = "没有这张表";
+                string 消息 = "";
+                Assert.ThrowsAny<Exception>(() => new 打开Excel表().Execute(m.Cmd, ref 消息, new ElementSet()));
+                Assert.Null(打开Excel表.app);
+                Assert.False(Excel.Application.LastOpened("示例工程概算表.xlsx").IsOpen);
+                f.Close();
+            }
+        }
+
+        [Fact]
         public void J42建筑单价按建筑表逐行算单价汇总保存并在进页时读回()
         {
             using (模型 m = new 模型())
