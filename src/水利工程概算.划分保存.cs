@@ -198,15 +198,16 @@ namespace 造价
                         }
                     }
                 }
-                // This drops the leading ";" of the first entry. It needs at least one non-element
-                // row, because an empty string makes Remove throw.
-                szfz = szfz.Trim().Remove(0, 1);
+                // This drops the leading ";" of the first entry. With no non-element row there is
+                // no breakdown to store, so the parameter is deleted, as the loader does with an
+                // empty one.
+                if (szfz != "") { szfz = szfz.Trim().Remove(0, 1); }
                 StringParameterValue sp1 = gParam.GetValue() as StringParameterValue;
                 sp1.Value = szfz;
                 // The same Transaction object is started a second time, which is allowed after the
                 // earlier Commit has completed.
                 trans.Start();
-                gParam.SetValue(sp1);
+                if (szfz == "") { doc.Delete(gidz); } else { gParam.SetValue(sp1); }
                 trans.Commit();
                 // Saving right after the commit keeps the stored breakdown on disk.
                 doc.Save();
@@ -306,11 +307,11 @@ namespace 造价
                         }
                     }
                 }
-                szfz = szfz.Trim().Remove(0, 1);
+                if (szfz != "") { szfz = szfz.Trim().Remove(0, 1); }
                 StringParameterValue sp1 = gParam.GetValue() as StringParameterValue;
                 sp1.Value = szfz;
                 trans.Start();
-                gParam.SetValue(sp1);
+                if (szfz == "") { doc.Delete(gidz); } else { gParam.SetValue(sp1); }
                 trans.Commit();
                 doc.Save();
                 MessageBox.Show("已把项目划分保存到模型！");
@@ -408,11 +409,11 @@ namespace 造价
                         }
                     }
                 }
-                szfz = szfz.Trim().Remove(0, 1);
+                if (szfz != "") { szfz = szfz.Trim().Remove(0, 1); }
                 StringParameterValue sp1 = gParam.GetValue() as StringParameterValue;
                 sp1.Value = szfz;
                 trans.Start();
-                gParam.SetValue(sp1);
+                if (szfz == "") { doc.Delete(gidz); } else { gParam.SetValue(sp1); }
                 trans.Commit();
                 doc.Save();
                 MessageBox.Show("已把项目划分保存到模型！");
@@ -530,11 +531,11 @@ namespace 造价
                         }
                     }
                 }
-                szfz = szfz.Trim().Remove(0, 1);
+                if (szfz != "") { szfz = szfz.Trim().Remove(0, 1); }
                 StringParameterValue sp1 = gParam.GetValue() as StringParameterValue;
                 sp1.Value = szfz;
                 trans.Start();
-                gParam.SetValue(sp1);
+                if (szfz == "") { doc.Delete(gidz); } else { gParam.SetValue(sp1); }
                 trans.Commit();
                 doc.Save();
                 MessageBox.Show("已把项目划分保存到模型！");

@@ -108,9 +108,9 @@ namespace 造价
                 {
                     Parameter h = bg.LookupParameter("名称");
                     String str = h.AsString();
-                    // An empty "名称" value falls back to family name plus type name, which is the
-                    // same label used when the parameter is absent.
-                    if (str != "")
+                    // An empty or unset "名称" value falls back to family name plus type name, which
+                    // is the same label used when the parameter is absent.
+                    if (!string.IsNullOrEmpty(str))
                     {
                         aa.Add(str);
                         cccc.Add(bg.Id.ToString());
@@ -386,7 +386,7 @@ namespace 造价
         /// <summary>
         /// Returns the current table row to the model list. It unhides the element, puts the list
         /// item back by its number and removes the row. In the first mode it also lowers the "H"
-        /// count of the parent rows. button14 is clicked last.
+        /// count of its parent row. button14 is clicked last.
         /// </summary>
         private void button2_Click_1(object sender, EventArgs e)
         {
@@ -475,7 +475,7 @@ namespace 造价
                                 string roww1 = Convert.ToString(dataGridView1.Rows[ih1].Cells[0].Value);
 
                                 int ddd2 = roww1.Split('.').Length - 1;
-                                if (ccc1 - ddd2 == 1)
+                                if (ccc1 - ddd2 == 1 && st2.StartsWith(roww1 + "."))
                                 {
                                     string ee1 = row1.Replace("H", "").Trim();
                                     int intc = int.Parse(ee1);
@@ -657,10 +657,9 @@ namespace 造价
                     else
                     {
                         // A plain row cannot pass a "D" row. When the row above is deeper (more
-                        // dots), the scan upward leaves Hsh3 at the count of the topmost "H" row
-                        // above index 1, because each match overwrites the last. The row then
-                        // jumps up by Hsh3+1. Example: at index 10 with Hsh3 = 2, it is reinserted
-                        // at 7.
+                        // dots), the scan upward stops at the nearest "H" row, the group above,
+                        // and takes its count as Hsh3. The row then jumps up by Hsh3+1. Example:
+                        // at index 10 with Hsh3 = 2, it is reinserted at 7.
                         if (Convert.ToString(dataGridView1.Rows[intcurrenrow21 - 1].Cells[2].Value) == "D")
                         {
                             MessageBox.Show("不能再往上移了！");
@@ -685,6 +684,7 @@ namespace 造价
                                     {
                                         Hsh3 = int.Parse(ee1);
                                     }
+                                    break;
                                 }
                             }
 

@@ -190,6 +190,15 @@ namespace 造价.Tests
                 DataGridView dgv = 取<DataGridView>(form, "dataGridView1");
                 Assert.Equal("壹,建筑工程,jz,", 行(dgv, 0));
                 Assert.Equal("5,其他建筑工程,Q,", 行(dgv, 10));
+                // 删去全部行再保存：没有划分可存，全局参数删去（重开按默认划分）
+                for (int i = 0; i <= 10; i++)
+                {
+                    选行(dgv, 0);
+                    调(form, "toolStripMenuItem4_Click_1");
+                }
+                点(form, "button6");
+                Assert.Equal("已把项目划分保存到模型！", yd.消息.Last());
+                Assert.Null(全局(Document.Open(m.PathName), "建筑"));
                 form.Close();
             }
         }
@@ -272,6 +281,22 @@ namespace 造价.Tests
                 Assert.Equal("3.1.2,值班宿舍及文化福利房屋建筑,L,", 行(dgv, 7));
                 Assert.Equal("闸室底板", lv.Items[2].SubItems[1].Text);
                 Assert.False(doc.GetElement(new ElementId(10103)).IsHidden(doc.ActiveView));
+
+                // 两个合并项：出表只减所在合并项的个数；组后的构件上移跳过紧挨的那一组
+                Func<string, ListViewItem> 项 = n => lv.Items.Cast<ListViewItem>().First(x => x.SubItems[1].Text == n);
+                选行(dgv, 6); yd.答复.Enqueue("甲"); 调(form, "toolStripMenuItem3_Click_1");
+                选行(dgv, 6); yd.答复.Enqueue("乙"); 调(form, "toolStripMenuItem3_Click_1");
+                选行(dgv, 7); 项("闸室底板").Selected = true; 点(form, "button1");
+                选行(dgv, 9); 项("右闸墩").Selected = true; 点(form, "button1");
+                选行(dgv, 10); 点(form, "button2");
+                Assert.Equal("3.1.1.1,甲,H1,", 行(dgv, 7));
+                Assert.Equal("3.1.1.2,乙,H0,", 行(dgv, 9));
+                选行(dgv, 9); 项("右闸墩").Selected = true; 点(form, "button1");
+                选行(dgv, 7); 项("基坑开挖").Selected = true; 点(form, "button1");
+                选行(dgv, 6); 项("左岸挡土墙").Selected = true; 点(form, "button1");
+                选行(dgv, 12); 点(form, "button8");
+                Assert.Equal("3.1.1.3,左岸挡土墙,10104,4", 行(dgv, 10));
+                Assert.Equal("3.1.1.2,乙,H1,", 行(dgv, 11));
                 form.Close();
             }
         }
