@@ -281,7 +281,12 @@ namespace 造价
                 bl = InputBox("值班宿舍及文化福利房屋建筑投资比例,", tishi + "，不要输入%", "");
                 if (bl != "")
                 {
-                    double bl1 = double.Parse(bl);
+                    double bl1;
+                    if (!double.TryParse(bl, out bl1))
+                    {
+                        MessageBox.Show("百分率必须为数字！");
+                        return;
+                    }
                     // Example: a base of 200,000,000 at 1.2 gives 2,400,000.00, rounded to 2
                     // decimals.
                     dataGridView2.CurrentRow.Cells[5].Value = Math.Round(zt * bl1 / 100, 2);
@@ -352,7 +357,12 @@ namespace 造价
                 string bl = InputBox("室外工程投资比例", "一般按永久房屋建筑工程投资的15%～20%计算，不要输入%", "");
                 if (bl != "")
                 {
-                    double bl1 = double.Parse(bl);
+                    double bl1;
+                    if (!double.TryParse(bl, out bl1))
+                    {
+                        MessageBox.Show("百分率必须为数字！");
+                        return;
+                    }
                     // Example: a base of 5,000,000 at 15 gives 750,000.00.
                     dataGridView2.CurrentRow.Cells[5].Value = Math.Round(zt * bl1 / 100, 2);
                     dataGridView2.CurrentRow.Cells[5].ToolTipText = "按永久房屋建筑工程投资的" + bl + "%计算";
@@ -628,7 +638,7 @@ namespace 造价
                     sr.Close();
                     //人工工时费计算
                     string rgdj = "";
-                    double rgf;
+                    double rgf = 0;
                     if (File.Exists(docpath + "\\jcdj\\人工单价查询结果.txt"))
                     {
                         string[] str_list1 = new string[6];
@@ -643,8 +653,9 @@ namespace 造价
                         sr1.Close();
                         rgdj = str_list1[3];
                     }
-                    // Labour cost equals rate times hours. Example: 8.5 × 2 = 17.00.
-                    rgf = Math.Round(double.Parse(rgdj) * double.Parse(str_list[4]), 2);
+                    // Labour cost equals rate times hours. Example: 8.5 × 2 = 17.00. Without the
+                    // labour-rate file rgdj stays "" and the labour cost stays 0.
+                    if (rgdj != "") { rgf = Math.Round(double.Parse(rgdj) * double.Parse(str_list[4]), 2); }
                     //材料机械费计算
                     if (File.Exists(docpath + "\\jcdj\\机械燃料价格.txt"))
                     {

@@ -397,6 +397,12 @@ namespace 造价
 
                             }
                         }
+                        // The quota load reads the labour rates, as the 建筑 sheet does.
+                        if (!File.Exists(docpath + "\\jcdj\\人工单价查询结果.txt"))
+                        {
+                            MessageBox.Show("请先到基础单价选项卡中设置人工预算单价！");
+                            return;
+                        }
                         // Data is handed to fmload through static fields before Execute runs. Its
                         // row indices are then copied back for the inserts below.
                         fmload.zhuanye = "az";

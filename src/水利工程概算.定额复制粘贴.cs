@@ -89,9 +89,14 @@ namespace 造价
                     return;
                 }
                 double rec_;
+                if (!double.TryParse(rec, out rec_))
+                {
+                    MessageBox.Show("采保费率必须为数字！");
+                    return;
+                }
                 if (rec != "")
                 {
-                     // double.Parse throws on any non-numeric text, for example "3 percent".
+                     // Non-numeric text, for example "3 percent", was refused above.
                      rec_ = double.Parse(rec) / 100;
                 }
                 else
@@ -140,6 +145,11 @@ namespace 造价
                     return;
                 }
                 double rec_;
+                if (!double.TryParse(rec, out rec_))
+                {
+                    MessageBox.Show("运保费率必须为数字！");
+                    return;
+                }
                 if (rec != "")
                 {
                     rec_ = double.Parse(rec) / 100;
@@ -494,8 +504,9 @@ namespace 造价
                             MessageBox.Show("还没有为“" + Convert.ToString(dataGridView2.CurrentRow.Cells[1].Value) + "”套定额，请先套定额！");
                             return;
                         }
-                        // The 配合 parameters are optional. phdenr stays as it was unless the
-                        // element has a 配合定额 parameter.
+                        // The 配合 parameters are optional. phdenr is cleared first, so it stays
+                        // empty unless the element has a 配合定额 parameter.
+                        phdenr = "";
                         有无参数.elemid = fzmxid;
                         有无参数.csmc = "配合定额";
                         wwcs.Execute(cmdDataForm, ref msgForm, elementsForm);
@@ -600,6 +611,7 @@ namespace 造价
                             MessageBox.Show("还没有为“" + Convert.ToString(dataGridView12.CurrentRow.Cells[1].Value) + "”套定额，请先套定额！");
                             return;
                         }
+                        phdenr = "";
                         有无参数.elemid = fzmxid;
                         有无参数.csmc = "配合定额";
                         wwcs.Execute(cmdDataForm, ref msgForm, elementsForm);

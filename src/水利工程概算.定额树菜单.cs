@@ -424,10 +424,11 @@ namespace 造价
                 if (S != treeView2.SelectedNode.Text)
                 {
                     // label107 holds the full path of the selected node. A path containing ".txt"
-                    // is moved as a file, otherwise as a folder. Every occurrence of the old text
-                    // in the path is replaced.
+                    // is moved as a file, otherwise as a folder. Only the last occurrence of the old
+                    // text, the node's own name, is replaced.
                     string name = label107.Text;
-                    string newsoname = name.Replace(treeView2.SelectedNode.Text, S);
+                    int po = name.LastIndexOf(treeView2.SelectedNode.Text);
+                    string newsoname = name.Substring(0, po) + S + name.Substring(po + treeView2.SelectedNode.Text.Length);
                     if (name.Contains(".txt"))
                     {
                         File.Move(name, newsoname);
@@ -583,7 +584,7 @@ namespace 造价
             // The menu is shared by the 建筑 and 临时 bills, which have the same columns.
             DataGridView qcb = tabControl2.SelectedTab.Text == "临时" ? dataGridView12 : dataGridView2;
             // Quota data is only cleared for element rows (id longer than 3 characters) that have
-            // a quota number.
+            // a quota number; otherwise, or when the user answers No, nothing is done.
             if (Convert.ToString(qcb.CurrentRow.Cells[4].Value) != "" && Convert.ToString(qcb.CurrentRow.Cells[7].Value).Length > 3)
             {
                 string name = Convert.ToString(qcb.CurrentRow.Cells[1].Value);
@@ -617,10 +618,12 @@ namespace 造价
                     修改参数.csz = "";
                     da.Execute(cmdDataForm, ref msgForm, elementsForm);
                 }
+                else { return; }
             }
+            else { return; }
 
-            // The row number must contain a ".", or Substring(0, -1) throws. Example: "3.2.1"
-            // gives parent number "3.2".
+            // Only element rows get here, and their numbers contain a ".", so Substring(0, -1)
+            // cannot throw. Example: "3.2.1" gives parent number "3.2".
             string Level = Convert.ToString(qcb.CurrentRow.Cells[0].Value);//混凝土级数
             int po = Level.LastIndexOf(".");
             string level1 = Level.Substring(0, po);
@@ -643,7 +646,7 @@ namespace 造价
                     }
                 }
             }
-            // The document is saved whether or not anything was cleared above.
+            // The document is saved after the quota data has been cleared.
             doc.Save();
         }
         //合计数量扣除

@@ -162,6 +162,12 @@ namespace 造价
             }
             else
             {
+                // Pending edits of the item are saved before the unpriced view replaces the grid,
+                // while the colour still tells button81 to write the item file.
+                if (File.ReadAllText(depath + "desfbc.txt") == "0")
+                {
+                    this.button81.PerformClick();
+                }
                 button134.ForeColor = System.Drawing.Color.Green;
                 button134.Text = "返回";
                 if (System.IO.File.Exists(this.label107.Text.Replace(".txt", "（未计价）.txt")))
@@ -345,10 +351,15 @@ namespace 造价
                 System.Windows.Forms.MessageBox.Show("已经是第一行了!");
                 return;
             }
+            // The new-row line holds nothing to move, and a row moved into it would be dropped.
+            if (dataGridView7.CurrentRow.IsNewRow)
+            {
+                return;
+            }
             List<string> newList = new List<string>();
             for (int i = 0; i < dataGridView7.Columns.Count; i++)
             {
-                newList.Add(dataGridView7.Rows[indext].Cells[i].Value.ToString());
+                newList.Add(Convert.ToString(dataGridView7.Rows[indext].Cells[i].Value));
             }
             for (int i = 0; i < dataGridView7.Columns.Count; i++)
             {
@@ -375,7 +386,7 @@ namespace 造价
             List<string> newList = new List<string>();
             for (int i = 0; i < dataGridView7.Columns.Count; i++)
             {
-                newList.Add(dataGridView7.Rows[indext].Cells[i].Value.ToString());
+                newList.Add(Convert.ToString(dataGridView7.Rows[indext].Cells[i].Value));
             }
             for (int i = 0; i < dataGridView7.Columns.Count; i++)
             {
@@ -416,8 +427,8 @@ namespace 造价
 
         /// <summary>
         /// Renames the selected node and its file or folder on disk. The new path comes from
-        /// putting the new name in place of the node text inside label107. A path with ".txt" is a
-        /// file and any other path is a folder.
+        /// putting the new name in place of the last occurrence of the node text inside label107. A
+        /// path with ".txt" is a file and any other path is a folder.
         /// </summary>
         private void button105_Click(object sender, EventArgs e)
         {
@@ -434,7 +445,8 @@ namespace 造价
                     if (st != treeView2.SelectedNode.Text)
                     {
                         string lj = this.label107.Text;
-                        string lj2 = lj.Replace(treeView2.SelectedNode.Text, st);
+                        int po = lj.LastIndexOf(treeView2.SelectedNode.Text);
+                        string lj2 = lj.Substring(0, po) + st + lj.Substring(po + treeView2.SelectedNode.Text.Length);
                         //文件
                         if (lj.Contains(".txt"))
                         {
@@ -459,8 +471,8 @@ namespace 造价
             }
         }
         /// <summary>
-        /// Renames the library folder under depath. dek.txt is then rewritten from the combo items,
-        /// so it keeps listing the libraries.
+        /// Renames the library folder under depath and its tree .xml. dek.txt is then rewritten from
+        /// the combo items, so it keeps listing the libraries.
         /// </summary>
         private void button106_Click(object sender, EventArgs e)
         {
@@ -482,6 +494,11 @@ namespace 造价
                         string lj1 = depath + st1;
 
                         Directory.Move(lj, lj1);
+                        if (File.Exists(lj + ".xml"))
+                        {
+                            File.Copy(lj + ".xml", lj1 + ".xml", true);
+                            File.Delete(lj + ".xml");
+                        }
                         comboBox32.Items.Remove(comboBox32.Text);
                         // The renamed library is added at the end of the list, not back at its old
                         // position.

@@ -687,7 +687,7 @@ namespace 造价
         {            
             // The subfolders of the selected book folder fill comboBox6; a folder that does not
             // exist makes GetDirectories throw.
-            string jpath444 = dekmcpath + "\\" + comboBox444.Text;
+            string jpath444 = dekmcpath + "\\" + comboBox7.Text;
             DirectoryInfo Folder444 = new DirectoryInfo(jpath444);//创建一个DirectoryInfo对象
             DirectoryInfo[] dircInfo = Folder444.GetDirectories();//获取子目录的信息           
             comboBox6.Items.Clear();           

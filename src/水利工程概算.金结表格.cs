@@ -590,6 +590,12 @@ namespace 造价
                             button113.PerformClick();
                             return;//退出该命令
                         }
+                        // The quota load reads the labour rates, as the 建筑 sheet does.
+                        if (!File.Exists(docpath + "\\jcdj\\人工单价查询结果.txt"))
+                        {
+                            MessageBox.Show("请先到基础单价选项卡中设置人工预算单价！");
+                            return;
+                        }
 
                         //这里开始进行定额名称的匹配
                         fmload.zhuanye = "az";

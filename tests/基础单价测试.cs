@@ -139,6 +139,15 @@ namespace 造价.Tests
                 输(dgv, 1, 5, "5");
                 点(form, "button32");
                 Assert.Equal(new[] { "C001,水泥,t,410,0,80,16.99,7.2,514.19,0,0,514.19", "C002,碎石,m3,55,0,5,0,0,60,0,0,60" }, File.ReadAllLines(文件(m, "材料价格表.txt")));
+                // 双击采保费、运保费输入费率：不是数字时提示，费用不变
+                foreach (int l in new[] { 6, 7 })
+                {
+                    dgv.CurrentCell = dgv.Rows[0].Cells[l];
+                    dk.答复.Enqueue("三");
+                    调(form, "dataGridView4_CellDoubleClick", dgv, new DataGridViewCellEventArgs(l, 0));
+                    Assert.Equal((l == 6 ? "采" : "运") + "保费率必须为数字！", dk.消息.Last());
+                }
+                Assert.Equal("16.99,7.2", dgv.Rows[0].Cells[6].Value + "," + dgv.Rows[0].Cells[7].Value);
                 form.Close();
             }
         }

@@ -109,12 +109,16 @@ namespace 造价.Tests
                 Assert.Contains("补充定额还没有添加任何内容，请点击添加按钮添加章节和定额子目！", dk.消息);
                 Assert.Empty(tv.Nodes);
                 Assert.Equal("补充定额", File.ReadAllText(Path.Combine(dek, "defult.txt")));
+                dk.答复.Enqueue("第1章");
+                点(form, "button90");
 
                 dk.答复.Enqueue("补充定额二");
                 点(form, "button106");
                 Assert.False(Directory.Exists(Path.Combine(dek, "补充定额")));
                 Assert.True(Directory.Exists(Path.Combine(dek, "补充定额二")));
                 Assert.Equal(new[] { 建筑, 安装, "补充定额二" }, File.ReadAllLines(Path.Combine(dek, "dek.txt")));
+                Assert.True(File.Exists(Path.Combine(dek, "补充定额二.xml")));
+                Assert.False(File.Exists(Path.Combine(dek, "补充定额.xml")));
 
                 // 库名为空时删除什么也不删
                 cb.Text = "";
@@ -244,6 +248,18 @@ namespace 造价.Tests
                 菜单(form, "粘贴ToolStripMenuItem1");
                 Assert.Equal(new[] { "40003搅拌机拌制混凝土0.4m3.txt", "第二节混凝土拌制.txt" }, Directory.GetFiles(Path.Combine(lib, "第1章土方开挖工程", "第二节混凝土拌制")).Select(Path.GetFileName).OrderBy(x => x));
                 Assert.NotNull(节点(节点(tv.Nodes, "第1章土方开挖工程").Nodes, "第二节混凝土拌制"));
+
+                // 重命名名字也在章名里的节：只换节自己的名字（菜单和按钮）
+                选(form, "第1章土方开挖工程");
+                dk.答复.Enqueue("土方开挖");
+                点(form, "button90");
+                选(form, "土方开挖");
+                dk.答复.Enqueue("土方开挖Ⅰ");
+                菜单(form, "重命名ToolStripMenuItem");
+                Assert.True(Directory.Exists(Path.Combine(lib, "第1章土方开挖工程", "土方开挖Ⅰ")));
+                dk.答复.Enqueue("土方开挖Ⅱ");
+                点(form, "button105");
+                Assert.True(Directory.Exists(Path.Combine(lib, "第1章土方开挖工程", "土方开挖Ⅱ")));
                 关(form);
             }
         }
@@ -287,6 +303,17 @@ namespace 造价.Tests
                 点(form, "button85");
                 点(form, "button86");
                 Assert.Equal(10, dg.Rows.Count);
+                // 空行上移、“材料2”（只有名称）下移，再移回
+                dg.CurrentCell = dg.Rows[6].Cells[0];
+                点(form, "button85");
+                Assert.Equal("材料2", dg.Rows[6].Cells[0].Value);
+                dg.CurrentCell = dg.Rows[6].Cells[0];
+                点(form, "button84");
+                Assert.Equal("材料2", dg.Rows[7].Cells[0].Value);
+                点(form, "button85");
+                dg.CurrentCell = dg.Rows[5].Cells[0];
+                点(form, "button84");
+                Assert.Equal("铁锹", dg.Rows[7].Cells[0].Value);
                 dg.CurrentCell = dg.Rows[6].Cells[0];
                 点(form, "button88");
                 Assert.Equal(9, dg.Rows.Count);
@@ -333,7 +360,11 @@ namespace 造价.Tests
                 string dl = Path.Combine(dek, 安装, "第二章电气设备安装", "第一节电力电缆", "02001电缆敷设截面120mm2以内");
                 选(form, "02001电缆敷设截面120mm2以内.txt");
                 Assert.Equal(System.Drawing.Color.Red, wjj.ForeColor);
+                // 改了子目没保存就看未计价：先保存子目
+                dg.Rows[0].Cells[2].Value = "3";
+                调(form, "dataGridView7_CellEndEdit", new DataGridViewCellEventArgs(2, 0));
                 点(form, "button134");
+                Assert.Equal("工长,工时,3", File.ReadAllLines(dl + ".txt")[1]);
                 Assert.Equal("返回", wjj.Text);
                 Assert.Equal(2, dg.Rows.Count);
                 Assert.Equal("电力电缆", dg.Rows[0].Cells[0].Value);

@@ -206,7 +206,7 @@ namespace 造价.Tests
             using (模型 m = new 模型())
             using (对话框 dk = new 对话框())
             {
-                水利工程概算 f = 准备(m, dk, "建筑", "XX水闸工程/右闸墩");
+                水利工程概算 f = 准备(m, dk, "建筑", "XX水闸工程/右闸墩", "XX水闸工程/左岸挡土墙", "XX水闸工程/闸室底板");
                 // 定额库副本：闸墩浇筑带配合工序“混凝土拌制”（程序给拌制预选按名排第4个的章）
                 string dek = Path.Combine(m.Dir, "dek") + Path.DirectorySeparatorChar;
                 复制(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "suport", "dek", "水利建筑工程概算定额"), dek + "水利建筑工程概算定额");
@@ -220,6 +220,9 @@ namespace 造价.Tests
                 ComboBox c5 = 取<ComboBox>(f, "comboBox5");
                 Assert.True(c5.Visible);
                 Assert.Equal("第4章混凝土工程", 取<ComboBox>(f, "comboBox7").Text);
+                选(f, "comboBox7", "第1章土方开挖工程");
+                Assert.Contains("第二节挖掘机挖运土", 取<ComboBox>(f, "comboBox6").Items.Cast<string>());
+                选(f, "comboBox7", "第4章混凝土工程");
                 选(f, "comboBox6", "第二节混凝土拌制");
                 选(f, "comboBox5", "40003搅拌机拌制混凝土0.4m3");
 
@@ -243,6 +246,18 @@ namespace 造价.Tests
                 // 再套一次：配合工序只是这一道的内容，不带上次的
                 套闸墩(f, g2, r);
                 Assert.Equal(File.ReadAllText(文件(m, "第二节混凝土拌制.txt")), 参数(m.Doc, 10102, "配合工序"));
+                // 先复制带配合的定额、再复制不带配合的，粘贴的只是后一个
+                int r2 = 行(g2, "左岸挡土墙"), r3 = 行(g2, "闸室底板");
+                套定额(f, g2, r2, "dataGridView2_CellClick", "comboBox444", "第4章混凝土工程", "comboBox222", "第一节墩墙", "comboBox333", "40002挡土墙混凝土浇筑");
+                foreach (int i in new[] { r, r2 })
+                {
+                    点格(f, g2, i, 4, "dataGridView2_CellClick");
+                    取<ToolStripMenuItem>(f, "复制定额编号ToolStripMenuItem").PerformClick();
+                }
+                点格(f, g2, r3, 4, "dataGridView2_CellClick");
+                取<ToolStripMenuItem>(f, "粘贴定额编号ToolStripMenuItem").PerformClick();
+                Assert.Equal("40002", 格(g2, r3, 4));
+                Assert.Null(参数(m.Doc, 10103, "配合定额"));
 
                 点格(f, g2, r, 4, "dataGridView2_CellClick");
                 Assert.True(取<ComboBox>(f, "comboBox444").Visible);
@@ -359,7 +374,7 @@ namespace 造价.Tests
             using (模型 m = new 模型())
             using (对话框 dk = new 对话框 { 答 = DialogResult.Yes })
             {
-                水利工程概算 f = 准备(m, dk, "临时", "土石围堰工程/上游围堰", "土石围堰工程/基坑开挖");
+                水利工程概算 f = 准备(m, dk, "临时", "混凝土围堰工程/上游围堰", "混凝土围堰工程/基坑开挖");
                 DataGridView g12 = 取<DataGridView>(f, "dataGridView12");
                 int r = 行(g12, "上游围堰"), r2 = 行(g12, "基坑开挖");
                 套定额(f, g12, r, "dataGridView12_CellClick", "comboBox53", "第1章土方开挖工程", "comboBox52", "第二节挖掘机挖运土", "comboBox51", "10003挖掘机装自卸汽车运土Ⅲ类土运距1km");
@@ -371,11 +386,23 @@ namespace 造价.Tests
                 Assert.Equal("10003", 格(g12, r2, 4));
                 Assert.StartsWith("10003,", 参数(m.Doc, 10107, "定额"));
 
+                // 混凝土类别下：光标移到顶行再清除什么也不做；答“否”不清除，也不删配合的链接文件
+                g12.Rows[行(g12, "混凝土围堰工程")].Cells[7].Value = "L";
+                File.WriteAllText(文件(m, "混凝土拌制.txt"), "第二节混凝土拌制,40003搅拌机拌制混凝土0.4m3");
                 点格(f, g12, r, 4, "dataGridView12_CellClick");
+                g12.CurrentCell = g12.Rows[0].Cells[1];
+                取<ToolStripMenuItem>(f, "清除定额编号ToolStripMenuItem").PerformClick();
+                dk.答 = DialogResult.No;
+                点格(f, g12, r, 4, "dataGridView12_CellClick");
+                取<ToolStripMenuItem>(f, "清除定额编号ToolStripMenuItem").PerformClick();
+                Assert.Equal("10003", 格(g12, r, 4));
+                Assert.True(File.Exists(文件(m, "混凝土拌制.txt")));
+                dk.答 = DialogResult.Yes;
                 取<ToolStripMenuItem>(f, "清除定额编号ToolStripMenuItem").PerformClick();
                 Assert.Equal("确定要清除上游围堰的定额编号吗？", dk.消息.Last());
                 Assert.Equal("", 格(g12, r, 4));
                 Assert.Equal("", 参数(m.Doc, 10112, "定额"));
+                Assert.False(File.Exists(文件(m, "混凝土拌制.txt")));
                 Assert.Equal("10003", 格(g12, r2, 4));
                 f.Close();
             }
@@ -416,6 +443,8 @@ namespace 造价.Tests
                 int r = 行(g2, "值班宿舍"), r2 = 行(g2, "室外工程道路");
                 菜单(f, dk, g2, 行(g2, "右闸墩"), 5, "dataGridView2_CellClick", "自定工程单价ToolStripMenuItem", "1000");
                 string zt = 格(g2, 1, 6);
+                菜单(f, dk, g2, r, 1, "dataGridView2_CellClick", "宿舍文化比例ToolStripMenuItem", "一点二");
+                Assert.Equal("百分率必须为数字！", dk.消息.Last());
                 菜单(f, dk, g2, r, 1, "dataGridView2_CellClick", "宿舍文化比例ToolStripMenuItem", "1.2");
                 string dj = Math.Round(double.Parse(zt) * 1.2 / 100, 2).ToString();
                 Assert.Equal("项,1,," + dj + "," + dj, string.Join(",", Enumerable.Range(2, 5).Select(l => 格(g2, r, l))));
@@ -590,6 +619,9 @@ namespace 造价.Tests
                 Assert.StartsWith("适用范围/工作内容：基础清理", 取<TextBox>(f, "textBox65").Text);
                 Assert.Equal("2682.89", 格(g9, r, 6));
                 Assert.Equal("2682.89", 参数(m.Doc, 10108, "安装单价"));
+                File.Delete(Path.Combine(文件(m, "jcdj"), "人工单价查询结果.txt"));
+                双击(f, g9, r, 6, "dataGridView9_CellDoubleClick");
+                Assert.Equal("请先到基础单价选项卡中设置人工预算单价！", dk.消息.Last());
                 f.Close();
             }
         }
@@ -712,6 +744,10 @@ namespace 造价.Tests
                 //再算一次：按保存的编号直接取材料价和台时费
                 双击(f, g2, r, 5, "dataGridView2_CellDoubleClick");
                 Assert.Equal("52949.5", 单价表(f, "工程单价"));
+                //人工预算单价文件不在时敲机械编号：台时费不含人工 12.19+46×0.8 = 48.99
+                File.Delete(Path.Combine(文件(m, "jcdj"), "人工单价查询结果.txt"));
+                改(g8, 13, 1, "4002");
+                Assert.Equal("48.99", 格(g8, 13, 5));
                 f.Close();
             }
         }
