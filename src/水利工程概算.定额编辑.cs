@@ -88,14 +88,15 @@ namespace 造价
         /// </summary>
         private void button134_Click(object sender, EventArgs e)
         {
+            // desfbc.txt holds "0" after a cell edit and "1" after a save. Any pending edit is
+            // saved before either view replaces the grid, while the colour still tells button81
+            // which file is showing.
+            if (File.ReadAllText(depath + "desfbc.txt") == "0")
+            {
+                this.button81.PerformClick();
+            }
             if (button134.Text == "返回")
             {
-                // desfbc.txt holds "0" after a cell edit and "1" after a save. Any pending edit is
-                // saved before the grid is reloaded.
-                if (File.ReadAllText(depath + "desfbc.txt") == "0")
-                {
-                    this.button81.PerformClick();
-                }
                 if (System.IO.File.Exists(this.label107.Text))
                 {
                     dataGridView7.AllowUserToAddRows = false;
@@ -162,12 +163,6 @@ namespace 造价
             }
             else
             {
-                // Pending edits of the item are saved before the unpriced view replaces the grid,
-                // while the colour still tells button81 to write the item file.
-                if (File.ReadAllText(depath + "desfbc.txt") == "0")
-                {
-                    this.button81.PerformClick();
-                }
                 button134.ForeColor = System.Drawing.Color.Green;
                 button134.Text = "返回";
                 if (System.IO.File.Exists(this.label107.Text.Replace(".txt", "（未计价）.txt")))
