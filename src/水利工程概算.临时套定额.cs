@@ -564,6 +564,12 @@ namespace 造价
 			ElementId ff = GlobalParametersManager.FindByName(doc, "其他直接费率");
 			ElementId gg = GlobalParametersManager.FindByName(doc, "利润率");
 			ElementId hh = GlobalParametersManager.FindByName(doc, "税率");
+			// As on the building tab, nothing is written until the three global rates exist.
+			if (ff.ToString() == "-1" || gg.ToString() == "-1" || hh.ToString() == "-1")
+			{
+				MessageBox.Show("先点击“费率表”按钮设置费率！");
+				return;
+			}
 			GlobalParameter ii = doc.GetElement(ff) as GlobalParameter;
 			StringParameterValue parameter = ii.GetValue() as StringParameterValue;
 			string jj = parameter.Value;
@@ -579,8 +585,8 @@ namespace 造价
 			string 税率 = oo.Value;
 			string[] zjfx = new string[15];
 			// Lines 1–13 of 间接费率.txt go into zjfx[1..13]. Each line holds comma-separated rates
-			// per project type: hub is 0, water diversion is 1, river course is 2. If the file is
-			// missing, zjfx[g] is null and Split throws.
+			// per project type: hub is 0, water diversion is 1, river course is 2. Without the file
+			// nothing is written, as on the building tab.
 			if (File.Exists(docpath + "\\" + "间接费率.txt"))
 			{
 				StreamReader pp = new StreamReader(docpath + "\\" + "间接费率.txt");
@@ -590,9 +596,14 @@ namespace 造价
 				}
 				pp.Close();
 			}
+			else
+			{
+				MessageBox.Show("点击“费率表”按钮设置间接费率！");
+				return;
+			}
 			string 间接费率 = "";
 			// The first digit of the item number picks the indirect-rate line. A digit outside 1–9
-			// leaves g = 0, whose slot is never read from the file.
+			// leaves g = 0, which has no line, and nothing is written.
 			string c = comboBox51.Text.Substring(0, 1);
 			int g = 0;
 			switch (c)
@@ -649,6 +660,11 @@ namespace 造价
 					break;
 				default:
 					break;
+			}
+			if (g == 0)
+			{
+				MessageBox.Show("定额编号的首位不是1～9，没有对应的间接费率！");
+				return;
 			}
 			间接费率 = zjfx[g].Split(',')[hh2];
 			// Stored order: other direct, indirect, profit, tax.

@@ -136,9 +136,8 @@ namespace 造价
 				phsl--;
 				if (phsl > 0)
 				{
-					// The loop variable k has ended at num2 + 1, so this index depends on the
-					// machine count of the file just read and is not an independent position in
-					// phgx.
+					// k is the form's field, reset to 0 when the cell was clicked, not the loop
+					// variable above, so it steps to the next process in phgx.
 					k++;
 					string[] array4 = phgx[k].Split(',');
 					phgxmc = array4[1];

@@ -132,6 +132,11 @@ namespace 造价
 
                 }
                 string danjia = InputBox("自定工程单价", "请输入自己定的工程单价“元/" + dw + "”！", "");
+                // A cancelled or empty input changes nothing.
+                if (danjia == "")
+                {
+                    return;
+                }
                 string elemid = Convert.ToString(dataGridView2.CurrentRow.Cells[7].Value);
                 // The parameter commands read their inputs from static fields, so every field must
                 // be set before each Execute call.
@@ -195,6 +200,10 @@ namespace 造价
                     }
                     // Same steps as the "建筑" branch, but the refresh goes through button126.
                     string danjia = InputBox("自定工程单价", "请输入自己定的工程单价“元/" + dw + "”！", "");
+                    if (danjia == "")
+                    {
+                        return;
+                    }
                     string elemid = Convert.ToString(dataGridView12.CurrentRow.Cells[7].Value);
                     有无参数.elemid = elemid;
                     添加参数.elemid = elemid;

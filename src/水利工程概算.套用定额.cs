@@ -347,7 +347,7 @@ namespace 造价
 
                 // The first character of the norm name picks the indirect-rate line. For example,
                 // "4..." picks line 5, or line 6 when the name contains "钢筋". A first character
-                // outside 1 to 9 leaves xh at 0, and fl[0] is null.
+                // outside 1 to 9 leaves xh at 0, which has no line, and nothing is written.
                 string x2 = comboBox333.Text.Substring(0, 1);
                 int xh = 0;
                 switch (x2)
@@ -393,6 +393,11 @@ namespace 造价
                     case "河道工程":
                         leix = 2;
                         break;
+                }
+                if (xh == 0)
+                {
+                    MessageBox.Show("定额编号的首位不是1～9，没有对应的间接费率！");
+                    return;
                 }
                 string[] near = fl[xh].Split(',');
                 string str = near[leix];

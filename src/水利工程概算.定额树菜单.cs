@@ -432,6 +432,11 @@ namespace 造价
                     if (name.Contains(".txt"))
                     {
                         File.Move(name, newsoname);
+                        // The item's unpriced-materials file follows it.
+                        if (File.Exists(name.Replace(".txt", "（未计价）.txt")))
+                        {
+                            File.Move(name.Replace(".txt", "（未计价）.txt"), newsoname.Replace(".txt", "（未计价）.txt"));
+                        }
                     }
                     else
                     {
@@ -737,10 +742,11 @@ namespace 造价
                 }
             }
             // cheknodes collects every check event, including unchecks and repeats, since the last
-            // mark. The Contains tests stop a node from being renamed twice.
+            // mark. Only nodes still checked are marked, and the Contains tests stop a node from
+            // being renamed twice.
             for (int i = 0; i < cheknodes.Count; i++)
             {
-                if (!cheknodes[i].Text.Contains("(未完善)") && cheknodes[i].Text.Contains(".txt"))
+                if (cheknodes[i].Checked && !cheknodes[i].Text.Contains("(未完善)") && cheknodes[i].Text.Contains(".txt"))
                 {
                     string name1 = dekmcpath + "\\" + cheknodes[i].Parent.Parent.Text + "\\" + cheknodes[i].Parent.Text + "\\" + cheknodes[i].Text;
                     string name2 = dekmcpath + "\\" + cheknodes[i].Parent.Parent.Text + "\\" + cheknodes[i].Parent.Text + "\\" + cheknodes[i].Text.Replace(".txt", "(未完善).txt");
@@ -777,7 +783,7 @@ namespace 造价
             }
             for (int i = 0; i < cheknodes.Count; i++)
             {
-                if (cheknodes[i].Text.Contains("(未完善)") && cheknodes[i].Text.Contains(".txt"))
+                if (cheknodes[i].Checked && cheknodes[i].Text.Contains("(未完善)") && cheknodes[i].Text.Contains(".txt"))
                 {
                     string name1 = dekmcpath + "\\" + cheknodes[i].Parent.Parent.Text + "\\" + cheknodes[i].Parent.Text + "\\" + cheknodes[i].Text;
                     string name2 = dekmcpath + "\\" + cheknodes[i].Parent.Parent.Text + "\\" + cheknodes[i].Parent.Text + "\\" + cheknodes[i].Text.Replace("(未完善).txt", ".txt");

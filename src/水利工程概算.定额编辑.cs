@@ -446,6 +446,11 @@ namespace 造价
                         if (lj.Contains(".txt"))
                         {
                             File.Move(lj, lj2);
+                            // The item's unpriced-materials file follows it.
+                            if (File.Exists(lj.Replace(".txt", "（未计价）.txt")))
+                            {
+                                File.Move(lj.Replace(".txt", "（未计价）.txt"), lj2.Replace(".txt", "（未计价）.txt"));
+                            }
                         }
                         else
                         {
@@ -547,7 +552,7 @@ namespace 造价
                 {
                     if (string.IsNullOrEmpty(line.Trim()))
                         continue;
-                    string[] vals = line.Split('\t');//split data by tab
+                    string[] vals = line.TrimEnd('\r').Split('\t');//split data by tab
                     dgv.Rows.Add(vals);
                 }
 
@@ -565,7 +570,7 @@ namespace 造价
             {
                 //获取剪切板的内容，并按行分割
                 string pasteText = Clipboard.GetText();
-                string[] lines = pasteText.Split('\n');
+                string[] lines = pasteText.Replace("\r\n", "\n").TrimEnd('\n').Split('\n');
                 int m = dataGridView7.CurrentRow.Index;
                 int n = dataGridView7.CurrentCell.ColumnIndex;
                 foreach (string line in lines)

@@ -200,6 +200,8 @@ namespace 造价
             }
             Transaction trans = new Transaction(doc, "重现模型");
             View acview = doc.ActiveView;
+            // UnhideElements refuses the whole set if one element cannot be hidden in the view.
+            ids = ids.Where(i => doc.GetElement(i).CanBeHidden(acview)).ToList();
 
 
             // The transaction is only started when there is something to unhide, so an empty model
@@ -478,8 +480,12 @@ namespace 造价
                                 if (ccc1 - ddd2 == 1 && st2.StartsWith(roww1 + "."))
                                 {
                                     string ee1 = row1.Replace("H", "").Trim();
-                                    int intc = int.Parse(ee1);
-                                    dataGridView1.Rows[ih1].Cells[2].Value = "H" + (intc - 1).ToString();
+                                    // A bare "H" carries no count to lower.
+                                    if (ee1 != "")
+                                    {
+                                        int intc = int.Parse(ee1);
+                                        dataGridView1.Rows[ih1].Cells[2].Value = "H" + (intc - 1).ToString();
+                                    }
                                 }
 
 

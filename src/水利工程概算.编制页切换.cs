@@ -1228,8 +1228,11 @@ namespace 造价
                                             cans = cans + "," + dezx[0];
                                             // The fourth field of 定额 is the norm name. It becomes
                                             // the tooltip of the code column once the row is
-                                            // filled.
-                                            dezz1 = dezx[3];
+                                            // filled. A shorter 定额 leaves no tooltip.
+                                            if (dezx.Length > 3)
+                                            {
+                                                dezz1 = dezx[3];
+                                            }
                                         }
                                         else
                                         {

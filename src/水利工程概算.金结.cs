@@ -59,11 +59,12 @@ namespace 造价
                     }
                     if (p != "")
                     {
-                        // A trailing "%" is only stripped and is not divided by 100. So "5%" with
-                        // a quantity of 2 gives 10, the same as "5" does.
+                        // A rate with "%" is a percentage of the equipment unit price in column
+                        // 5, as the install price table writes it. So "5%" on a price of 8000
+                        // with a quantity of 2 gives 800.
                         if (p.Contains("%"))
                         {
-                            r = double.Parse(p.Replace("%", ""));
+                            r = q * double.Parse(p.Replace("%", "")) / 100;
                         }
                         else
                         {

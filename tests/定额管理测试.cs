@@ -224,14 +224,23 @@ namespace 造价.Tests
                 Assert.Equal(File.ReadAllText(Path.Combine(lib, "第4章混凝土工程", "第一节墩墙", "40001闸墩混凝土浇筑.txt")), File.ReadAllText(Path.Combine(jie, "40001闸墩混凝土浇筑.txt")));
                 Assert.NotNull(节点(节点(tv.Nodes, "第三节人工挖沟槽").Nodes, "40001闸墩混凝土浇筑.txt"));
 
-                // 未完善、已完善
+                // 未完善、已完善；勾上又取消的子目不在内
                 tv.SelectedNode = 节点(节点(tv.Nodes, "第三节人工挖沟槽").Nodes, "40001闸墩混凝土浇筑.txt");
+                点(form, "button89");
+                TreeNode gx = 节点(tv.Nodes, "10004人工挖沟槽Ⅲ类土.txt");
+                gx.Checked = true;
+                gx.Checked = false;
                 菜单(form, "未完善ToolStripMenuItem");
                 Assert.True(File.Exists(Path.Combine(jie, "40001闸墩混凝土浇筑(未完善).txt")));
+                Assert.True(File.Exists(Path.Combine(jie, "10004人工挖沟槽Ⅲ类土.txt")));
                 Assert.Equal(System.Drawing.Color.Red, tv.SelectedNode.ForeColor);
+                gx.Checked = true;
+                菜单(form, "未完善ToolStripMenuItem");
+                gx.Checked = false;
                 菜单(form, "已完善ToolStripMenuItem");
                 Assert.True(File.Exists(Path.Combine(jie, "40001闸墩混凝土浇筑.txt")));
                 Assert.False(File.Exists(Path.Combine(jie, "40001闸墩混凝土浇筑(未完善).txt")));
+                Assert.True(File.Exists(Path.Combine(jie, "10004人工挖沟槽Ⅲ类土(未完善).txt")));
 
                 // 删除子目
                 是(dk, () => 菜单(form, "删除ToolStripMenuItem"));
@@ -368,13 +377,28 @@ namespace 造价.Tests
                 Assert.Equal("返回", wjj.Text);
                 Assert.Equal(2, dg.Rows.Count);
                 Assert.Equal("电力电缆", dg.Rows[0].Cells[0].Value);
-                dg.Rows[0].Cells[2].Value = "102";
+                // 粘贴行、粘贴一列：剪贴板按 CRLF 分行且以换行结尾
+                Clipboard.SetText("接头\t个\t4\r\n线夹\t个\t6\r\n");
+                菜单(form, "粘贴ToolStripMenuItem");
+                Assert.Equal("4", dg.Rows[2].Cells[2].Value);
+                dg.CurrentCell = dg.Rows[0].Cells[2];
+                Clipboard.SetText("102\r\n");
+                菜单(form, "粘贴一列ToolStripMenuItem");
+                Assert.Equal("102", dg.Rows[0].Cells[2].Value);
                 点(form, "button81");
                 Assert.Contains("未计价材料已保存！", dk.消息);
-                Assert.Equal(new[] { "电力电缆,m,102", "电缆终端头,个,2" }, File.ReadAllLines(dl + "（未计价）.txt"));
+                Assert.Equal(new[] { "电力电缆,m,102", "电缆终端头,个,2", "接头,个,4", "线夹,个,6" }, File.ReadAllLines(dl + "（未计价）.txt"));
                 点(form, "button134");
                 Assert.Equal("未计价", wjj.Text);
                 Assert.Equal("工长", dg.Rows[0].Cells[0].Value);
+
+                // 重命名子目（按钮、菜单）：未计价文件随之改名
+                dk.答复.Enqueue("02001电缆敷设截面120mm2以内甲.txt");
+                点(form, "button105");
+                Assert.Equal(4, File.ReadAllLines(dl + "甲（未计价）.txt").Length);
+                dk.答复.Enqueue("02001电缆敷设截面120mm2以内.txt");
+                菜单(form, "重命名ToolStripMenuItem");
+                Assert.Equal(4, File.ReadAllLines(dl + "（未计价）.txt").Length);
 
                 // 没有未计价文件的子目：看过未计价再返回，保存的仍是子目本身
                 string bz = Path.Combine(dek, 安装, "第一章水泵安装", "第一节卧式离心水泵", "01001卧式离心泵设备重量1t以内");

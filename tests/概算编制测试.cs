@@ -175,6 +175,21 @@ namespace 造价.Tests
             }
         }
 
+        // 把当前节复制到 m.Dir 下，定额编号首位换作“Z”，在下拉框 cb 里选它
+        static void 选Z定额(模型 m, 水利工程概算 f, string cb, string mc)
+        {
+            FieldInfo jie = typeof(水利工程概算).GetField("jiepath", BindingFlags.NonPublic | BindingFlags.Instance);
+            string xj = Path.Combine(m.Dir, "节");
+            Directory.CreateDirectory(xj);
+            foreach (string x in Directory.GetFiles((string)jie.GetValue(f)))
+            {
+                File.Copy(x, Path.Combine(xj, Path.GetFileName(x).Replace(mc, "Z" + mc.Substring(1))));
+            }
+            jie.SetValue(f, xj);
+            取<ComboBox>(f, cb).Items.Add("Z" + mc.Substring(1));
+            选(f, cb, "Z" + mc.Substring(1));
+        }
+
         internal static void 套闸墩(水利工程概算 f, DataGridView g2, int r)
         {
             套定额(f, g2, r, "dataGridView2_CellClick", "comboBox444", "第4章混凝土工程", "comboBox222", "第一节墩墙", "comboBox333", "40001闸墩混凝土浇筑");
@@ -343,6 +358,26 @@ namespace 造价.Tests
                 点格(f, g12, 行(g12, "导流洞衬砌"), 4, "dataGridView12_CellClick");
                 Assert.Equal("第3章砌筑工程", 取<ComboBox>(f, "comboBox53").Text);
                 Assert.Equal(new[] { "第一节浆砌块石" }, 取<ComboBox>(f, "comboBox52").Items.Cast<string>());
+
+                // 没设费率、没有间接费率文件、定额编号首位不是 1～9：提示，不写费率
+                选(f, "comboBox52", "第一节浆砌块石");
+                Transaction t = new Transaction(m.Doc, "费率");
+                t.Start();
+                m.Doc.Delete(GlobalParametersManager.FindByName(m.Doc, "税率"));
+                t.Commit();
+                选(f, "comboBox51", "30001浆砌块石挡土墙");
+                Assert.Equal("先点击“费率表”按钮设置费率！", dk.消息.Last());
+                t = new Transaction(m.Doc, "费率");
+                t.Start();
+                GlobalParameter.Create(m.Doc, "税率", ParameterType.Text).SetValue(new StringParameterValue("9"));
+                t.Commit();
+                File.Move(文件(m, "间接费率.txt"), 文件(m, "间接费率.bak"));
+                调(f, "comboBox51_SelectedIndexChanged", null, EventArgs.Empty);
+                Assert.Equal("点击“费率表”按钮设置间接费率！", dk.消息.Last());
+                File.Move(文件(m, "间接费率.bak"), 文件(m, "间接费率.txt"));
+                选Z定额(m, f, "comboBox51", "30001浆砌块石挡土墙");
+                Assert.Equal("定额编号的首位不是1～9，没有对应的间接费率！", dk.消息.Last());
+                Assert.Equal("", 参数(m.Doc, 10112, "费率"));
                 f.Close();
             }
         }
@@ -360,10 +395,26 @@ namespace 造价.Tests
                 菜单(f, dk, g12, r, 2, "dataGridView12_CellClick", "工程单位修改ToolStripMenuItem", "项");
                 菜单(f, dk, g12, r, 5, "dataGridView12_CellClick", "自定工程单价ToolStripMenuItem", "25.1");
                 Assert.Equal("25.1/项", 参数(m.Doc, 10112, "工程单价"));
+                // 取消输入什么也不改
+                菜单(f, dk, g12, r, 5, "dataGridView12_CellClick", "自定工程单价ToolStripMenuItem", "");
+                Assert.Equal("25.1/项", 参数(m.Doc, 10112, "工程单价"));
                 TabControl t2 = 取<TabControl>(f, "tabControl2");
                 t2.SelectedIndex = 0;
                 t2.SelectedIndex = 3;
                 Assert.Equal("项,2,,25.1,50.2", string.Join(",", Enumerable.Range(2, 5).Select(l => 格(g12, r, l))));
+                // 定额参数只有编号（不足四段）时照样读出
+                string msg = "";
+                添加参数.elemid = "10112";
+                添加参数.csmc[1] = "定额";
+                添加参数.csgs = 1;
+                new 添加参数().Execute(m.Cmd, ref msg, new ElementSet());
+                修改参数.elemid = "10112";
+                修改参数.csmc = "定额";
+                修改参数.csz = "10003";
+                new 修改参数().Execute(m.Cmd, ref msg, new ElementSet());
+                t2.SelectedIndex = 0;
+                t2.SelectedIndex = 3;
+                Assert.Equal("10003,25.1,50.2", string.Join(",", Enumerable.Range(4, 3).Select(l => 格(g12, r, l))));
                 f.Close();
             }
         }
@@ -442,6 +493,8 @@ namespace 造价.Tests
                 DataGridView g2 = 取<DataGridView>(f, "dataGridView2");
                 int r = 行(g2, "值班宿舍"), r2 = 行(g2, "室外工程道路");
                 菜单(f, dk, g2, 行(g2, "右闸墩"), 5, "dataGridView2_CellClick", "自定工程单价ToolStripMenuItem", "1000");
+                菜单(f, dk, g2, 行(g2, "右闸墩"), 5, "dataGridView2_CellClick", "自定工程单价ToolStripMenuItem", "");
+                Assert.Equal("1000/m3", 参数(m.Doc, 10102, "工程单价"));
                 string zt = 格(g2, 1, 6);
                 菜单(f, dk, g2, r, 1, "dataGridView2_CellClick", "宿舍文化比例ToolStripMenuItem", "一点二");
                 Assert.Equal("百分率必须为数字！", dk.消息.Last());
@@ -592,6 +645,12 @@ namespace 造价.Tests
                 t2.SelectedIndex = 3;
                 t2.SelectedIndex = 0;
                 Assert.Equal("2.5,5.5,7,9", 参数(m.Doc, 10102, "费率"));
+
+                // 定额编号首位不是 1～9：提示，费率不变
+                套定额(f, g2, r, "dataGridView2_CellClick", "comboBox444", "第4章混凝土工程", "comboBox222", "第一节墩墙");
+                选Z定额(m, f, "comboBox333", "40001闸墩混凝土浇筑");
+                Assert.Equal("定额编号的首位不是1～9，没有对应的间接费率！", dk.消息.Last());
+                Assert.Equal("2.5,5.5,7,9", 参数(m.Doc, 10102, "费率"));
                 f.Close();
             }
         }
@@ -657,6 +716,12 @@ namespace 造价.Tests
                 点(f, "button103");
                 Assert.Equal("13.25", 参数(m.Doc, 10110, "安装单价"));
                 Assert.Equal("13.25", 格(g11, r, 6));
+                // 安装单价写作百分率：按设备单价的百分率算安装合价
+                g11.Rows[r].Cells[3].Value = "2";
+                g11.Rows[r].Cells[5].Value = "8000";
+                g11.Rows[r].Cells[6].Value = "5%";
+                点(f, "button113");
+                Assert.Equal("800", 格(g11, r, 8));
                 f.Close();
             }
         }

@@ -297,6 +297,11 @@ namespace 造价.Tests
                 选行(dgv, 12); 点(form, "button8");
                 Assert.Equal("3.1.1.3,左岸挡土墙,10104,4", 行(dgv, 10));
                 Assert.Equal("3.1.1.2,乙,H1,", 行(dgv, 11));
+                // 合并项只标“H”不带个数：照样出表
+                dgv.Rows[11].Cells[2].Value = "H";
+                选行(dgv, 12); 点(form, "button2");
+                Assert.EndsWith(",乙,H,", 行(dgv, 11));
+                Assert.Equal("右闸墩", 项("右闸墩").SubItems[1].Text);
                 form.Close();
             }
         }
