@@ -1214,6 +1214,13 @@ namespace 造价
                                         yzytsl = quejian;
                                         cans += "," + danwei + "," + quejian;
                                     }
+                                    else
+                                    {
+                                        // The breakdown save gives temporary elements no 数量, so
+                                        // the unit and quantity columns are kept empty, as on the
+                                        // equipment tabs.
+                                        cans += ",,";
+                                    }
 
                                     有无参数.csmc = "定额";
                                     cs.Execute(cmdDataForm, ref msgForm, elementsForm);
@@ -1267,7 +1274,8 @@ namespace 造价
                                                 修改参数.csz = denominator + "/" + yzytdw;
                                                 gaicsm.Execute(cmdDataForm, ref msgForm, elementsForm);
                                             }
-                                            if (danjiazz.Contains(yzytdw))
+                                            // Without 数量 there is no unit to strip.
+                                            if (yzytdw != "" && danjiazz.Contains(yzytdw))
                                             {
                                                 numerator = danjiazz.Substring(getid + 1).Replace(yzytdw, "");
                                             }
@@ -1282,7 +1290,14 @@ namespace 造价
                                         {
                                             cans += ",0";
                                         }
-                                        string heji = Math.Round(double.Parse(yzytsl) * danj, 2).ToString();
+                                        // A temporary element gets 数量 only when the user enters
+                                        // it, so a missing quantity counts as 0 here.
+                                        double quej = 0;
+                                        if (yzytsl != "")
+                                        {
+                                            quej = double.Parse(yzytsl);
+                                        }
+                                        string heji = Math.Round(quej * danj, 2).ToString();
                                         cans = cans + "," + heji;
                                     }
                                     else

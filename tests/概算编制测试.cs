@@ -436,6 +436,17 @@ namespace 造价.Tests
                 取<ToolStripMenuItem>(f, "粘贴定额编号ToolStripMenuItem").PerformClick();
                 Assert.Equal("10003", 格(g12, r2, 4));
                 Assert.StartsWith("10003,", 参数(m.Doc, 10107, "定额"));
+                // 套了定额而没填工程数量（基坑开挖连数量参数也没有）：重开时各列不移位，合价为 0
+                string msg = "";
+                修改参数.elemid = "10107";
+                修改参数.csmc = "工程单价";
+                修改参数.csz = "250/100m3";
+                new 修改参数().Execute(m.Cmd, ref msg, new ElementSet());
+                TabControl t2 = 取<TabControl>(f, "tabControl2");
+                t2.SelectedIndex = 0;
+                t2.SelectedIndex = 3;
+                Assert.Equal("0", 格(g12, r, 6));
+                Assert.Equal("10003,250,0", string.Join(",", Enumerable.Range(4, 3).Select(l => 格(g12, r2, l))));
 
                 // 混凝土类别下：光标移到顶行再清除什么也不做；答“否”不清除，也不删配合的链接文件
                 g12.Rows[行(g12, "混凝土围堰工程")].Cells[7].Value = "L";
