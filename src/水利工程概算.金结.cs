@@ -60,8 +60,8 @@ namespace 造价
                     if (p != "")
                     {
                         // A rate with "%" is a percentage of the equipment unit price in column
-                        // 5, as the install price table writes it. So "5%" on a price of 8000
-                        // with a quantity of 2 gives 800.
+                        // 5, as the 安装费率 menu and a (%) quota compute it. So "5%" on a price
+                        // of 8000 with a quantity of 2 gives 800.
                         if (p.Contains("%"))
                         {
                             r = q * double.Parse(p.Replace("%", "")) / 100;
