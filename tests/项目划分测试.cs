@@ -301,7 +301,7 @@ namespace 造价.Tests
                 dgv.Rows[11].Cells[2].Value = "H";
                 选行(dgv, 12); 点(form, "button2");
                 Assert.EndsWith(",乙,H,", 行(dgv, 11));
-                Assert.Equal("右闸墩", 项("右闸墩").SubItems[1].Text);
+                Assert.Contains(lv.Items.Cast<ListViewItem>(), x => x.SubItems[1].Text == "右闸墩");
                 form.Close();
             }
         }
