@@ -92,19 +92,12 @@ namespace 造价.Tests
         [Fact]
         public void 概算命令打开主窗口()
         {
-            // 主窗口是模态的：这个计时器先于对话框的计时器起动、跳得更勤，先记下窗口已打开，对话框随后把它取消
-            bool dk开 = false;
-            Timer sj = new Timer { Interval = 10 };
-            sj.Tick += (s, e) => dk开 |= Application.OpenForms.OfType<水利工程概算>().Any(f => f.Visible && f.Modal);
-            sj.Start();
             using (模型 m = new 模型())
             using (对话框 dk = new 对话框())
             {
                 Result jg = m.App.RunCommand(typeof(概算).Assembly.Location, "造价.概算");
-                sj.Stop();
-                sj.Dispose();
                 Assert.Equal(Result.Succeeded, jg);
-                Assert.True(dk开);
+                Assert.Contains(dk.已关, f => f is 水利工程概算);
                 Assert.Contains("请选择工程性质！", dk.消息);
             }
         }

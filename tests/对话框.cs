@@ -15,6 +15,7 @@ namespace 造价.Tests
         public List<string> 消息 = new List<string>();
         public Queue<string> 答复 = new Queue<string>();
         public DialogResult 答 = DialogResult.OK;
+        public List<Form> 已关 = new List<Form>();
         readonly HashSet<Form> 不动 = new HashSet<Form>();
         readonly Timer timer = new Timer();
 
@@ -65,6 +66,7 @@ namespace 造价.Tests
                     }
                     else
                     {
+                        已关.Add(f);
                         f.DialogResult = DialogResult.Cancel;
                     }
                 }
